@@ -1,0 +1,11 @@
+/// <summary>
+/// Holds no state and no members besides the constructor.
+/// </summary>
+public class DialogServcie
+{
+    public DialogServcie()
+    {
+
+    }
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty listener component.
+/// </summary>
+public class StoreKitEventListener: MonoBehaviour
+{
+}

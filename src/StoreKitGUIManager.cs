@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty GUI manager component.
+/// </summary>
+public class StoreKitGUIManager : Prime31.MonoBehaviourGUI
+{
+}
