@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// 开始界面的版本与配置检查. It is the older HTTP check UpDate joined to the socket start:
+/// GetVersion (msg 5 reply) is UpDate's own, MyStart connects and asks msg 5, then msg 6, whose
+/// raw JSON SocketReceive.DealMSG6 keeps in strs, then loads "Main".
+/// </summary>
+public class UpdateVersionPanel : UpDate
+{
+	public static string strs = string.Empty;
+
+	public void MyStart()
+	{
+		MySocket.Initi();
+		StartCoroutine(Ask(5));
+	}
+
+	IEnumerator Ask(int msg)
+	{
+		// Waits briefly after the socket is set up before sending, as PvpConnect does.
+		yield return new WaitForSeconds(0.5f);
+		if (msg == 5)
+		{
+			start_logic.jindu = 1;
+			SocketSend.SendMSG5(SessionAction.CommonData_Version, 1, app_version, 0);
+			StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "VersionBack"));
+		}
+		else
+		{
+			start_logic.jindu = 2;
+			SocketSend.SendMSG_6_version();
+			StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "ConfigBack"));
+		}
+	}
+
+	void VersionBack(bool T)
+	{
+		StartCoroutine(Ask(T ? 6 : 5));
+	}
+
+	void ConfigBack(bool T)
+	{
+		if (T)
+		{
+			Application.LoadLevel("Main");
+		}
+		else
+		{
+			StartCoroutine(Ask(6));
+		}
+	}
+}
