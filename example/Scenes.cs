@@ -1,0 +1,98 @@
+using UnityEngine;
+
+/// <summary>
+/// Unity's part: the objects of the scenes that the game loads, as the scenes would hold them, with
+/// their inspector fields set. Start() builds the first scene and registers the builders of the
+/// scenes that the code loads by name.
+/// </summary>
+public static class Scenes
+{
+	public static GameObject Obj(string name, Transform parent = null, bool active = true)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.parent = parent;
+		g.SetActive(active);
+		return g;
+	}
+
+	public static T Add<T>(string name, Transform parent = null, bool active = true) where T : Component
+	{
+		return Obj(name, parent, active).AddComponent<T>();
+	}
+
+	/// <summary>The first scene: Talking pointed at the server through its IP setting, "Audio", start_logic.</summary>
+	public static void Start(string serverIp)
+	{
+		Host.RegisterScene("Main", MainLevel);
+		Common();
+		Talking talking = Add<Talking>("Talking");
+		talking.内网 = true;
+		talking.中文 = true;
+		talking.IP = serverIp;
+		Add<AudioSource>("Audio");
+
+		GameObject root = Obj("UI Root");
+		UpdateVersionPanel uvp = Add<UpdateVersionPanel>("UpdateVersionPanel", root.transform);
+		uvp.setup = new TextAsset(string.Empty);
+		uvp.OBJ = new[] { Obj("update", root.transform), Obj("main", root.transform) };
+		uvp._text = Add<UILabel>("text", root.transform);
+		uvp.panelobj = Obj("panel", root.transform);
+		start_logic logic = Add<start_logic>("start_logic", root.transform);
+		logic.updateversion = uvp;
+		logic.audioclip = new[] { new AudioClip() };
+		logic.buttons = new[] { Obj("continue", root.transform), Obj("restart", root.transform) };
+		logic.backwoman = Obj("backwoman", root.transform);
+		logic.JiXu = Add<UILabel>("JiXu", root.transform);
+		logic.US = Add<UISlider>("jindu", root.transform);
+	}
+
+	/// <summary>The objects every scene holds: the request indicator and the popup.</summary>
+	public static void Common()
+	{
+		GameObject quan = Obj("quan", null, false);
+		GameObject wait = Obj("ShuJuQingQiu", null, false);
+		wait.AddComponent<UILabel>();
+		wait.AddComponent<BoxCollider>();
+		wait.AddComponent<ShuJuQingQiu>().quan = quan;
+		wait.SetActive(true);
+
+		PopupPanel popup = Add<PopupPanel>("PopupPanel", null, false);
+		Transform show = Obj("show", popup.transform, false).transform;
+		popup.show = show;
+		popup.buttons = new[] { Obj("yes", show), Obj("no", show), Obj("sure", show) };
+		popup.label = Add<UILabel>("label", show);
+		popup.blackshow = Obj("black", popup.transform);
+		popup.blackback = Add<UISprite>("blackback", popup.transform);
+		popup.closeCa = Add<Camera>("camera", popup.transform);
+		popup.gameObject.SetActive(true);
+	}
+
+	/// <summary>"Main": start_main with its Login panel (log-in and role panels) and its Menu panel.</summary>
+	public static void MainLevel()
+	{
+		Common();
+		start_main main = Add<start_main>("start_main");
+		Transform login = Obj("Login", main.transform).transform;
+		main.Login = login.gameObject;
+		main.Menu = Obj("Menu", main.transform);
+		main.Menu.AddComponent<MainMenu>();
+		PanelControl panels = Add<PanelControl>("Panels", login);
+
+		DengLuDaQu denglu = Add<DengLuDaQu>("Panel_denglu", panels.transform, false);
+		denglu.userName = Add<UILabel>("userName", denglu.transform);
+		denglu.Password = Add<UIInput>("Password", denglu.transform);
+		denglu.username_ = Add<BoxCollider>("username", denglu.transform).gameObject;
+		denglu.mima_ = Add<BoxCollider>("mima", denglu.transform).gameObject;
+		denglu.Obj_ = Obj("Obj", denglu.transform);
+		denglu.label_ = Add<BoxCollider>("label", denglu.transform).gameObject;
+		denglu.tex = Add<UILabel>("tex", denglu.transform);
+		denglu.Closed = Obj("Closed", denglu.transform);
+		denglu.icons = new[] { Add<UISprite>("sina", denglu.transform), Add<UISprite>("tencent", denglu.transform) };
+
+		CreateRole role = Add<CreateRole>("Panel_chuangjianjuese", panels.transform, false);
+		role.nameT = Add<UIInput>("name", role.transform);
+
+		panels.panels = new[] { denglu.gameObject, role.gameObject, Obj("Panel_fenqu", panels.transform, false), Obj("Panel_ZhuCe", panels.transform, false) };
+		denglu.gameObject.SetActive(true);
+	}
+}
