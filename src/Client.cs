@@ -54,7 +54,12 @@ public class Client<T> where T : UserToken, new()
         // Disables Nagle, so small packets go out without waiting to be merged.
         _ut.mySocket.NoDelay = true;
         _conectArg.RemoteEndPoint = _IPandPort;
-        _ut.mySocket.ConnectAsync(_conectArg);
+        // A connect that completes at once raises no Completed event, so its handler runs on a pool
+        // thread here (it keeps that thread for the send loop).
+        if (!_ut.mySocket.ConnectAsync(_conectArg))
+        {
+            ThreadPool.QueueUserWorkItem(o => connect_Completed(_ut.mySocket, _conectArg));
+        }
     }
 
     public bool Send(byte[] data)

@@ -24,9 +24,8 @@ public class JuQingList : MonoBehaviour {
 
         Debug.Log("新手指导：" + juqing.guideId + "完成状态：" + juqing.isSuccess);
 
-        // Dictionary.Add throws on a duplicate guideId, so each id may be converted only once per
-        // session.
-        List.Add(juqing.guideId, juqing);
+        // A later msg 102 (another account) replaces the step's state.
+        List[juqing.guideId] = juqing;
 
         return juqing;
     }

@@ -36,7 +36,16 @@ public class UpdateVersionPanel : UpDate
 
 	void VersionBack(bool T)
 	{
-		StartCoroutine(Ask(T ? 6 : 5));
+		// The configuration fills tables that take each entry once, so a restart (start_logic.GoinGame)
+		// keeps the one already received.
+		if (T && strs != string.Empty)
+		{
+			Application.LoadLevel("Main");
+		}
+		else
+		{
+			StartCoroutine(Ask(T ? 6 : 5));
+		}
 	}
 
 	void ConfigBack(bool T)

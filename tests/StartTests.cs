@@ -1,0 +1,150 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J1–J4: the start, a new player, account login and the network protocol, against the server's stand-in.</summary>
+public class StartTests : IDisposable
+{
+	readonly GameServer server;
+
+	public StartTests()
+	{
+		// Each client's send loop holds a pool thread (Client.connect_Completed) until it is recycled.
+		System.Threading.ThreadPool.SetMinThreads(32, 32);
+		Host.Reset();
+		server = new GameServer(0);
+		server.Start();
+		MySocket.Port = server.Port;
+	}
+
+	public void Dispose()
+	{
+		MySocket.DicConnect();
+		server.Stop();
+	}
+
+	static GameObject Find(string path) { return GameObject.Find(path); }
+
+	static bool Logged(string text) { lock (Host.Log) return Host.Log.Exists(l => l.Contains(text)); }
+
+	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
+	static void StartGame(string device)
+	{
+		Host.DeviceId = device;
+		Scenes.Start("127.0.0.1");
+		bool ok = Host.RunUntil(() => Find("start_main/Menu") != null || Find("start_main/Login/Panels/Panel_chuangjianjuese") != null, 3000);
+		if (!ok) lock (Host.Log) throw new Exception(string.Join("\n", Host.Log));
+	}
+
+	[Fact]
+	public void J1_KnownDeviceReachesMenuAndEscapeQuits()
+	{
+		StartGame("device-1");
+		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.NotNull(Find("start_main/Menu"));
+		Assert.Null(Find("start_main/Login"));
+		Assert.Equal(10001, UserBo.ub.userId);
+		Assert.Equal("勇士01", UserBo.ub.userName);
+		Assert.Equal(1, JuQingList.List[0].isSuccess);
+		Assert.Equal(4, start_logic.jindu);
+		Assert.Equal(1, PlayerPrefs.GetInt("init"));
+
+		Host.PressKey(KeyCode.Escape);
+		Host.Run(2);
+		Assert.Equal("是否要退出游戏？", Find("PopupPanel/show/label").GetComponent<UILabel>().text);
+		Find("PopupPanel").SendMessage("YesDo");
+		Assert.True(Host.QuitRequested);
+		Assert.Null(MySocket._myClient);
+	}
+
+	[Fact]
+	public void J2_NewDeviceCreatesRoleThenMenu()
+	{
+		StartGame("device-new");
+		GameObject role = Find("start_main/Login/Panels/Panel_chuangjianjuese");
+		UIInput name = role.transform.Find("name").GetComponent<UIInput>();
+		Assert.NotEqual(string.Empty, name.value);
+
+		// A banned word is refused before anything is sent.
+		name.value = "管理员";
+		role.SendMessage("Creat_click");
+		Host.Run(2);
+		Assert.Equal("包含敏感词，请重新输入", Find("PopupPanel/show/label").GetComponent<UILabel>().text);
+		Assert.Equal(string.Empty, name.value);
+
+		// A name another player holds is refused by the server.
+		name.value = "勇士01";
+		role.SendMessage("Creat_click");
+		Assert.True(Host.RunUntil(() => Find("PopupPanel/show/label").GetComponent<UILabel>().text == "注册失败,用户名已存在", 500));
+
+		name.value = "新兵";
+		role.SendMessage("Creat_click");
+		Assert.True(Host.RunUntil(() => Find("start_main/Menu") != null, 500));
+		Assert.Equal("新兵", UserBo.ub.userName);
+		Assert.Equal(1, UserBo.ub.userLv);
+	}
+
+	/// <summary>The Main scene alone, on a connection of its own, with the log-in panel showing.</summary>
+	static GameObject LoginPanel()
+	{
+		Host.DeviceId = "device-new";
+		MySocket.Initi();
+		Scenes.MainLevel();
+		Host.Run(25, 0.001f);
+		return Find("start_main/Login/Panels/Panel_denglu");
+	}
+
+	static void LogIn(GameObject panel, string name, string password)
+	{
+		panel.transform.Find("userName").GetComponent<UILabel>().text = name;
+		panel.transform.Find("Password").GetComponent<UIInput>().value = password;
+		panel.SendMessage("DengLu");
+	}
+
+	[Fact]
+	public void J3_AccountLogin()
+	{
+		GameObject panel = LoginPanel();
+		UILabel popup = Find("PopupPanel").GetComponent<PopupPanel>().label;
+
+		LogIn(panel, "ab", "123456");
+		Host.Step();
+		Assert.Equal("账号必须在6位到16位之间", popup.text);
+		Assert.False(Logged("DealMSG7"));
+
+		// Game time crawls (1 ms a frame) so that the device log-in, due after 0.5 s, stays away.
+		LogIn(panel, "player01", "wrong1");
+		Assert.True(Host.RunUntil(() => popup.text == "账号或者密码错误", 200, 0.001f));
+		Find("PopupPanel").SendMessage("CancelDo");
+		Assert.Equal(string.Empty, panel.transform.Find("Password").GetComponent<UIInput>().value);
+		Assert.False(PlayerPrefs.HasKey("pwd"));
+
+		LogIn(panel, "player01", "123456");
+		Assert.True(Host.RunUntil(() => Find("start_main/Login/Panels/Panel_fenqu") != null, 200, 0.001f));
+		Assert.Equal("player01", PlayerPrefs.GetString("username"));
+		Assert.Equal("123456", PlayerPrefs.GetString("pwd"));
+		Assert.Equal(1, DengLuDaQu.accountId);
+		Assert.NotEmpty(GameServerBo.gslist);
+		Assert.False(Logged("DealMSG100"));
+	}
+
+	[Fact]
+	public void J4_RequestsAndTheSplitConfigurationCrossTheWire()
+	{
+		MySocket.Initi();
+		Host.Run(25);
+		SocketSend.SendMSG_100("device-1");
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
+		Assert.True(SocketReceive.issucceed);
+
+		// The configuration is several packets long: CodeChannel splits it and the Decoder joins it.
+		string config = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(GameServer).Assembly.Location), "config.json"));
+		Assert.True(Encoding.UTF8.GetByteCount(config) > 3 * EncoderandDecoder.MaxPacketLength);
+		UpdateVersionPanel.strs = string.Empty;
+		SocketSend.SendMSG_6_version();
+		Assert.True(Host.RunUntil(() => UpdateVersionPanel.strs != string.Empty, 200));
+		Assert.Equal(config, UpdateVersionPanel.strs);
+	}
+}
