@@ -60,13 +60,13 @@ public class MySocket : MonoBehaviour
         {
             short code;
             string json;
-            while (ut.ed.获取(out code, out json))
+            // Client may call this from two receive threads at once; the lock keeps the replies in order.
+            lock (_回复)
             {
-                // 旧连接（已 DicConnect）的回复丢弃
-                if (_myClient != client) continue;
-                lock (_回复)
+                while (ut.ed.获取(out code, out json))
                 {
-                    _回复.Enqueue(new KeyValuePair<short, string>(code, json));
+                    // 旧连接（已 DicConnect）的回复丢弃
+                    if (_myClient == client) _回复.Enqueue(new KeyValuePair<short, string>(code, json));
                 }
             }
         };
