@@ -5,30 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J1–J4: the start, a new player, account login and the network protocol, against the server's stand-in.</summary>
-public class StartTests : IDisposable
+public class StartTests : ServerTest
 {
-	readonly GameServer server;
-
-	public StartTests()
-	{
-		// Each client's send loop holds a pool thread (Client.connect_Completed) until it is recycled.
-		System.Threading.ThreadPool.SetMinThreads(32, 32);
-		Host.Reset();
-		server = new GameServer(0);
-		server.Start();
-		MySocket.Port = server.Port;
-	}
-
-	public void Dispose()
-	{
-		MySocket.DicConnect();
-		server.Stop();
-	}
-
-	static GameObject Find(string path) { return GameObject.Find(path); }
-
-	static bool Logged(string text) { lock (Host.Log) return Host.Log.Exists(l => l.Contains(text)); }
-
 	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
 	static void StartGame(string device)
 	{
@@ -133,8 +111,7 @@ public class StartTests : IDisposable
 	[Fact]
 	public void J4_RequestsAndTheSplitConfigurationCrossTheWire()
 	{
-		MySocket.Initi();
-		Host.Run(25);
+		Connect();
 		SocketSend.SendMSG_100("device-1");
 		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
 		Assert.True(SocketReceive.issucceed);

@@ -15,7 +15,7 @@ using System.Threading;
 /// and the token's Encoder, and sent by one loop that calls Encoder.Padding as Client.cs does.
 /// State (players.json) lives in memory only; configuration (config.json) is the msg 6 reply as is.
 /// </summary>
-public class GameServer
+public partial class GameServer
 {
     public int Port;
     public readonly string DataFolder;
@@ -267,6 +267,17 @@ public class GameServer
                 JsonNode player;
                 return players.TryGetPropertyValue(r.Rest(), out player) ? Json(player) : string.Empty;
             }
+        }
+        // The other jobs' messages, one file an area.
+        return Missions(code, r) ?? Base(code, r) ?? Weapons(code, r) ?? Social(code, r) ?? Pay(code, r);
+    }
+
+    // The player whose userBo has this userId, or null.
+    private JsonObject Player(int userId)
+    {
+        foreach (var p in _state["players"].AsObject())
+        {
+            if ((int)p.Value["userBo"]["userId"] == userId) return p.Value.AsObject();
         }
         return null;
     }
