@@ -5,8 +5,12 @@ using UnityEngine;
 /// their inspector fields set. Start() builds the first scene and registers the builders of the
 /// scenes that the code loads by name.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
+	// Each area registers the builders of the scenes that its jobs load, in example/Scenes.<Area>.cs.
+	static partial void RegisterMissions();
+	static partial void RegisterBase();
+
 	public static GameObject Obj(string name, Transform parent = null, bool active = true)
 	{
 		GameObject g = new GameObject(name);
@@ -24,6 +28,8 @@ public static class Scenes
 	public static void Start(string serverIp)
 	{
 		Host.RegisterScene("Main", MainLevel);
+		RegisterMissions();
+		RegisterBase();
 		Common();
 		Talking talking = Add<Talking>("Talking");
 		talking.内网 = true;
