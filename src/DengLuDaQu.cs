@@ -196,7 +196,7 @@ public class DengLuDaQu : MonoBehaviour
 
     private void TuiChu()
     {
-        PopupPanel.Ask(null, "QuitGame", "确定要退出游戏吗？");
+        PopupPanel.Ask(this.gameObject, "QuitGame", "确定要退出游戏吗？");
     }
 
     IEnumerator SendUserInfo()

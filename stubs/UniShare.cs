@@ -56,7 +56,13 @@ public abstract class OpenPlatformBase
 	public void Authorize()
 	{
 		ReturnType r = TakeResult();
-		if (r == ReturnType.Success) IsBinded = true;
+		if (r == ReturnType.Success)
+		{
+			IsBinded = true;
+			// The plug-in keeps the signed-in account where the game reads it (DengLuDaQu, ShareMessage).
+			UnityEngine.PlayerPrefs.SetString("Wzhanghao", platform + "_" + UnityEngine.SystemInfo.deviceUniqueIdentifier);
+			UnityEngine.PlayerPrefs.SetString("weiboname", platform + "用户");
+		}
 		Answer(r, r == ReturnType.Success ? "authorized" : "authorize failed");
 	}
 

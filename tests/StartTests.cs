@@ -106,6 +106,14 @@ public class StartTests : ServerTest
 		Assert.Equal(1, DengLuDaQu.accountId);
 		Assert.NotEmpty(GameServerBo.gslist);
 		Assert.False(Logged("DealMSG100"));
+
+		// The log-in panel's exit button asks, and yes quits.
+		Find("start_main/Login/Panels").SendMessage(PanelControl.FunName, "Panel_denglu");
+		panel.SendMessage("TuiChu");
+		Host.Step();
+		Assert.True(Find("PopupPanel/show/yes").activeSelf);
+		Find("PopupPanel").SendMessage("YesDo");
+		Assert.True(Host.QuitRequested);
 	}
 
 	[Fact]

@@ -269,7 +269,7 @@ public partial class GameServer
             }
         }
         // The other jobs' messages, one file an area.
-        return Missions(code, r) ?? Base(code, r) ?? Weapons(code, r) ?? Social(code, r) ?? Pay(code, r);
+        return Missions(code, r) ?? Base(code, r) ?? Weapons(code, r) ?? Social(code, r) ?? Pay(code, r) ?? Modes(code, r);
     }
 
     // The player whose userBo has this userId, or null.
