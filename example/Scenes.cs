@@ -35,7 +35,10 @@ public static partial class Scenes
 		talking.内网 = true;
 		talking.中文 = true;
 		talking.IP = serverIp;
-		Add<AudioSource>("Audio");
+		talking.商城 = true;
+		talking.修饰建筑 = true;
+		// Kept across scenes, as the start picture keeps its sound objects (StartPic); the base needs it.
+		Object.DontDestroyOnLoad(Add<AudioSource>("Audio").gameObject);
 
 		GameObject root = Obj("UI Root");
 		UpdateVersionPanel uvp = Add<UpdateVersionPanel>("UpdateVersionPanel", root.transform);
