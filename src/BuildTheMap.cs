@@ -72,7 +72,7 @@ public class BuildTheMap : MonoBehaviour {
             MapVec[myk, cou] = mmm.GetComponent<GGMes>();
 
             //使物体按横排生成
-            if (myk == 0 && i != 0) {
+            if (myk == (int)Row_Rank.x - 1) {
                 cou++;
             }
         }

@@ -36,9 +36,9 @@ public class ConfigOfGunLevel
         model.payType = System.Convert.ToInt32(obj.GetNumber("payType"));
         model.propertyValue = System.Convert.ToInt32(obj.GetNumber("propertyValue"));
       
-        // The key is gunId_propertyType_level, for example "12_3_5". A duplicate combination
-        // throws.
-        GunLevel.Add(model.gunId + "_" + model.propertyType + "_" + model.level, model);
+        // The key is gunId, propertyType and level joined as text, for example "100114" (UpGun reads
+        // ID + "1" + level). A duplicate combination throws.
+        GunLevel.Add(model.gunId + "" + model.propertyType + model.level, model);
         return model;
     }
 }

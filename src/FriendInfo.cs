@@ -20,9 +20,9 @@ public class FriendInfo : MonoBehaviour {
 	void Tiaozhan(){
 		transform.parent.parent.parent.gameObject.SendMessage("Tiaozhan");
 	}
-    void showFriend(string info)
+    void GetMes(int key)
     {
-        str2 = info.Split('-');
+        str2 = new string[] { UserBo.FriendsList[key].userName, UserBo.FriendsList[key].userLv.ToString(), key.ToString() };
         Labels[0].text = str2[0];
 		Labels[1].text = JunXian.junxian[int.Parse(str2[1])].rankName;
         Labels[2].text = str2[2];

@@ -370,7 +370,6 @@ private Vector3 oldpoint;
 		{
             //播放特效
             GaiZaoHuoHua.Play();
-            ConfigOfGunBase.UserGunType[dzi.GunId].fire += UpGunLevelList.UList[key].propertyValue;
             // Spends exactly the part count required by the step just taken.
             UserGunParts.ulist[UpGunLevelList.UList[key].debrisId].count-=UpGunLevelList.UList[key].count;
             dzi.GetMesLevelUp(dzi.GunId);

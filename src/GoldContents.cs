@@ -14,7 +14,7 @@ public class GoldContents : MonoBehaviour {
 			goldNum[2].text=str2[2]+"元";
 		}
 		else{
-			goldNum[2].text=str2[2]+"$";
+			goldNum[2].text=str2[3]+"$";
 		}
 		switch(str2[1]){
 		case "60":

@@ -131,9 +131,13 @@ public class Loading : MonoBehaviour {
         ReadyInGame.gameID[0] += 1;
 
         if (LevelSelect.nowID != 0) {
-            // When stamina is short, nothing here starts the load after SceneName is set to "map".
+            // When stamina is short, the map is loaded as Start loads it.
             if (UserBo.ub.userPower < UserHpList.gameCostPower) {
                 SceneName = "map";
+
+                SocketSend.SendMSG_120(UserBo.ub.userId);
+
+                StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
             }
             else {
                 SocketSend.SendMSG_10_InGame(ReadyInGame.gameID[0], ReadyInGame.gameID[1], ReadyInGame.gameID[2], ReadyInGame.gameID[3], ReadyInGame.gameID[4], ReadyInGame.gameID[5], ReadyInGame.gameID[6], ReadyInGame.gameID[7]);
@@ -144,7 +148,7 @@ public class Loading : MonoBehaviour {
     }
 
     /// <summary>
-    /// On a failed server reply NextGK runs again, which increments the stage id a second time.
+    /// On a failed server reply the map is loaded instead of the stage.
     /// </summary>
     private void GoPlayMap(bool T) {
         if (T) {
@@ -185,7 +189,11 @@ public class Loading : MonoBehaviour {
             StartCoroutine("StartLoad");
         }
         else {
-            NextGK();
+            SceneName = "map";
+
+            SocketSend.SendMSG_120(UserBo.ub.userId);
+
+            StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
         }
     }
 

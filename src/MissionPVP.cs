@@ -300,12 +300,6 @@ public class MissionPVP : MonoBehaviour {
 					atuchyidongpoint = false;
 					mession.close_.SetActive(false);
 					JMcunt ++;
-					// Wraps to stage 0; the clear check above usually ends the mission before this
-					// is reached.
-					if(JMcunt > yidongcunt)
-					{
-						JMcunt = 0;
-					}
 					CreatEnemy(EnemyNum,"true");
 				}
 			}else

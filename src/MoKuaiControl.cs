@@ -77,32 +77,35 @@ public class MoKuaiControl : MonoBehaviour
         }
 
         grid.Reposition ();
-            // Keeps the previous selection when it is still in range, otherwise selects the last
-            // item.
-            if (nowId <= obj_.Count)
+            // Keeps the previous selection when that part is still listed, otherwise selects the
+            // last item.
+            if (UserGunParts.ulist.ContainsKey(nowId))
             {
                 GetButtonAction(nowId);
             }
             else
             {
-                GetButtonAction(obj_.Count);
+                GetButtonAction(obj_[obj_.Count - 1].GetComponent<SendMessageTo>().inter);
             }
             
         
         }
             if (ifUp)
             {
-                // Applies the last combine to list item counts; each item is assumed to sit at
-                // index part id minus 1, and the -4 factor assumes four source parts per result.
-                obj_[nowId -1].SendMessage("GetMes",HadNum*-4);
-                obj_[PartHC.PList[nowId].tagDebId-1].SendMessage("GetMes",HadNum);
+                // Applies the last combine to list item counts; the -4 factor assumes four source
+                // parts per result.
+                Item(nowId).SendMessage("GetMes",HadNum*-4);
+                Item(PartHC.PList[nowId].tagDebId).SendMessage("GetMes",HadNum);
                 ifUp=false;
             }
 	}
 	
-	/// <summary>
-	/// id is used both as a part id and as a 1-based list index, so part ids must match list order.
-	/// </summary>
+	// The list item of a part id.
+	GameObject Item(int id)
+	{
+		return obj_.Find(o => o.GetComponent<SendMessageTo>().inter == id);
+	}
+
 	void GetButtonAction(int id)
 	{
 		nowId=id;
@@ -163,7 +166,7 @@ public class MoKuaiControl : MonoBehaviour
 		{
 			usp.color=Color.gray;
 		}
-		usp = obj_[id-1].transform.FindChild("bac").GetComponent<UISprite>();
+		usp = Item(id).transform.FindChild("bac").GetComponent<UISprite>();
 		usp.color = Color.white;
 	}
 

@@ -52,10 +52,10 @@ public class ShuJuQingQiu : MonoBehaviour
                     text_.text = "加载失败！！！";
                     text_.enabled = false;
                     clid.enabled = false;
-                    // On timeout the caller is told false and the indicator is hidden, which stops
-                    // further counting until the next request.
-                    tager.SendMessage(functionname, false);
+                    // On timeout the indicator is hidden, which stops further counting until the
+                    // next request, and the caller is told false (it may send that next request).
                     quan_.SetActive(false);
+                    tager.SendMessage(functionname, false);
                     Debug.Log("网络连接失败！");
                 }
             }

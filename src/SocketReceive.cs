@@ -891,8 +891,7 @@ public class SocketReceive
     #endregion
     #region 技能加点
     /// <summary>
-    /// Skill point add. On success it sets issucceed only. result is set only on failure, so after
-    /// a successful reply result stays false.
+    /// Skill put into a slot. issucceed follows isSuccess == 1.
     /// </summary>
     public static void DealMSG64(string json)
     {
@@ -912,6 +911,7 @@ public class SocketReceive
         {
             issucceed = false; result = true;
         }
+        result = true;
     }
     #endregion
     #region 用户部件列表
@@ -1543,8 +1543,7 @@ public class SocketReceive
 
     #region 成就手机更新
     /// <summary>
-    /// Achievement refresh. A new gslist is created for every array key, which also resets the
-    /// server list.
+    /// Achievement refresh: the achievements the player holds.
     /// </summary>
     public static void DealMSG26(string json)
     {
@@ -1560,7 +1559,6 @@ public class SocketReceive
             if (item.Value.Type == Boomlagoon.JSON.JSONValueType.Array)//section
             {
                 if (item.Value.Array == null) continue;
-                GameServerBo.gslist = new List<GameServerBo>();
                 for (int i = 0; i < item.Value.Array.Length; i++)
                 {
                     if (item.Key == "userAchieve")
@@ -2566,11 +2564,19 @@ public class SocketReceive
                         EquipmenInfot.PeiZhi(item.Value.Array[i].Obj);
                         if (b) Debug.Log("equipmentList2");
                     }
+                    else if (item.Key == "achievement")//成就墙配置
+                    {
+                        Achievement.achievelist.Add(Achievement.ConvertoModel(item.Value.Array[i].Obj));
+                    }
                     else if (item.Key == "gameAchievemen")
                     {
                         if (b) Debug.Log("gameAchievemen");
                         AchievementList.GetList(item.Value.Array[i].Obj);
                         if (b) Debug.Log("gameAchievemen2");
+                    }
+                    else if (item.Key == "mall")//商城枪械和装备
+                    {
+                        Mall.GetStoreGuns(item.Value.Array[i].Obj);
                     }
                     else if (item.Key == "buildBase")//大本营配置
                     {
@@ -2691,7 +2697,8 @@ public class SocketReceive
         Boomlagoon.JSON.JSONObject jo = Boomlagoon.JSON.JSONObject.Parse(json);
 
         Boomlagoon.JSON.JSONObject jo1 = jo.GetObject("userBo");
-        UserBo.UpData(jo1);//用户基本数据
+        // A friend's data (FriendInfo) must not overwrite the player's own.
+        if (System.Convert.ToInt32(jo1.GetNumber("userId")) == UserBo.ub.userId) UserBo.UpData(jo1);//用户基本数据
 
         if (sRespond != null)
             sRespond.CommandEnQue(jo);

@@ -33,13 +33,11 @@ public class UpmyGun : MonoBehaviour {
 			Clone.transform.localPosition = new Vector3(0,0,0);
 			Clone.SetActive(true);
 			Clone.SendMessage("GetMes",i);
-			// The loop stops at the gun the prompt asked for, so guns after it in the dictionary
-			// get no list item.
+			// The gun the prompt asked for is opened at once.
 			if(dingwei!=0&&dingwei==i){
 				Debug.Log(dingwei);
 				Clone.SendMessage("OnClick");
 				dingwei = 0;
-				break;
 			}
 		}
 

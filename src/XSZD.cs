@@ -69,6 +69,7 @@ public class XSZD : MonoBehaviour
 			{
 				if(HadBuildList.HList[i].buildId == 8004)
 				{
+					JuQingList.List[2].isSuccess = 1;
 					SocketSend.SendMSG16(UserBo.ub.userId,2,4);
 					this.gameObject.SetActive(false);
 					return;

@@ -15,11 +15,10 @@ public class YaoQingHaoYouContents : MonoBehaviour
     /// <summary>
     /// 消息接收
     /// </summary>
-    void showFriend(string str)
+    void GetMes(int key)
     {
-        // At least four '_' fields are needed: text, a rank index into JunXian.junxian, an integer
-        // id, and a flag.
-        str2 = str.Split('_');
+        // Name, a rank index into JunXian.junxian (the level), the id, and a flag (the relation).
+        str2 = new string[] { UserBo.FriendsList[key].userName, UserBo.FriendsList[key].userLv.ToString(), key.ToString(), UserBo.FriendsList[key].relation.ToString() };
         Labels[0].text = str2[0];
         Labels[1].text = JunXian.junxian[int.Parse(str2[1])].rankName;
         Labels[2].text = str2[2];

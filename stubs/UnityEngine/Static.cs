@@ -192,9 +192,19 @@ namespace UnityEngine
 			Record(className + "." + methodName, args);
 			Answer(methodName, args);
 		}
-		// BILLING ANSWER: the simulated Java side (e.g. the payment wrapper calling back into the game
-		// with GameObject.Find(path).SendMessage(method, "true"/"false")) goes here.
-		void Answer(string methodName, object[] args) { }
+		/// <summary>Set by a test's own call only: the next order the billing service answers is paid.</summary>
+		public static bool BillingPaid;
+		// BILLING ANSWER: the payment wrappers (payWrapperMM, payWrapperAlipay) are a billing service that is
+		// not here. An order ends with the game object's path and the method to call back, as UnitySendMessage
+		// would; the answer is "false" (unpaid) unless a test set BillingPaid for this one order.
+		void Answer(string methodName, object[] args)
+		{
+			if (!className.EndsWith(".payWrapperMM") && !className.EndsWith(".payWrapperAlipay") || methodName != "Unity_Order" && methodName != "Order") return;
+			bool paid = BillingPaid;
+			BillingPaid = false;
+			GameObject target = GameObject.Find((string)args[args.Length - 2]);
+			if (target != null) target.SendMessage((string)args[args.Length - 1], paid ? "true" : "false");
+		}
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J5 main menu and J6 story stages, against the server's stand-in.</summary>
+public class MissionsTests : ServerTest
+{
+	static void Fail(string what) { lock (Host.Log) throw new Exception(what + "\n" + string.Join("\n", Host.Log)); }
+
+	static void Until(Func<bool> done, string what, int frames = 3000)
+	{
+		if (!Host.RunUntil(done, frames)) Fail(what);
+	}
+
+	/// <summary>What the first scene leaves (language, "Audio"), the request indicator and popup, the scenes registered.</summary>
+	static void Scene()
+	{
+		Localization.language = "中文";
+		MessionControl.back_type = 0;
+		Scenes.RegisterMissionScenes();
+		Host.RegisterScene("map", Scenes.Map);
+		Scenes.Common();
+		UnityEngine.Object.DontDestroyOnLoad(Scenes.Add<AudioSource>("Audio"));
+	}
+
+	/// <summary>The main menu's MainMenu with the request indicator and popup, the mission scenes registered.</summary>
+	static MainMenu Menu()
+	{
+		Scene();
+		MainMenu menu = Scenes.Add<MainMenu>("Menu");
+		Host.Run(2);
+		return menu;
+	}
+
+	static void NoErrors() { lock (Host.Log) { string e = string.Join("\n", Host.Log.FindAll(l => l.StartsWith("ERROR") || l.StartsWith("WARNING"))); if (e.Length > 0) Fail("errors:\n" + e + "\n----"); } }
+
+	static int CountLogged(string text) { lock (Host.Log) return Host.Log.FindAll(l => l.Contains(text)).Count; }
+
+	/// <summary>
+	/// Plays the loaded JianMie stage: each zombie is shot once in the head (no physics: through
+	/// ColliderHert.BeHert, as PlayerControl.Blood does on a raycast hit) until the result is shown.
+	/// </summary>
+	static void ShootAllInTheHead(MessionJianMie m)
+	{
+		HashSet<GameObject> shot = new HashSet<GameObject>();
+		Until(() =>
+		{
+			foreach (GameObject z in m.Obj.ToArray())
+			{
+				if (z != null && shot.Add(z)) z.transform.Find("Collider_head").GetComponent<ColliderHert>().BeHert(50);
+			}
+			return Find("UIControl/Result") != null;
+		}, "stage not finished", 6000);
+	}
+
+	[Fact]
+	public void J5_NewPlayerPlaysTheTutorial()
+	{
+		LogInDevice1();
+		Host.DeviceId = "device-j5";
+		SocketSend.SendMSG_101(Host.DeviceId, "新人五", "stand-in", "1.0");
+		Until(() => SocketReceive.result, "no msg 101 reply", 500);
+		SocketSend.SendMSG_102(Host.DeviceId);
+		Until(() => SocketReceive.result && UserBo.ub.userName == "新人五", "no msg 102 reply", 500);
+		Assert.Equal(0, JuQingList.List[0].isSuccess);
+		int power = UserBo.ub.userPower;
+
+		Menu().SendMessage("toPlay");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		Assert.Equal(power - UserHpList.gameCostPower, UserBo.ub.userPower);
+		Assert.Equal("10801001", Loading.SceneName);
+		Assert.Equal(1, MessionControl.StartType);
+		Assert.Equal(1, LevelSelect.nowID);
+		Assert.Equal(30, LevelSelect.exp);
+		Assert.Equal(150, LevelSelect.money);
+
+		// The loading screen loads the stage, the stage closes it, the mission starts and the tutorial with it.
+		Until(() => MessionControl.hadstart, "the mission did not start");
+		Assert.Equal("10801001", Application.loadedLevelName);
+		Assert.Null(Find("Loading"));
+		Assert.Equal(3, ZembinList.Zoms.Count);
+		Assert.Equal(2, GameObject.Find("Mession").GetComponent<MessionJianMie>().Obj.Count);
+		Host.Run(2);
+		Assert.True(Find("UIControl/Training/Train10") != null);
+		Assert.Equal(0.01f, Time.timeScale);
+		NoErrors();
+	}
+
+	[Fact]
+	public void J5_PlayerPastTheGuideGoesToTheBase()
+	{
+		LogInDevice1();
+		Menu().SendMessage("toPlay");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		Assert.Equal("map", Loading.SceneName);
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "no base");
+		Assert.True(Logged("DealMSG120"));
+		Assert.NotNull(Find("UI Root/CreatBuilding"));
+		Assert.Equal(10, TagetList.TList.Count);
+		Assert.True(Loading.hadclose);
+		NoErrors();
+	}
+
+	/// <summary>The base's stage choice after msg 120 (the base's goals in TagetList), on stage 3 (device-1's userDramaId).</summary>
+	static ReadyInGame ChooseStage()
+	{
+		Scene();
+		SocketSend.SendMSG_120(UserBo.ub.userId);
+		Until(() => SocketReceive.result, "no msg 120 reply", 500);
+		SocketReceive.result = false;
+		LevelSelect ls = Scenes.StagePanels(Scenes.Obj("UI Root").transform);
+		ls.gameObject.SetActive(true);
+		Host.Run(2);
+		Assert.Equal(3, LevelSelect.nowID);
+		Assert.Equal(50, LevelSelect.exp);
+		Assert.Equal(250, LevelSelect.money);
+		ls.SendMessage("GoInGame");
+		ReadyInGame ready = Find("UI Root/ReadyInGame").GetComponent<ReadyInGame>();
+		Assert.Equal("加油站", ready.label_[0].text);
+		return ready;
+	}
+
+	[Fact]
+	public void J6_StageWonGivesRewardsDropsAndTheNextStage()
+	{
+		LogInDevice1();
+		ReadyInGame ready = ChooseStage();
+		ready.SendMessage("ShowSkill");
+		Until(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, "the stage did not start");
+		Assert.Equal(20, UserBo.ub.userPower);
+
+		ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Until(() => Find("UIControl/Result/Drop/Grid/ListItem0") != null, "no drops shown");
+		Assert.Equal(6, MessionControl.kill_num);
+		Assert.Equal(6, MessionControl.headsoot);
+		Assert.Equal("50", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("250", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal("完成", Find("UIControl/Result/over_show1_1").GetComponent<UILabel>().text);
+		Assert.Equal("1星模块", Find("UIControl/Result/Drop/Grid/ListItem0/Name").GetComponent<UILabel>().text);
+		Assert.Equal("2", Find("UIControl/Result/Drop/Grid/ListItem0/Count").GetComponent<UILabel>().text);
+		Assert.Equal(4, UserBo.ub.userDramaId);
+		Assert.Equal(170, UserBo.ub.userExp);
+		Assert.Equal(8250, UserBo.ub.userMoney);
+		NoErrors();
+		// The goal reached (5 head shots) is kept by the server: the base's goals (msg 120) show it.
+		SocketSend.SendMSG_120(UserBo.ub.userId);
+		Until(() => SocketReceive.result, "no msg 120 reply", 500);
+		Assert.Equal(1, TagetList.TList[103].isSuccess);
+
+		// "Next stage" on the result: Loading.NextGK enters stage 4 (msg 10) and loads it.
+		Find("UIControl").SendMessage("NextMap");
+		Until(() => Application.loadedLevelName == "10801004" && MessionControl.hadstart, "the next stage did not start");
+		Assert.Equal(4, MessionControl.StartType);
+		Assert.Equal(15, UserBo.ub.userPower);
+		NoErrors();
+	}
+
+	[Fact]
+	public void StaminaShortRefusesTheStage()
+	{
+		LogInDevice1();
+		ReadyInGame ready = ChooseStage();
+		for (int i = 0; i < 5; i++)
+		{
+			SocketSend.SendMSG_10_InGame(3, UserBo.ub.userId, 1, 0, 0, 0, 0, 0);
+			Until(() => SocketReceive.result, "no msg 10 reply", 500);
+			SocketReceive.result = false;
+		}
+		Assert.Equal(0, UserBo.ub.userPower);
+
+		// The ready panel refuses without asking the server.
+		lock (Host.Log) Host.Log.Clear();
+		ready.SendMessage("ShowSkill");
+		Host.Run(2);
+		Assert.Equal("当前体力值不够。", Find("PopupPanel/show/label").GetComponent<UILabel>().text);
+		Assert.False(Logged("SendMSG_10"));
+
+		// Stamina counted up on this side only (MainMessage's regeneration): the server refuses, no stage loads.
+		UserBo.ub.userPower = 25;
+		ShuJuQingQiu.CiShu = 2;
+		ready.SendMessage("ShowSkill");
+		Until(() => Find("ShuJuQingQiu").GetComponent<UILabel>().text == "加载失败！！！", "no timeout", 500);
+		Host.Run(30);
+		Assert.Equal("", Application.loadedLevelName);
+
+		// "Next stage" after a result, refused by the server: back to the base, the stage after not tried.
+		MessionControl.back_type = 1;
+		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		ShuJuQingQiu.CiShu = 2;
+		Until(() => Application.loadedLevelName == "map", "not back to the base");
+		Assert.Equal(4, LevelSelect.nowID);
+
+		// With the stamina known to be short, straight to the base.
+		UserBo.ub.userPower = 0;
+		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
+		Assert.Equal(5, LevelSelect.nowID);
+		Assert.Equal(2, CountLogged("SendMSG_10"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void J6_StageLostGivesNothing()
+	{
+		LogInDevice1();
+		ReadyInGame ready = ChooseStage();
+		ready.SendMessage("ShowSkill");
+		Until(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, "the stage did not start");
+
+		// Zombies' claws, as EnemyControl.AttactHert sends them: below 10% of life the game offers a
+		// life for 12 gold (msg 84), then the next claw takes the whole life.
+		GameObject player = GameObject.FindWithTag("Player");
+		player.SendMessage("OnHert", (UserBo.ub.userMaxHp - 5) + "_zhua");
+		GameObject buyLife = Find("Player/HUD/BuyLife");
+		Assert.NotNull(buyLife);
+		buyLife.SendMessage("SuerHF");
+		Until(() => !buyLife.activeSelf, "no life bought", 500);
+		Assert.Equal(UserBo.ub.userMaxHp, player.GetComponent<PlayerControl>().LIFE);
+		Assert.Equal(188, UserBo.ub.userVRmb);
+		Assert.Equal(1f, Time.timeScale);
+		player.SendMessage("OnHert", UserBo.ub.userMaxHp + "_zhua");
+		Until(() => Find("UIControl/Result") != null && Logged("DealMSG11"), "no result");
+		Assert.Equal("0", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.True(Find("UIControl/Result/lose") != null);
+		Assert.True(PopUp.ShowLD);
+		Assert.Equal(3, UserBo.ub.userDramaId);
+		Assert.Equal(120, UserBo.ub.userExp);
+		Assert.Equal(20, UserBo.ub.userPower);
+		Assert.Equal(188, UserBo.ub.userVRmb); // the server's count, by msg 11's userBo
+		NoErrors();
+	}
+}
