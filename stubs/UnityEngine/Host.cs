@@ -72,6 +72,7 @@ namespace UnityEngine
 			Input.now.Clear(); MousePosition = Vector3.zero; Touches.Clear();
 			QuitRequested = false; Platform = DefaultPlatform; Application.loadedLevelName = "";
 			lock (AndroidJavaObject.Calls) AndroidJavaObject.Calls.Clear();
+			AndroidJavaObject.BillingPaid = false;
 		}
 
 		internal static void Write(string line)
