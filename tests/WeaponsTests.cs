@@ -73,6 +73,8 @@ public class WeaponsTests : ServerTest
 		cb.texiao = Scenes.Obj("texiao", t);
 		foreach (GameObject p in panels) p.transform.parent = t;
 		Scenes.Add<ShowPanelControl>("Panels", t).panels = panels;
+		// The open-panel request is static: one left by an earlier test would open a panel at once.
+		ShowPanelControl.ShowName(string.Empty);
 		cb.gameObject.SetActive(true);
 		return cb;
 	}
