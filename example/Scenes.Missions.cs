@@ -21,34 +21,6 @@ public static partial class Scenes
 		foreach (string id in JianMieStages) Host.RegisterScene(id, () => JianMieLevel(id == "10801001"));
 	}
 
-	/// <summary>A template outside the scene (a prefab), for Instantiate.</summary>
-	public static GameObject Prefab(GameObject g)
-	{
-		Host.RegisterResource("prefabs/" + g.name, g);
-		return g;
-	}
-
-	static UILabel[] Labels(string name, Transform parent, int n)
-	{
-		UILabel[] a = new UILabel[n];
-		for (int i = 0; i < n; i++) a[i] = Add<UILabel>(name + i, parent);
-		return a;
-	}
-
-	static T[] Many<T>(string name, Transform parent, int n, bool active = true) where T : Component
-	{
-		T[] a = new T[n];
-		for (int i = 0; i < n; i++) a[i] = Add<T>(name + i, parent, active);
-		return a;
-	}
-
-	static GameObject[] Objs(string name, Transform parent, int n, bool active = true)
-	{
-		GameObject[] a = new GameObject[n];
-		for (int i = 0; i < n; i++) a[i] = Obj(name + i, parent, active);
-		return a;
-	}
-
 	/// <summary>"Loading": the screen (kept over the next load) with its tip, backgrounds and closing animation.</summary>
 	public static void LoadingLevel()
 	{
@@ -241,10 +213,10 @@ public static partial class Scenes
 		ResultShow rs = panel.AddComponent<ResultShow>();
 		rs.buttons = Add<BoxCollider>("buttons", t).gameObject;
 		rs.particl = Obj("particl", t, false);
-		rs.over_show1 = Labels("over_show1_", t, 4);
+		rs.over_show1 = Many<UILabel>("over_show1_", t, 4);
 		rs.over1 = Many<UISprite>("over1_", t, 2);
 		rs.over1[0].gameObject.AddComponent<TweenScale>();
-		rs.mainText = Labels("mainText", t, 2);
+		rs.mainText = Many<UILabel>("mainText", t, 2);
 		rs.zhunxin = Obj("zhunxin", t);
 		rs.JiangLi = Obj("JiangLi", t);
 		rs.objs = new[] { Obj("win", t, false), Obj("lose", t, false) };
@@ -315,17 +287,17 @@ public static partial class Scenes
 		ls.askSD = Obj("askSD", t, false);
 		ls.SDresult = Obj("SDresult", t, false);
 		ls.ask_desc = Add<UILabel>("ask_desc", ls.askSD.transform);
-		ls.ask_exp = Labels("ask_exp", ls.askSD.transform, 2);
-		ls.ask_money = Labels("ask_money", ls.askSD.transform, 2);
+		ls.ask_exp = Many<UILabel>("ask_exp", ls.askSD.transform, 2);
+		ls.ask_money = Many<UILabel>("ask_money", ls.askSD.transform, 2);
 		ls.r_mokuai = Obj("r_mokuai", ls.SDresult.transform);
 		ls.r_mokuai_num = Add<UILabel>("r_mokuai_num", ls.SDresult.transform);
 
 		ReadyInGame r = Add<ReadyInGame>("ReadyInGame", parent, false);
 		Transform rt = r.transform;
-		r.label_ = Labels("label", rt, 5);
-		r.roleMes = Labels("roleMes", rt, 5);
-		r.gunlevel = Labels("gunlevel", rt, 3);
-		r.misDec = Labels("misDec", rt, 3);
+		r.label_ = Many<UILabel>("label", rt, 5);
+		r.roleMes = Many<UILabel>("roleMes", rt, 5);
+		r.gunlevel = Many<UILabel>("gunlevel", rt, 3);
+		r.misDec = Many<UILabel>("misDec", rt, 3);
 		r.ddTili = Add<UILabel>("ddTili", rt);
 		r.Startobj = Obj("Start", rt);
 		r.roleGuns = Many<UITexture>("roleGun", rt, 3);

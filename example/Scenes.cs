@@ -24,6 +24,29 @@ public static partial class Scenes
 		return Obj(name, parent, active).AddComponent<T>();
 	}
 
+	/// <summary>n objects named name0, name1, … under parent.</summary>
+	public static GameObject[] Objs(string name, Transform parent, int n, bool active = true)
+	{
+		GameObject[] a = new GameObject[n];
+		for (int i = 0; i < n; i++) a[i] = Obj(name + i, parent, active);
+		return a;
+	}
+
+	/// <summary>n components T on objects named name0, name1, … under parent.</summary>
+	public static T[] Many<T>(string name, Transform parent, int n, bool active = true) where T : Component
+	{
+		T[] a = new T[n];
+		for (int i = 0; i < n; i++) a[i] = Add<T>(name + i, parent, active);
+		return a;
+	}
+
+	/// <summary>A template outside the scene (a prefab), for Instantiate.</summary>
+	public static GameObject Prefab(GameObject g)
+	{
+		Host.RegisterResource("prefabs/" + g.name, g);
+		return g;
+	}
+
 	/// <summary>The first scene: Talking pointed at the server through its IP setting, "Audio", start_logic.</summary>
 	public static void Start(string serverIp)
 	{

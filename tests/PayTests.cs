@@ -6,13 +6,6 @@ public class PayTests : ServerTest
 {
 	static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Scenes.Add<T>(name, parent, active); }
 
-	static UILabel[] Labels(Transform parent, int n)
-	{
-		UILabel[] l = new UILabel[n];
-		for (int i = 0; i < n; i++) l[i] = Add<UILabel>("label" + i, parent);
-		return l;
-	}
-
 	// ---- J22 ----
 
 	/// <summary>The main menu and its recharge panel "充值" at the path the payment bridge calls back, with the gold list, the exchange and the stamina panel.</summary>
@@ -36,7 +29,7 @@ public class PayTests : ServerTest
 		gold.CashPanel = Add<UIPanel>("panel", gold.transform);
 		gold.Cash = Scenes.Obj("Cash", gold.CashPanel.transform).transform;
 		GoldContents row = Add<GoldContents>("gold", Scenes.Obj("prefabs", null, false).transform);
-		row.goldNum = Labels(row.transform, 3);
+		row.goldNum = Scenes.Many<UILabel>("label", row.transform, 3);
 		row.ZHifu = new[] { Scenes.Obj("60", row.transform), Scenes.Obj("120", row.transform), Scenes.Obj("300", row.transform) };
 		gold.CashObj_ = row.gameObject;
 		menu._chongzhiItem2 = Add<UIPanel>("item", t, false);
@@ -237,7 +230,7 @@ public class PayTests : ServerTest
 		Transform t = share.transform;
 		share.sprites = new[] { Add<UISprite>("sina", t), Add<UISprite>("tencent", t), Add<UISprite>("facebook", t), Add<UISprite>("twitter", t) };
 		share.FenXiang = Add<TweenPosition>("FenXiang", t);
-		share.labels = Labels(t, 4);
+		share.labels = Scenes.Many<UILabel>("label", t, 4);
 		share.weiboicon = Add<UISprite>("icon", t);
 		share.nowshare = new[] { Scenes.Obj("sharing", t, false), Scenes.Obj("done", t, false), Scenes.Obj("wait", t, false) };
 		Host.Step();
@@ -279,7 +272,7 @@ public class PayTests : ServerTest
 		Add<AudioSource>("Audio", null);
 		LevelUped up = Add<LevelUped>("LevelUp", null, false);
 		up.junxian = new[] { Add<UISprite>("j0", up.transform), Add<UISprite>("j1", up.transform) };
-		up.junxianname = Labels(up.transform, 4);
+		up.junxianname = Scenes.Many<UILabel>("label", up.transform, 4);
 		up.icons = new[] { Add<TweenScale>("i0", up.transform), Add<TweenScale>("i1", up.transform) };
 		up.Audio_ = up.gameObject.AddComponent<AudioSource>();
 		up.XSZD_ = Scenes.Obj("XSZD", null, false);
@@ -323,7 +316,7 @@ public class PayTests : ServerTest
 
 		// The role panel and its detail.
 		RoleInfoPanel role = Scenes.Add<RoleInfoPanel>("RoleInfo", null, false);
-		role.roleInfor = Labels(role.transform, 8);
+		role.roleInfor = Scenes.Many<UILabel>("label", role.transform, 8);
 		role._Enrege = Add<UISlider>("en", role.transform);
 		role._Power = Add<UISlider>("pow", role.transform);
 		role.chattochat = Add<UILabel>("chat", role.transform);
@@ -331,7 +324,7 @@ public class PayTests : ServerTest
 		role.timeLabel = Add<UILabel>("time", role.transform);
 		role.MyInfo = Scenes.Obj("MyInfo", role.transform, false);
 		ShowRoleInfo info = role.showRoleInfo = Add<ShowRoleInfo>("detail", role.MyInfo.transform);
-		info.Roleinfo = Labels(info.transform, 9);
+		info.Roleinfo = Scenes.Many<UILabel>("label", info.transform, 9);
 		info.picVip = Add<UISprite>("vip", info.transform);
 		info.ExpPross = Add<UISlider>("exp", info.transform);
 		role.gameObject.SetActive(true);

@@ -6,20 +6,6 @@ public class SocialTests : ServerTest
 {
 	static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Scenes.Add<T>(name, parent, active); }
 
-	static UILabel[] Labels(Transform parent, int n)
-	{
-		UILabel[] l = new UILabel[n];
-		for (int i = 0; i < n; i++) l[i] = Add<UILabel>("label" + i, parent);
-		return l;
-	}
-
-	static GameObject[] Objs(Transform parent, int n, bool active = false)
-	{
-		GameObject[] o = new GameObject[n];
-		for (int i = 0; i < n; i++) o[i] = Scenes.Obj("obj" + i, parent, active);
-		return o;
-	}
-
 	/// <summary>Rows are copied from a template kept under an inactive holder, as a prefab would be.</summary>
 	static Transform Prefabs() { return Scenes.Obj("prefabs", null, false).transform; }
 
@@ -147,7 +133,7 @@ public class SocialTests : ServerTest
 		FriendShow show = Add<FriendShow>("FriendShow", dipan.transform, false);
 		show.grid = Add<UIGrid>("grid", Add<UIPanel>("scroll", show.transform).transform);
 		FriendInfo item = Add<FriendInfo>("friend", Prefabs());
-		item.Labels = Labels(item.transform, 3);
+		item.Labels = Scenes.Many<UILabel>("label", item.transform, 3);
 		item.junxian = Add<UISprite>("junxian", item.transform);
 		show.item = item.gameObject;
 		GameObject info = Scenes.Obj("FriendInfo", dipan.transform, false);
@@ -373,14 +359,14 @@ public class SocialTests : ServerTest
 		Transform t = panel.transform;
 		panel.duihuanma = Scenes.Obj("duihuanma", t, false);
 		panel.maLabel = Add<UILabel>("ma", t);
-		panel.objs = Objs(t, 3);
+		panel.objs = Scenes.Objs("obj", t, 3, false);
 		panel.objs[2].AddComponent<AudioSource>();
 		panel.loding = Scenes.Obj("loding", t, false);
 		panel.Item = Scenes.Obj("item", Scenes.Obj("items", t).transform).transform;
 		panel.gun = Add<UITexture>("gun", t);
 		panel.equip = Add<UITexture>("equip", t);
 		panel.money = Add<UISprite>("money", t);
-		panel.name_cunt = Labels(t, 2);
+		panel.name_cunt = Scenes.Many<UILabel>("label", t, 2);
 		UILabel popup = Find("PopupPanel").GetComponent<PopupPanel>().label;
 
 		panel.SendMessage("ShowThis");
@@ -422,11 +408,11 @@ public class SocialTests : ServerTest
 		for (int i = 0; i < 2; i++)
 		{
 			AchievementItem a = rows[i] = Add<AchievementItem>("item" + i, grid);
-			a.mes = Labels(a.transform, 3);
-			a.GetPic = Objs(a.transform, 2);
-			a.obj = Objs(a.transform, 3);
+			a.mes = Scenes.Many<UILabel>("label", a.transform, 3);
+			a.GetPic = Scenes.Objs("obj", a.transform, 2, false);
+			a.obj = Scenes.Objs("obj", a.transform, 3, false);
 			a.obj[2].AddComponent<UISlider>();
-			a.ShowPic = Objs(a.transform, 5);
+			a.ShowPic = Scenes.Objs("obj", a.transform, 5, false);
 			a.xszd = a.gameObject;
 			JLMes claim = a.gameObject.AddComponent<JLMes>();
 			claim.itemType = "chengjiu";

@@ -16,23 +16,6 @@ public class WeaponsTests : ServerTest
 
 	// ---- the panels as the scenes hold them ----
 
-	// A prefab: out of the scene, for Instantiate.
-	static GameObject Prefab(Component c)
-	{
-		Host.RegisterResource("prefab/" + c.name, c.gameObject);
-		return c.gameObject;
-	}
-
-	static T[] Many<T>(string name, Transform parent, int n) where T : Component
-	{
-		return Enumerable.Range(0, n).Select(i => Scenes.Add<T>(name + i, parent)).ToArray();
-	}
-
-	static GameObject[] Objs(string name, Transform parent, int n, bool active = true)
-	{
-		return Enumerable.Range(0, n).Select(i => Scenes.Obj(name + i, parent, active)).ToArray();
-	}
-
 	// The first child of grid whose T matches, or null.
 	static T Item<T>(Transform grid, Func<T, bool> which) where T : Component
 	{
@@ -65,7 +48,7 @@ public class WeaponsTests : ServerTest
 		cb.CreatButton = Scenes.Obj("CreatButton", t);
 		cb.HuoDongButton = Scenes.Obj("HuoDongButton", t);
 		cb.backButton = Scenes.Add<BoxCollider>("backButton", Scenes.Obj("back", t).transform).gameObject;
-		GameObject[] b = Objs("button", t, 10);
+		GameObject[] b = Scenes.Objs("button", t, 10);
 		cb.button_up = b[0]; cb.button_dec = b[1]; cb.button_sell = b[2]; cb.button_speed = b[3]; cb.button_cancel = b[4];
 		cb.button_squad = b[5]; cb.button_cancelUp = b[6]; cb.button_forge = b[7]; cb.button_sweep = b[8]; cb.button_pvp = b[9];
 		cb.buildP = Scenes.Obj("buildP", t).transform;
@@ -89,7 +72,7 @@ public class WeaponsTests : ServerTest
 		row.icon = Scenes.Add<UITexture>("icon", row.transform);
 		StoreControl.oldlocation = 1;
 		StoreControl store = Scenes.Add<StoreControl>("Store");
-		store.item = Prefab(row);
+		store.item = Scenes.Prefab(row.gameObject);
 		store.Gold = Scenes.Add<UILabel>("Gold", store.transform);
 		store.grid = Scenes.Add<UIGrid>("grid", Scenes.Obj("view", store.transform).transform);
 		return store;
@@ -138,8 +121,8 @@ public class WeaponsTests : ServerTest
 		ChangeMenu menu = Scenes.Add<ChangeMenu>("ChangeMenu", null, false);
 		Transform t = menu.transform;
 		ChangeWeaponMenu wm = Scenes.Add<ChangeWeaponMenu>("ChangeWeapon", t);
-		wm.points = Objs("point", wm.transform, 3).Select(g => g.transform).ToArray();
-		wm.labels = Many<UILabel>("label", wm.transform, 4);
+		wm.points = Scenes.Objs("point", wm.transform, 3).Select(g => g.transform).ToArray();
+		wm.labels = Scenes.Many<UILabel>("label", wm.transform, 4);
 		wm.pic1 = Scenes.Add<UITexture>("pic1", wm.transform);
 		wm.pic2 = Scenes.Add<UITexture>("pic2", wm.transform);
 		wm.name1 = Scenes.Add<UILabel>("name1", wm.transform);
@@ -159,12 +142,12 @@ public class WeaponsTests : ServerTest
 		menu.Dipan_ = Scenes.Add<DiPanControl>("Dipan", t).gameObject;
 		menu.Dipan_.GetComponent<DiPanControl>().panels = new GameObject[0];
 		menu.dataMes = Scenes.Add<UILabel>("dataMes", t);
-		menu.labels_ = Many<UILabel>("labels", t, 3);
-		menu.weapon_Equip = Objs("weapon_Equip", t, 11);
-		menu.wuqishangcheng = Objs("wuqishangcheng", t, 4);
+		menu.labels_ = Scenes.Many<UILabel>("labels", t, 3);
+		menu.weapon_Equip = Scenes.Objs("weapon_Equip", t, 11);
+		menu.wuqishangcheng = Scenes.Objs("wuqishangcheng", t, 4);
 		menu.cls = new TweenRotation[0];
 		menu.GUNS = Scenes.Obj("GUNS", t).transform;
-		menu.Gun_c = Prefab(card);
+		menu.Gun_c = Scenes.Prefab(card.gameObject);
 		menu.Dragobject_ = Scenes.Add<UIPanel>("Drag", t).gameObject;
 		menu.SP = Scenes.Add<SpringPanel>("SP", t);
 		menu.popMes = Scenes.Add<popMes>("popMes", t);
@@ -241,19 +224,19 @@ public class WeaponsTests : ServerTest
 		gun.gunname = Scenes.Add<UILabel>("name", gun.transform);
 		gun.had = Scenes.Obj("had", gun.transform);
 		gun.all = ug.gameObject;
-		ug.item = Prefab(gun);
+		ug.item = Scenes.Prefab(gun.gameObject);
 		ug.UserGunList = Scenes.Obj("UserGunList", t, false);
 		ug.grid = Scenes.Add<UIGrid>("grid", Scenes.Add<UIScrollView>("view", ug.UserGunList.transform).transform);
-		ug.gun1 = Many<UILabel>("gun1_", t, 4);
-		ug.gun2 = Many<UILabel>("gun2_", t, 4);
-		ug.gunstars1 = Objs("star1_", t, 5);
-		ug.gunstars2 = Objs("star2_", t, 5);
+		ug.gun1 = Scenes.Many<UILabel>("gun1_", t, 4);
+		ug.gun2 = Scenes.Many<UILabel>("gun2_", t, 4);
+		ug.gunstars1 = Scenes.Objs("star1_", t, 5);
+		ug.gunstars2 = Scenes.Objs("star2_", t, 5);
 		ug.gunpic1 = Scenes.Add<UITexture>("gunpic1", t);
 		ug.gunpic2 = Scenes.Add<UITexture>("gunpic2", t);
-		ug.skill_name = Many<UILabel>("skill_name", t, 4);
-		ug.skill_count = Many<UILabel>("skill_count", t, 4);
-		ug.skill_pic = Many<UITexture>("skill_pic", t, 4);
-		ug.skill_lock = Objs("skill_lock", t, 4);
+		ug.skill_name = Scenes.Many<UILabel>("skill_name", t, 4);
+		ug.skill_count = Scenes.Many<UILabel>("skill_count", t, 4);
+		ug.skill_pic = Scenes.Many<UITexture>("skill_pic", t, 4);
+		ug.skill_lock = Scenes.Objs("skill_lock", t, 4);
 		ug.skillGift = Scenes.Obj("skillGift", t);
 
 		SkillGrop grop = Scenes.Add<SkillGrop>("SkillPanel", t, false);
@@ -271,14 +254,14 @@ public class WeaponsTests : ServerTest
 		skill.skill_num = Scenes.Add<UILabel>("num", s);
 		skill.skill_num.text = "0";
 		skill.skill_pic = Scenes.Add<UITexture>("pic", s);
-		skill.TextLabel = Many<UILabel>("text", s, 6);
+		skill.TextLabel = Scenes.Many<UILabel>("text", s, 6);
 		skill.lockicon = Scenes.Obj("lock", s);
 		skill.buybutton = Scenes.Obj("buy", s);
 		skill.hadicon = Scenes.Add<UISprite>("had", s, false).gameObject;
 		skill.backimage = Scenes.Add<UISprite>("back", s);
-		skill.icons = Objs("icon", s, 2);
+		skill.icons = Scenes.Objs("icon", s, 2);
 		skill.grop = grop;
-		grop.item = Prefab(skill);
+		grop.item = Scenes.Prefab(skill.gameObject);
 		ug.SkillPanel = grop.gameObject;
 		return ug;
 	}
@@ -331,9 +314,9 @@ public class WeaponsTests : ServerTest
 		mes.gunpic = Scenes.Add<UITexture>("pic", mes.transform);
 		mes.gunname = Scenes.Add<UILabel>("name", mes.transform);
 		mes.level = Scenes.Add<UILabel>("level", mes.transform);
-		mes.xingji = Objs("star", mes.transform, 5, false);
+		mes.xingji = Scenes.Objs("star", mes.transform, 5, false);
 		mes.ug = um;
-		um.item = Prefab(mes);
+		um.item = Scenes.Prefab(mes.gameObject);
 
 		UpGun up = Scenes.Add<UpGun>("UpGun", Scenes.Obj("holder", t).transform, false);
 		Transform u = up.transform;
@@ -345,11 +328,11 @@ public class WeaponsTests : ServerTest
 		up.huoliLv = Scenes.Add<UILabel>("huoliLv", u);
 		up.huoli_add = Scenes.Add<UILabel>("huoli_add", u);
 		foreach (UILabel l in new[] { up.level, up.huoliLv, up.huoli_add }) l.gameObject.AddComponent<Animation>();
-		up.stars = Objs("star", u, 5);
+		up.stars = Scenes.Objs("star", u, 5);
 		up.huoli = Scenes.Add<UILabel>("huoli", u);
 		up.clips = Scenes.Add<UILabel>("clips", u);
-		up.huoli_gold = Many<UILabel>("price", u, 2);
-		up.huoli_btn = Objs("button", u, 2);
+		up.huoli_gold = Scenes.Many<UILabel>("price", u, 2);
+		up.huoli_btn = Scenes.Objs("button", u, 2);
 		um.up_panel = up.gameObject;
 		return um;
 	}
@@ -406,8 +389,8 @@ public class WeaponsTests : ServerTest
 		gz.GaiZaoHuoHua = Scenes.Add<ParticleSystem>("huohua", g);
 		gz.grid = Scenes.Add<UIGrid>("grid", g);
 		gz.buttonp = Scenes.Obj("buttonp", g).transform;
-		gz.buttons = Objs("button", g, 6).Select(o => o.transform).ToArray();
-		gz.detail = Many<UILabel>("detail", g, 2);
+		gz.buttons = Scenes.Objs("button", g, 6).Select(o => o.transform).ToArray();
+		gz.detail = Scenes.Many<UILabel>("detail", g, 2);
 		gz.UpAni = new Animation[0];
 		gz.p_name = Scenes.Add<UILabel>("p_name", g);
 		gz.p_desc = Scenes.Add<UILabel>("p_desc", g);
@@ -428,10 +411,10 @@ public class WeaponsTests : ServerTest
 		item.back = Scenes.Add<UISprite>("back", i);
 		item.locked = Scenes.Obj("locked", i);
 		item.level = Scenes.Add<UILabel>("level", i);
-		item.stars = Many<Animation>("star", i, 5).Select(a => { a.gameObject.SetActive(false); return a.gameObject; }).ToArray();
-		item.Star_flames = Objs("flame", i, 5, false);
+		item.stars = Scenes.Many<Animation>("star", i, 5).Select(a => { a.gameObject.SetActive(false); return a.gameObject; }).ToArray();
+		item.Star_flames = Scenes.Objs("flame", i, 5, false);
 		item.gzp = gz;
-		gz.item = Prefab(item);
+		gz.item = Scenes.Prefab(item.gameObject);
 
 		MoKuaiControl mk = Scenes.Add<MoKuaiControl>("MoKuai", d, false);
 		Transform m = mk.transform;
@@ -458,7 +441,7 @@ public class WeaponsTests : ServerTest
 		mk.pic_ = Scenes.Add<UITexture>("pic", p);
 		mk.name_ = Scenes.Add<UILabel>("name", p);
 		mk.num_ = part.NowNum;
-		mk.item = Prefab(part);
+		mk.item = Scenes.Prefab(part.gameObject);
 
 		dz.objs = new[] { gz.gameObject, mk.gameObject, Scenes.Obj("other", d, false) };
 		return dz;
@@ -551,13 +534,13 @@ public class WeaponsTests : ServerTest
 		yd.MyGrid = Scenes.Obj("grid", t);
 		yd.Create_Panel = Scenes.Obj("create", t, false);
 		Transform c = yd.Create_Panel.transform;
-		yd.GunStar = Many<UISprite>("star", c, 5);
+		yd.GunStar = Scenes.Many<UISprite>("star", c, 5);
 		yd.GunPic = Scenes.Add<UITexture>("pic", c);
 		yd.GunName = Scenes.Add<UILabel>("name", c);
 		yd.GunFire = Scenes.Add<UILabel>("fire", c);
 		yd.GunBullet = Scenes.Add<UILabel>("bullet", c);
-		yd.GunPartName = Many<UILabel>("partname", c, 3);
-		yd.GunPartNum = Many<UILabel>("partnum", c, 3);
+		yd.GunPartName = Scenes.Many<UILabel>("partname", c, 3);
+		yd.GunPartNum = Scenes.Many<UILabel>("partnum", c, 3);
 		yd.CreateNow = Scenes.Add<UILabel>("create", c);
 		yd.DonePanel = Scenes.Obj("done", t, false);
 		yd.DoneName = Scenes.Add<UILabel>("name", yd.DonePanel.transform);
@@ -566,10 +549,10 @@ public class WeaponsTests : ServerTest
 		row.Mother = yd.gameObject;
 		row.Myname = Scenes.Add<UILabel>("name", row.transform);
 		row.MyCount = Scenes.Add<UILabel>("count", row.transform);
-		row.Stars = Many<UISprite>("star", row.transform, 5);
+		row.Stars = Scenes.Many<UISprite>("star", row.transform, 5);
 		row.MyBg = Scenes.Add<UISprite>("bg", row.transform);
 		row.MyPic = Scenes.Add<UITexture>("pic", row.transform);
-		yd.ListItem = Prefab(row);
+		yd.ListItem = Scenes.Prefab(row.gameObject);
 		return yd;
 	}
 
@@ -608,25 +591,25 @@ public class WeaponsTests : ServerTest
 		DiPanControl dipan = Scenes.Add<DiPanControl>("Dipan");
 		EquipmentMain main = Scenes.Add<EquipmentMain>("EquipmentMain", dipan.transform, false);
 		main.MessageShow = Scenes.Obj("MessageShow", main.transform, false);
-		main.messages = Many<UILabel>("message", main.transform, 3);
-		main.equipIcons = Many<UITexture>("icon", main.transform, 7);
+		main.messages = Scenes.Many<UILabel>("message", main.transform, 3);
+		main.equipIcons = Scenes.Many<UITexture>("icon", main.transform, 7);
 		main.nowTexture = Scenes.Add<UITexture>("now", main.transform);
-		main.Mesgs = Many<UILabel>("mesg", main.transform, 5);
+		main.Mesgs = Scenes.Many<UILabel>("mesg", main.transform, 5);
 
 		Equipment eq = Scenes.Add<Equipment>("Equipment", dipan.transform, false);
 		Transform e = eq.transform;
 		eq.panel = Scenes.Add<UIPanel>("panel", e);
 		eq.grid = Scenes.Add<UIGrid>("grid", eq.panel.transform);
 		eq.icon = Scenes.Add<UITexture>("icon", e);
-		eq.message = Many<UILabel>("message", e, 3);
+		eq.message = Scenes.Many<UILabel>("message", e, 3);
 		eq.Mes = Scenes.Obj("Mes", e, false);
-		eq.kuangs = Objs("kuang", e, 6).Select(o => o.transform).ToArray();
+		eq.kuangs = Scenes.Objs("kuang", e, 6).Select(o => o.transform).ToArray();
 		EquipItem row = Scenes.Add<EquipItem>("EquipItem");
 		foreach (string n in new[] { "name", "bname", "detail", "buttonlabel", "money" })
 			typeof(EquipItem).GetField(n).SetValue(row, Scenes.Add<UILabel>(n, row.transform));
 		row.equipIcon = Scenes.Add<UITexture>("equipIcon", row.transform);
 		row.cash = Scenes.Add<UISprite>("cash", row.transform);
-		eq.iTem = Prefab(row).transform;
+		eq.iTem = Scenes.Prefab(row.gameObject).transform;
 		dipan.panels = new[] { main.gameObject, eq.gameObject };
 
 		// The gear shop: Equipment in its store mode (no code in src sets it; see the report).
