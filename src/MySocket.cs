@@ -55,7 +55,9 @@ public class MySocket : MonoBehaviour
         }
 
         Client<UserToken> client = new Client<UserToken>(ip.ToString(), Port, 接收缓冲区字节数, EncoderandDecoder.MaxPacketLength);
-        client.CompletedAction = ut => { if (ut == null) Debug.Log("网络连接失败: " + ServerAdress + ":" + Port); };
+        // Initi 等连接有了结果（CompletedAction）才返回，最多 3 秒：紧接着的请求不会被 UserToken.Send 以未连接拒掉
+        System.Threading.ManualResetEventSlim completed = new System.Threading.ManualResetEventSlim();
+        client.CompletedAction = ut => { if (ut == null) Debug.Log("网络连接失败: " + ServerAdress + ":" + Port); completed.Set(); };
         client.ReceivedDataAction = ut =>
         {
             short code;
@@ -72,6 +74,7 @@ public class MySocket : MonoBehaviour
         };
         _myClient = client;
         client.Connect();
+        completed.Wait(3000);
     }
 
     // 断开连接（发完再断）

@@ -119,7 +119,8 @@ public class StartTests : ServerTest
 	[Fact]
 	public void J4_RequestsAndTheSplitConfigurationCrossTheWire()
 	{
-		Connect();
+		// A request sent right after Initi, with no frame between, reaches the server.
+		MySocket.Initi();
 		SocketSend.SendMSG_100("device-1");
 		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
 		Assert.True(SocketReceive.issucceed);
