@@ -176,9 +176,16 @@ public class BaseTests : ServerTest
 		Assert.Equal(177, UserBo.ub.userVRmb);
 		Assert.Null(Find("Map/Builds/9011(Clone)"));
 		Assert.False(btm.MapVec[4, 6].hadbuild);
-		EnterBase();
+		cb = EnterBase();
 		Assert.Null(Had(9011));
 		Assert.Equal(2, HadBuildList.HList.Count);
+
+		// The back button loads "main": the scene "Main", whatever the case.
+		Host.RegisterScene("Main", Scenes.MainLevel);
+		cb.ButtonAction("backmain");
+		Host.Step();
+		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.NotNull(Find("start_main/Login"));
 	}
 
 	[Fact]

@@ -197,6 +197,8 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray())
 				if (!g.destroyed && g.transform.parentT == null && !g.keep) DestroyNow(g);
 			Compact();
+			// As Unity: the scene is found whatever the case of its name, and the level takes the scene's own name.
+			foreach (string k in scenes.Keys) if (string.Equals(k, name, StringComparison.OrdinalIgnoreCase)) name = k;
 			Application.loadedLevelName = name;
 			building = true;
 			try
