@@ -84,11 +84,16 @@ public class PayTests : ServerTest
 		GoldContents first = rows.GetChild(0).GetComponent<GoldContents>();
 		Assert.Equal(new[] { "60金砖", "60", "0.99$" }, System.Array.ConvertAll(first.goldNum, l => l.text));
 
-		// The billing service leaves it unpaid: no gold.
+		// The billing service leaves it unpaid: no gold. Its answer comes on a later frame, so the
+		// analytics event carries this order's text.
 		first.SendMessage("Chongzhi_Click");
 		Assert.Contains("com.evtevia.game.hunter.CustomUnityPlayerActivity.payWrapperMM.Unity_Order(1, 10001, 2DUI/Camera/AllPanels/Anchor_center/充值, ZhifuResult)", AndroidJavaObject.Calls);
+		Assert.False(pay.zhifuLoad.activeSelf);
+		Host.Step();
 		Assert.False(ChongZhi.zhifuflag);
 		Assert.True(pay.zhifuLoad.activeSelf);
+		Assert.Equal("购买失败", TalkingDataGA.Events[^1].Key);
+		Assert.Equal("中国移动", TalkingDataGA.Events[^1].Value["方式"]);
 		AwaitReply();
 		Assert.Equal(200, UserBo.ub.userVRmb);
 
@@ -103,7 +108,9 @@ public class PayTests : ServerTest
 		AndroidJavaObject.BillingPaid = true;
 		server.PayBilled(10001, "1"); // the billing service's notice to the game server
 		confirm.SendMessage("ZhifuBao");
+		Host.Step();
 		Assert.True(ChongZhi.zhifuflag);
+		Assert.Equal("支付宝", TalkingDataGA.Events[^1].Value["方式"]);
 		AwaitReply(); // msg 8
 		Assert.Equal(260, UserBo.ub.userVRmb);
 		Host.Run(2);

@@ -33,13 +33,15 @@ namespace UnityEngine
 		/// <summary>GetKeyDown/GetKeyUp(key) are true during the next frame only (KeyCode.Mouse0.. for mouse buttons and "Fire1").</summary>
 		public static void PressKey(KeyCode key) { lock (Input.next) Input.next.Add(key); }
 
-		/// <summary>One frame: pending level load, Start, FixedUpdate, Update, coroutines, LateUpdate, Destroy, then time advances.</summary>
+		/// <summary>One frame: pending level load, messages from outside (Engine.later), Start, FixedUpdate, Update, coroutines, LateUpdate, Destroy, then time advances.</summary>
 		public static void Step(float dt = 0.02f)
 		{
 			Time.frameCount++;
 			Time.deltaTime = dt * Time.timeScale;
 			Input.BeginFrame();
 			if (Engine.pendingLoad != null) Engine.DoLoad();
+			Action[] sent = Engine.later.ToArray(); Engine.later.Clear();
+			foreach (Action a in sent) a();
 			Engine.StartPending();
 			if (Time.timeScale > 0f) Engine.Tick("FixedUpdate");
 			Engine.Tick("Update");
@@ -63,7 +65,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in Engine.objects) { g.destroyed = true; foreach (Component c in g.comps) c.destroyed = true; }
 			Engine.objects.Clear(); Engine.comps.Clear(); Engine.routines.Clear(); Engine.destroyQueue.Clear();
-			Engine.pendingLoad = null; Engine.pendingOp = null; Engine.building = false;
+			Engine.pendingLoad = null; Engine.pendingOp = null; Engine.building = false; Engine.later.Clear();
 			Engine.scenes.Clear(); Engine.resources.Clear();
 			PlayerPrefs.DeleteAll();
 			lock (Log) Log.Clear();
@@ -94,6 +96,7 @@ namespace UnityEngine
 		internal static string pendingLoad;
 		internal static AsyncOperation pendingOp;
 		internal static bool building; // while a scene builder runs, Awake/OnEnable wait until it returns
+		internal static List<Action> later = new List<Action>(); // messages from outside (UnitySendMessage), delivered at the next frame's start
 
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		static readonly Dictionary<(Type, string), MethodInfo[]> methodCache = new Dictionary<(Type, string), MethodInfo[]>();

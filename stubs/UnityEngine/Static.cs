@@ -196,14 +196,15 @@ namespace UnityEngine
 		public static bool BillingPaid;
 		// BILLING ANSWER: the payment wrappers (payWrapperMM, payWrapperAlipay) are a billing service that is
 		// not here. An order ends with the game object's path and the method to call back, as UnitySendMessage
-		// would; the answer is "false" (unpaid) unless a test set BillingPaid for this one order.
+		// would, and the answer reaches it at the next frame, not inside the order call; it is "false" (unpaid)
+		// unless a test set BillingPaid for this one order.
 		void Answer(string methodName, object[] args)
 		{
 			if (!className.EndsWith(".payWrapperMM") && !className.EndsWith(".payWrapperAlipay") || methodName != "Unity_Order" && methodName != "Order") return;
 			bool paid = BillingPaid;
 			BillingPaid = false;
-			GameObject target = GameObject.Find((string)args[args.Length - 2]);
-			if (target != null) target.SendMessage((string)args[args.Length - 1], paid ? "true" : "false");
+			string path = (string)args[args.Length - 2], method = (string)args[args.Length - 1];
+			Engine.later.Add(() => GameObject.Find(path)?.SendMessage(method, paid ? "true" : "false"));
 		}
 		public void Dispose() { }
 	}
