@@ -336,6 +336,10 @@ public class PayTests : ServerTest
 		info.ExpPross = Add<UISlider>("exp", info.transform);
 		role.gameObject.SetActive(true);
 		Assert.Equal(new[] { "5", "勇士01", "8000", "200" }, new[] { role.roleInfor[0].text, role.roleInfor[1].text, role.roleInfor[4].text, role.roleInfor[5].text });
+		// Stamina under its maximum: the countdown to full (surplusTime from msg 102) runs and fills the stamina labels.
+		Host.Run(60);
+		Assert.Equal(new[] { "26", "30" }, new[] { role.roleInfor[3].text, role.roleInfor[7].text });
+		Assert.Matches(@"^00:\d\d:\d\d$", role.timeLabel.text);
 		Assert.Equal("1/20", role.friendNum.text);
 		role.SendMessage("showRoleInfo_click");
 		Assert.Equal("120/1125(10%)", info.Roleinfo[8].text);

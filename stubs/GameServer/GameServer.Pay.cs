@@ -31,7 +31,11 @@ public partial class GameServer
         switch (code)
         {
             case 8: // userId: that player's userBo
-                return Json(new JsonObject { ["userBo"] = Player(r.Int())["userBo"].DeepClone() });
+            {
+                JsonObject p = Player(r.Int());
+                PayPower(p);
+                return Json(new JsonObject { ["userBo"] = p["userBo"].DeepClone() });
+            }
             case 47: // userId, units: gold to cash, refused past today's units or without the gold
             {
                 JsonObject p = Player(r.Int());
@@ -50,23 +54,33 @@ public partial class GameServer
             case 66: // userId: the recharge and stamina panels' state: exchange units left today, seconds to the next stamina point
             {
                 JsonObject p = Player(r.Int());
-                JsonNode bo = p["userBo"], sys = SocialConfig["systemConfig"];
-                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-                long at = p["powerAt"] == null ? now : (long)p["powerAt"];
-                int every = (int)sys["powerRecoveryTime"], max = (int)bo["userMPower"];
-                long steps = (now - at) / every;
-                bo["userPower"] = (int)Math.Min(max, Math.Max((int)bo["userPower"], (int)bo["userPower"] + steps * (int)sys["powerAutoAddValue"]));
-                at = (int)bo["userPower"] >= max ? now : at + steps * every;
-                p["powerAt"] = at;
                 return Json(new JsonObject
                 {
                     ["exchangeGoldTime"] = PayUnitsLeft(p),
-                    ["addPowerTime"] = (int)bo["userPower"] >= max ? 0 : (int)(every - (now - at)),
+                    ["addPowerTime"] = PayPower(p),
                     ["isSuccess"] = 1
                 });
             }
         }
         return null;
+    }
+
+    // The player's stamina brought up to now by its regeneration; gives the seconds to the next point
+    // (0 when full) and sets userBo's surplusTime, the seconds until it is full (RoleInfoPanel's countdown).
+    private int PayPower(JsonObject p)
+    {
+        JsonNode bo = p["userBo"], sys = SocialConfig["systemConfig"];
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        long at = p["powerAt"] == null ? now : (long)p["powerAt"];
+        int every = (int)sys["powerRecoveryTime"], add = (int)sys["powerAutoAddValue"], max = (int)bo["userMPower"];
+        long steps = (now - at) / every;
+        int power = (int)Math.Min(max, Math.Max((int)bo["userPower"], (int)bo["userPower"] + steps * add));
+        bo["userPower"] = power;
+        at = power >= max ? now : at + steps * every;
+        p["powerAt"] = at;
+        int next = power >= max ? 0 : (int)(every - (now - at));
+        bo["surplusTime"] = power >= max ? 0 : next + ((max - power + add - 1) / add - 1) * every;
+        return next;
     }
 
     private static int PayUnitsLeft(JsonObject p) => (string)p["exchangeDate"] == SocialToday ? PayUnitsADay - SocialInt(p, "exchangeUsed") : PayUnitsADay;

@@ -262,10 +262,12 @@ public partial class GameServer
                 players[device] = player;
                 return Json(new JsonObject { ["result"] = 1 });
             }
-            case 102: // device id: the player's whole data; an unknown device gets an empty body
+            case 102: // device id: the player's whole data, stamina as of now; an unknown device gets an empty body
             {
                 JsonNode player;
-                return players.TryGetPropertyValue(r.Rest(), out player) ? Json(player) : string.Empty;
+                if (!players.TryGetPropertyValue(r.Rest(), out player)) return string.Empty;
+                PayPower(player.AsObject());
+                return Json(player);
             }
         }
         // The other jobs' messages, one file an area.
