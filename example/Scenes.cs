@@ -60,6 +60,9 @@ public static partial class Scenes
 		talking.IP = serverIp;
 		talking.商城 = true;
 		talking.修饰建筑 = true;
+		// The phone build, with its mobile payment on (the payment wrappers are Android's).
+		talking.移动支付 = true;
+		Host.Platform = RuntimePlatform.Android;
 		// Kept across scenes, as the start picture keeps its sound objects (StartPic); the base needs it.
 		Object.DontDestroyOnLoad(Add<AudioSource>("Audio").gameObject);
 
@@ -107,10 +110,14 @@ public static partial class Scenes
 		Transform login = Obj("Login", main.transform).transform;
 		main.Login = login.gameObject;
 		main.Menu = Obj("Menu", main.transform);
-		main.Menu.AddComponent<MainMenu>();
+		MainMenu menu = Recharge(main.Menu.AddComponent<MainMenu>());
 		PanelControl panels = Add<PanelControl>("Panels", login);
+		// Switching account (ReAccount) hides the menu, shows the Login and opens its log-in panel.
+		menu.main = main.Menu;
+		menu.Zhuce = login.gameObject;
+		menu.Anchor = panels.gameObject;
 
-		DengLuDaQu denglu = Add<DengLuDaQu>("Panel_denglu", panels.transform, false);
+		DengLuDaQu denglu = Add<DengLuDaQu>("Panel_DengLu", panels.transform, false);
 		denglu.userName = Add<UILabel>("userName", denglu.transform);
 		denglu.Password = Add<UIInput>("Password", denglu.transform);
 		denglu.username_ = Add<BoxCollider>("username", denglu.transform).gameObject;
@@ -126,5 +133,40 @@ public static partial class Scenes
 
 		panels.panels = new[] { denglu.gameObject, role.gameObject, Obj("Panel_fenqu", panels.transform, false), Obj("Panel_ZhuCe", panels.transform, false) };
 		denglu.gameObject.SetActive(true);
+	}
+
+	/// <summary>The main menu's recharge panel "充值" at the path the payment bridge calls back, with the gold list, the exchange and the stamina panel.</summary>
+	public static MainMenu Recharge(MainMenu menu)
+	{
+		Transform anchor = Obj("Anchor_center", Obj("AllPanels", Obj("Camera", Obj("2DUI").transform).transform).transform).transform;
+		ChongZhi pay = Add<ChongZhi>("充值", anchor, false);
+		Transform t = pay.transform;
+		pay.Main_ = menu;
+		pay.Loading = Obj("Loading", t, false);
+		pay.Zhifu = Obj("Zhifu", t);
+		pay.zhifuLoad = Obj("zhifuLoad", t, false);
+		pay.wangluo = Obj("wangluo", t, false);
+		menu._chongzhi = pay.gameObject;
+		menu._chongzhiR = Obj("R", t);
+		menu._chongzhijin2 = Add<UIPanel>("jin", t, false);
+		menu._chongzhijin = menu._chongzhijin2.gameObject;
+		GoldShow gold = menu._chongzhijin.AddComponent<GoldShow>();
+		gold.ALL = pay.gameObject;
+		gold.CashPanel = Add<UIPanel>("panel", gold.transform);
+		gold.Cash = Obj("Cash", gold.CashPanel.transform).transform;
+		GoldContents row = Add<GoldContents>("gold", Obj("prefabs", null, false).transform);
+		row.goldNum = Many<UILabel>("label", row.transform, 3);
+		row.ZHifu = new[] { Obj("60", row.transform), Obj("120", row.transform), Obj("300", row.transform) };
+		gold.CashObj_ = row.gameObject;
+		menu._chongzhiItem2 = Add<UIPanel>("item", t, false);
+		menu._chongzhiItem = menu._chongzhiItem2.gameObject;
+		CashShow cash = menu._chongzhiItem.AddComponent<CashShow>();
+		cash.Cgold = Add<UILabel>("Cgold", cash.transform);
+		cash.Ccash = Add<UILabel>("Ccash", cash.transform);
+		cash.nowCount = Add<UILabel>("nowCount", cash.transform);
+		cash.inputNum = Add<UIInput>("input", cash.transform);
+		menu._tili = Obj("tili", anchor, false);
+		menu._zhujiemian = Obj("zhujiemian", menu.transform);
+		return menu;
 	}
 }

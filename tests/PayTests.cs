@@ -8,39 +8,11 @@ public class PayTests : ServerTest
 
 	// ---- J22 ----
 
-	/// <summary>The main menu and its recharge panel "充值" at the path the payment bridge calls back, with the gold list, the exchange and the stamina panel.</summary>
+	/// <summary>The main menu with its recharge panel, as the Main scene holds them.</summary>
 	static MainMenu Recharge(out ChongZhi pay)
 	{
-		MainMenu menu = Scenes.Add<MainMenu>("Menu");
-		Transform anchor = Scenes.Obj("Anchor_center", Scenes.Obj("AllPanels", Scenes.Obj("Camera", Scenes.Obj("2DUI").transform).transform).transform).transform;
-		pay = Add<ChongZhi>("充值", anchor, false);
-		Transform t = pay.transform;
-		pay.Main_ = menu;
-		pay.Loading = Scenes.Obj("Loading", t, false);
-		pay.Zhifu = Scenes.Obj("Zhifu", t);
-		pay.zhifuLoad = Scenes.Obj("zhifuLoad", t, false);
-		pay.wangluo = Scenes.Obj("wangluo", t, false);
-		menu._chongzhi = pay.gameObject;
-		menu._chongzhiR = Scenes.Obj("R", t);
-		menu._chongzhijin2 = Add<UIPanel>("jin", t, false);
-		menu._chongzhijin = menu._chongzhijin2.gameObject;
-		GoldShow gold = menu._chongzhijin.AddComponent<GoldShow>();
-		gold.ALL = pay.gameObject;
-		gold.CashPanel = Add<UIPanel>("panel", gold.transform);
-		gold.Cash = Scenes.Obj("Cash", gold.CashPanel.transform).transform;
-		GoldContents row = Add<GoldContents>("gold", Scenes.Obj("prefabs", null, false).transform);
-		row.goldNum = Scenes.Many<UILabel>("label", row.transform, 3);
-		row.ZHifu = new[] { Scenes.Obj("60", row.transform), Scenes.Obj("120", row.transform), Scenes.Obj("300", row.transform) };
-		gold.CashObj_ = row.gameObject;
-		menu._chongzhiItem2 = Add<UIPanel>("item", t, false);
-		menu._chongzhiItem = menu._chongzhiItem2.gameObject;
-		CashShow cash = menu._chongzhiItem.AddComponent<CashShow>();
-		cash.Cgold = Add<UILabel>("Cgold", cash.transform);
-		cash.Ccash = Add<UILabel>("Ccash", cash.transform);
-		cash.nowCount = Add<UILabel>("nowCount", cash.transform);
-		cash.inputNum = Add<UIInput>("input", cash.transform);
-		menu._tili = Scenes.Obj("tili", null, false);
-		menu._zhujiemian = Scenes.Obj("zhujiemian", null);
+		MainMenu menu = Scenes.Recharge(Scenes.Add<MainMenu>("Menu"));
+		pay = menu._chongzhi.GetComponent<ChongZhi>();
 		return menu;
 	}
 

@@ -64,6 +64,31 @@ public class StartTests : ServerTest
 		Assert.Equal(1, UserBo.ub.userLv);
 	}
 
+	[Fact]
+	public void J5_MenuRechargesOnThePhoneBuildAndSwitchesAccount()
+	{
+		StartGame("device-1");
+		GameObject menu = Find("start_main/Menu");
+
+		// The phone build with mobile payment on: a gold package is ordered from the billing service, which leaves it unpaid.
+		menu.SendMessage("Jinruchongzhi");
+		Assert.True(Host.RunUntil(() => Find("2DUI/Camera/AllPanels/Anchor_center/充值") != null, 200));
+		menu.SendMessage("GoldObj");
+		Find("2DUI/Camera/AllPanels/Anchor_center/充值/jin/panel/Cash").transform.GetChild(0).SendMessage("Chongzhi_Click");
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("payWrapperMM.Unity_Order(1, 10001, "));
+		Assert.True(Host.RunUntil(() => Find("2DUI/Camera/AllPanels/Anchor_center/充值/zhifuLoad") != null, 200));
+		Assert.False(ChongZhi.zhifuflag);
+		Assert.Equal(200, UserBo.ub.userVRmb);
+		menu.SendMessage("Tuichuchongzhi");
+		Assert.Null(Find("2DUI/Camera/AllPanels/Anchor_center/充值"));
+
+		// Switching account shows the log-in panel, which logs the device in again.
+		menu.SendMessage("ReAccount");
+		Assert.Null(Find("start_main/Menu"));
+		Assert.NotNull(Find("start_main/Login/Panels/Panel_DengLu"));
+		Assert.True(Host.RunUntil(() => Find("start_main/Menu") != null, 500));
+	}
+
 	/// <summary>The Main scene alone, on a connection of its own, with the log-in panel showing.</summary>
 	static GameObject LoginPanel()
 	{
@@ -71,7 +96,7 @@ public class StartTests : ServerTest
 		MySocket.Initi();
 		Scenes.MainLevel();
 		Host.Run(25, 0.001f);
-		return Find("start_main/Login/Panels/Panel_denglu");
+		return Find("start_main/Login/Panels/Panel_DengLu");
 	}
 
 	static void LogIn(GameObject panel, string name, string password)
@@ -108,7 +133,7 @@ public class StartTests : ServerTest
 		Assert.False(Logged("DealMSG100"));
 
 		// The log-in panel's exit button asks, and yes quits.
-		Find("start_main/Login/Panels").SendMessage(PanelControl.FunName, "Panel_denglu");
+		Find("start_main/Login/Panels").SendMessage(PanelControl.FunName, "Panel_DengLu");
 		panel.SendMessage("TuiChu");
 		Host.Step();
 		Assert.True(Find("PopupPanel/show/yes").activeSelf);
