@@ -47,8 +47,8 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>The first scene: Talking pointed at the server through its IP setting, "Audio", start_logic.</summary>
-	public static void Start(string serverIp)
+	/// <summary>The first scene: Talking pointed at the server through its IP setting, "Audio", start_logic, the update check pointed at updateUrl.</summary>
+	public static void Start(string serverIp, string updateUrl = "")
 	{
 		Host.RegisterScene("Main", MainLevel);
 		RegisterMissions();
@@ -69,8 +69,10 @@ public static partial class Scenes
 		GameObject root = Obj("UI Root");
 		UpdateVersionPanel uvp = Add<UpdateVersionPanel>("UpdateVersionPanel", root.transform);
 		uvp.setup = new TextAsset(string.Empty);
-		uvp.OBJ = new[] { Obj("update", root.transform), Obj("main", root.transform) };
-		uvp._text = Add<UILabel>("text", root.transform);
+		uvp.url = updateUrl;
+		// The update prompt, hidden until the update check shows it, and the start's own view.
+		uvp.OBJ = new[] { Obj("update", root.transform, false), Obj("main", root.transform) };
+		uvp._text = Add<UILabel>("text", uvp.OBJ[0].transform);
 		uvp.panelobj = Obj("panel", root.transform);
 		start_logic logic = Add<start_logic>("start_logic", root.transform);
 		logic.updateversion = uvp;

@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// 开始界面的版本与配置检查. It is the older HTTP check UpDate joined to the socket start:
 /// GetVersion (msg 5 reply) is UpDate's own, MyStart connects and asks msg 5, then msg 6, whose
-/// raw JSON SocketReceive.DealMSG6 keeps in strs, then loads "Main".
+/// raw JSON SocketReceive.DealMSG6 keeps in strs, then loads "Main" once UpDate's update check lets it.
 /// </summary>
 public class UpdateVersionPanel : UpDate
 {
@@ -40,7 +40,7 @@ public class UpdateVersionPanel : UpDate
 		// keeps the one already received.
 		if (T && strs != string.Empty)
 		{
-			Application.LoadLevel("Main");
+			StartCoroutine(GoMain());
 		}
 		else
 		{
@@ -52,11 +52,19 @@ public class UpdateVersionPanel : UpDate
 	{
 		if (T)
 		{
-			Application.LoadLevel("Main");
+			StartCoroutine(GoMain());
 		}
 		else
 		{
 			StartCoroutine(Ask(6));
 		}
+	}
+
+	// UpDate's HTTP check (GetUpdate) hides the start's own view OBJ[1] on each outcome but the update
+	// prompt, and on CancelUpdate; while the prompt shows, the start stays on it.
+	IEnumerator GoMain()
+	{
+		while (OBJ[1].activeSelf) yield return null;
+		Application.LoadLevel("Main");
 	}
 }

@@ -7,11 +7,22 @@ using Xunit;
 /// <summary>J1–J4: the start, a new player, account login and the network protocol, against the server's stand-in.</summary>
 public class StartTests : ServerTest
 {
-	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
-	static void StartGame(string device)
+	/// <summary>
+	/// The first scene, its update check pointed at the server's stand-in. UpDate checks once a process
+	/// (its static hadcheck), so each test's start is made a first one.
+	/// </summary>
+	UpdateVersionPanel FirstScene(string device)
 	{
+		typeof(UpDate).GetField("hadcheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
 		Host.DeviceId = device;
-		Scenes.Start("127.0.0.1");
+		Scenes.Start("127.0.0.1", server.UpdateUrl);
+		return Find("UI Root/UpdateVersionPanel").GetComponent<UpdateVersionPanel>();
+	}
+
+	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
+	void StartGame(string device)
+	{
+		FirstScene(device);
 		bool ok = Host.RunUntil(() => Find("start_main/Menu") != null || Find("start_main/Login/Panels/Panel_chuangjianjuese") != null, 3000);
 		if (!ok) lock (Host.Log) throw new Exception(string.Join("\n", Host.Log));
 	}
@@ -28,6 +39,7 @@ public class StartTests : ServerTest
 		Assert.Equal(1, JuQingList.List[0].isSuccess);
 		Assert.Equal(4, start_logic.jindu);
 		Assert.Equal(1, PlayerPrefs.GetInt("init"));
+		Assert.True(Logged("打开网址 :  " + server.UpdateUrl + "appVersion?app_version=1&"));
 
 		Host.PressKey(KeyCode.Escape);
 		Host.Run(2);
@@ -35,6 +47,23 @@ public class StartTests : ServerTest
 		Find("PopupPanel").SendMessage("YesDo");
 		Assert.True(Host.QuitRequested);
 		Assert.Null(MySocket._myClient);
+	}
+
+	[Fact]
+	public void J1_NewerPackageShowsTheUpdatePromptOverTheStart()
+	{
+		// An app older than the package in the server's data: the prompt with the server's text, and no "Main" over it.
+		FirstScene("device-1").app_version = 0;
+		Assert.True(Host.RunUntil(() => Find("UI Root/update") != null, 3000));
+		Assert.Equal("发现新版本，请下载更新。\n当前版本:0\n更新版本:1", Find("UI Root/update/text").GetComponent<UILabel>().text);
+		Assert.False(Host.RunUntil(() => Find("start_main") != null, 200));
+
+		Find("UI Root/UpdateVersionPanel").SendMessage("GoToDownLoad");
+		Assert.True(Logged("OpenURL: " + server.UpdateUrl + "game.apk"));
+
+		// Cancelled, the start goes on to the menu.
+		Find("UI Root/UpdateVersionPanel").SendMessage("CancelUpdate");
+		Assert.True(Host.RunUntil(() => Find("start_main/Menu") != null, 3000));
 	}
 
 	[Fact]

@@ -54,6 +54,7 @@ public partial class GameServer
         _running = true;
         _loop = new Thread(Loop) { IsBackground = true, Name = "GameServer" };
         _loop.Start();
+        StartHttp();
     }
 
     public void Stop()
@@ -62,6 +63,7 @@ public partial class GameServer
         _running = false;
         _loop.Join();
         _listener.Close();
+        _http.Stop();
         foreach (UserToken ut in _tokens.用户令牌容器)
         {
             if (!ut.un_alloc) _tokens.回收(ut);
@@ -213,11 +215,7 @@ public partial class GameServer
             {
                 int dataVersion = r.Int();
                 r.Int();
-                int gameVersion = r.Int();
-                int serverData = (int)_state["dataVersion"], serverGame = (int)_state["gameVersion"];
-                // As the older HTTP check (UpDate.cs): 0 new game package, 1 new data, 2 up to date.
-                int updateType = gameVersion < serverGame ? 0 : dataVersion < serverData ? 1 : 2;
-                return Json(new JsonObject { ["version"] = new JsonObject { ["appVersion"] = serverGame, ["appDataVersion"] = serverData, ["updateType"] = updateType } });
+                return Version(UpdateType(r.Int(), dataVersion));
             }
             case 6: // short usedRMB
                 return _config;

@@ -159,15 +159,22 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { type = requiredComponent; }
 	}
 
-	/// <summary>There is no network: every request is done at once and failed.</summary>
+	/// <summary>A real HTTP GET, started when it is made; a coroutine that yields it waits until it is done. error is null on success.</summary>
 	public class WWW : IDisposable
 	{
-		public WWW(string url) { this.url = url; }
+		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient();
+		readonly System.Threading.Tasks.Task<string> get;
+		public WWW(string url) { this.url = url; get = Get(url); }
+		static async System.Threading.Tasks.Task<string> Get(string url)
+		{
+			using (System.Net.Http.HttpResponseMessage r = await http.GetAsync(url))
+				return await r.EnsureSuccessStatusCode().Content.ReadAsStringAsync();
+		}
 		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
 		public string url { get; }
-		public bool isDone => true;
-		public string error => "no network";
-		public string text => "";
+		public bool isDone => get.IsCompleted;
+		public string error => get.IsFaulted ? get.Exception.GetBaseException().Message : null;
+		public string text => get.IsCompletedSuccessfully ? get.Result : "";
 		public AssetBundle assetBundle => null;
 		public void Dispose() { }
 	}
