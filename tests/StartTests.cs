@@ -4,7 +4,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1–J4: the start, a new player, account login and the network protocol, against the server's stand-in.</summary>
+/// <summary>J1–J5: the start with its update check, a new player, account login, the network protocol and the main menu, against the server's stand-in.</summary>
 public class StartTests : ServerTest
 {
 	/// <summary>
