@@ -8,39 +8,11 @@ public class PayTests : ServerTest
 
 	// ---- J22 ----
 
-	/// <summary>The main menu and its recharge panel "充值" at the path the payment bridge calls back, with the gold list, the exchange and the stamina panel.</summary>
+	/// <summary>The main menu with its recharge panel, as the Main scene holds them.</summary>
 	static MainMenu Recharge(out ChongZhi pay)
 	{
-		MainMenu menu = Scenes.Add<MainMenu>("Menu");
-		Transform anchor = Scenes.Obj("Anchor_center", Scenes.Obj("AllPanels", Scenes.Obj("Camera", Scenes.Obj("2DUI").transform).transform).transform).transform;
-		pay = Add<ChongZhi>("充值", anchor, false);
-		Transform t = pay.transform;
-		pay.Main_ = menu;
-		pay.Loading = Scenes.Obj("Loading", t, false);
-		pay.Zhifu = Scenes.Obj("Zhifu", t);
-		pay.zhifuLoad = Scenes.Obj("zhifuLoad", t, false);
-		pay.wangluo = Scenes.Obj("wangluo", t, false);
-		menu._chongzhi = pay.gameObject;
-		menu._chongzhiR = Scenes.Obj("R", t);
-		menu._chongzhijin2 = Add<UIPanel>("jin", t, false);
-		menu._chongzhijin = menu._chongzhijin2.gameObject;
-		GoldShow gold = menu._chongzhijin.AddComponent<GoldShow>();
-		gold.ALL = pay.gameObject;
-		gold.CashPanel = Add<UIPanel>("panel", gold.transform);
-		gold.Cash = Scenes.Obj("Cash", gold.CashPanel.transform).transform;
-		GoldContents row = Add<GoldContents>("gold", Scenes.Obj("prefabs", null, false).transform);
-		row.goldNum = Scenes.Many<UILabel>("label", row.transform, 3);
-		row.ZHifu = new[] { Scenes.Obj("60", row.transform), Scenes.Obj("120", row.transform), Scenes.Obj("300", row.transform) };
-		gold.CashObj_ = row.gameObject;
-		menu._chongzhiItem2 = Add<UIPanel>("item", t, false);
-		menu._chongzhiItem = menu._chongzhiItem2.gameObject;
-		CashShow cash = menu._chongzhiItem.AddComponent<CashShow>();
-		cash.Cgold = Add<UILabel>("Cgold", cash.transform);
-		cash.Ccash = Add<UILabel>("Ccash", cash.transform);
-		cash.nowCount = Add<UILabel>("nowCount", cash.transform);
-		cash.inputNum = Add<UIInput>("input", cash.transform);
-		menu._tili = Scenes.Obj("tili", null, false);
-		menu._zhujiemian = Scenes.Obj("zhujiemian", null);
+		MainMenu menu = Scenes.Recharge(Scenes.Add<MainMenu>("Menu"));
+		pay = menu._chongzhi.GetComponent<ChongZhi>();
 		return menu;
 	}
 
@@ -84,11 +56,16 @@ public class PayTests : ServerTest
 		GoldContents first = rows.GetChild(0).GetComponent<GoldContents>();
 		Assert.Equal(new[] { "60金砖", "60", "0.99$" }, System.Array.ConvertAll(first.goldNum, l => l.text));
 
-		// The billing service leaves it unpaid: no gold.
+		// The billing service leaves it unpaid: no gold. Its answer comes on a later frame, so the
+		// analytics event carries this order's text.
 		first.SendMessage("Chongzhi_Click");
 		Assert.Contains("com.evtevia.game.hunter.CustomUnityPlayerActivity.payWrapperMM.Unity_Order(1, 10001, 2DUI/Camera/AllPanels/Anchor_center/充值, ZhifuResult)", AndroidJavaObject.Calls);
+		Assert.False(pay.zhifuLoad.activeSelf);
+		Host.Step();
 		Assert.False(ChongZhi.zhifuflag);
 		Assert.True(pay.zhifuLoad.activeSelf);
+		Assert.Equal("购买失败", TalkingDataGA.Events[^1].Key);
+		Assert.Equal("中国移动", TalkingDataGA.Events[^1].Value["方式"]);
 		AwaitReply();
 		Assert.Equal(200, UserBo.ub.userVRmb);
 
@@ -103,7 +80,9 @@ public class PayTests : ServerTest
 		AndroidJavaObject.BillingPaid = true;
 		server.PayBilled(10001, "1"); // the billing service's notice to the game server
 		confirm.SendMessage("ZhifuBao");
+		Host.Step();
 		Assert.True(ChongZhi.zhifuflag);
+		Assert.Equal("支付宝", TalkingDataGA.Events[^1].Value["方式"]);
 		AwaitReply(); // msg 8
 		Assert.Equal(260, UserBo.ub.userVRmb);
 		Host.Run(2);
@@ -329,6 +308,10 @@ public class PayTests : ServerTest
 		info.ExpPross = Add<UISlider>("exp", info.transform);
 		role.gameObject.SetActive(true);
 		Assert.Equal(new[] { "5", "勇士01", "8000", "200" }, new[] { role.roleInfor[0].text, role.roleInfor[1].text, role.roleInfor[4].text, role.roleInfor[5].text });
+		// Stamina under its maximum: the countdown to full (surplusTime from msg 102) runs and fills the stamina labels.
+		Host.Run(60);
+		Assert.Equal(new[] { "26", "30" }, new[] { role.roleInfor[3].text, role.roleInfor[7].text });
+		Assert.Matches(@"^00:\d\d:\d\d$", role.timeLabel.text);
 		Assert.Equal("1/20", role.friendNum.text);
 		role.SendMessage("showRoleInfo_click");
 		Assert.Equal("120/1125(10%)", info.Roleinfo[8].text);

@@ -4,14 +4,25 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1–J4: the start, a new player, account login and the network protocol, against the server's stand-in.</summary>
+/// <summary>J1–J5: the start with its update check, a new player, account login, the network protocol and the main menu, against the server's stand-in.</summary>
 public class StartTests : ServerTest
 {
-	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
-	static void StartGame(string device)
+	/// <summary>
+	/// The first scene, its update check pointed at the server's stand-in. UpDate checks once a process
+	/// (its static hadcheck), so each test's start is made a first one.
+	/// </summary>
+	UpdateVersionPanel FirstScene(string device)
 	{
+		typeof(UpDate).GetField("hadcheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
 		Host.DeviceId = device;
-		Scenes.Start("127.0.0.1");
+		Scenes.Start("127.0.0.1", server.UpdateUrl);
+		return Find("UI Root/UpdateVersionPanel").GetComponent<UpdateVersionPanel>();
+	}
+
+	/// <summary>Runs the first scene until the main menu or the role panel asks for the player.</summary>
+	void StartGame(string device)
+	{
+		FirstScene(device);
 		bool ok = Host.RunUntil(() => Find("start_main/Menu") != null || Find("start_main/Login/Panels/Panel_chuangjianjuese") != null, 3000);
 		if (!ok) lock (Host.Log) throw new Exception(string.Join("\n", Host.Log));
 	}
@@ -28,6 +39,7 @@ public class StartTests : ServerTest
 		Assert.Equal(1, JuQingList.List[0].isSuccess);
 		Assert.Equal(4, start_logic.jindu);
 		Assert.Equal(1, PlayerPrefs.GetInt("init"));
+		Assert.True(Logged("打开网址 :  " + server.UpdateUrl + "appVersion?app_version=1&"));
 
 		Host.PressKey(KeyCode.Escape);
 		Host.Run(2);
@@ -35,6 +47,23 @@ public class StartTests : ServerTest
 		Find("PopupPanel").SendMessage("YesDo");
 		Assert.True(Host.QuitRequested);
 		Assert.Null(MySocket._myClient);
+	}
+
+	[Fact]
+	public void J1_NewerPackageShowsTheUpdatePromptOverTheStart()
+	{
+		// An app older than the package in the server's data: the prompt with the server's text, and no "Main" over it.
+		FirstScene("device-1").app_version = 0;
+		Assert.True(Host.RunUntil(() => Find("UI Root/update") != null, 3000));
+		Assert.Equal("发现新版本，请下载更新。\n当前版本:0\n更新版本:1", Find("UI Root/update/text").GetComponent<UILabel>().text);
+		Assert.False(Host.RunUntil(() => Find("start_main") != null, 200));
+
+		Find("UI Root/UpdateVersionPanel").SendMessage("GoToDownLoad");
+		Assert.True(Logged("OpenURL: " + server.UpdateUrl + "game.apk"));
+
+		// Cancelled, the start goes on to the menu.
+		Find("UI Root/UpdateVersionPanel").SendMessage("CancelUpdate");
+		Assert.True(Host.RunUntil(() => Find("start_main/Menu") != null, 3000));
 	}
 
 	[Fact]
@@ -64,6 +93,31 @@ public class StartTests : ServerTest
 		Assert.Equal(1, UserBo.ub.userLv);
 	}
 
+	[Fact]
+	public void J5_MenuRechargesOnThePhoneBuildAndSwitchesAccount()
+	{
+		StartGame("device-1");
+		GameObject menu = Find("start_main/Menu");
+
+		// The phone build with mobile payment on: a gold package is ordered from the billing service, which leaves it unpaid.
+		menu.SendMessage("Jinruchongzhi");
+		Assert.True(Host.RunUntil(() => Find("2DUI/Camera/AllPanels/Anchor_center/充值") != null, 200));
+		menu.SendMessage("GoldObj");
+		Find("2DUI/Camera/AllPanels/Anchor_center/充值/jin/panel/Cash").transform.GetChild(0).SendMessage("Chongzhi_Click");
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("payWrapperMM.Unity_Order(1, 10001, "));
+		Assert.True(Host.RunUntil(() => Find("2DUI/Camera/AllPanels/Anchor_center/充值/zhifuLoad") != null, 200));
+		Assert.False(ChongZhi.zhifuflag);
+		Assert.Equal(200, UserBo.ub.userVRmb);
+		menu.SendMessage("Tuichuchongzhi");
+		Assert.Null(Find("2DUI/Camera/AllPanels/Anchor_center/充值"));
+
+		// Switching account shows the log-in panel, which logs the device in again.
+		menu.SendMessage("ReAccount");
+		Assert.Null(Find("start_main/Menu"));
+		Assert.NotNull(Find("start_main/Login/Panels/Panel_DengLu"));
+		Assert.True(Host.RunUntil(() => Find("start_main/Menu") != null, 500));
+	}
+
 	/// <summary>The Main scene alone, on a connection of its own, with the log-in panel showing.</summary>
 	static GameObject LoginPanel()
 	{
@@ -71,7 +125,7 @@ public class StartTests : ServerTest
 		MySocket.Initi();
 		Scenes.MainLevel();
 		Host.Run(25, 0.001f);
-		return Find("start_main/Login/Panels/Panel_denglu");
+		return Find("start_main/Login/Panels/Panel_DengLu");
 	}
 
 	static void LogIn(GameObject panel, string name, string password)
@@ -108,7 +162,7 @@ public class StartTests : ServerTest
 		Assert.False(Logged("DealMSG100"));
 
 		// The log-in panel's exit button asks, and yes quits.
-		Find("start_main/Login/Panels").SendMessage(PanelControl.FunName, "Panel_denglu");
+		Find("start_main/Login/Panels").SendMessage(PanelControl.FunName, "Panel_DengLu");
 		panel.SendMessage("TuiChu");
 		Host.Step();
 		Assert.True(Find("PopupPanel/show/yes").activeSelf);
@@ -119,7 +173,8 @@ public class StartTests : ServerTest
 	[Fact]
 	public void J4_RequestsAndTheSplitConfigurationCrossTheWire()
 	{
-		Connect();
+		// A request sent right after Initi, with no frame between, reaches the server.
+		MySocket.Initi();
 		SocketSend.SendMSG_100("device-1");
 		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
 		Assert.True(SocketReceive.issucceed);

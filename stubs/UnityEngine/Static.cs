@@ -159,15 +159,22 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { type = requiredComponent; }
 	}
 
-	/// <summary>There is no network: every request is done at once and failed.</summary>
+	/// <summary>A real HTTP GET, started when it is made; a coroutine that yields it waits until it is done. error is null on success.</summary>
 	public class WWW : IDisposable
 	{
-		public WWW(string url) { this.url = url; }
+		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient();
+		readonly System.Threading.Tasks.Task<string> get;
+		public WWW(string url) { this.url = url; get = Get(url); }
+		static async System.Threading.Tasks.Task<string> Get(string url)
+		{
+			using (System.Net.Http.HttpResponseMessage r = await http.GetAsync(url))
+				return await r.EnsureSuccessStatusCode().Content.ReadAsStringAsync();
+		}
 		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
 		public string url { get; }
-		public bool isDone => true;
-		public string error => "no network";
-		public string text => "";
+		public bool isDone => get.IsCompleted;
+		public string error => get.IsFaulted ? get.Exception.GetBaseException().Message : null;
+		public string text => get.IsCompletedSuccessfully ? get.Result : "";
 		public AssetBundle assetBundle => null;
 		public void Dispose() { }
 	}
@@ -196,14 +203,15 @@ namespace UnityEngine
 		public static bool BillingPaid;
 		// BILLING ANSWER: the payment wrappers (payWrapperMM, payWrapperAlipay) are a billing service that is
 		// not here. An order ends with the game object's path and the method to call back, as UnitySendMessage
-		// would; the answer is "false" (unpaid) unless a test set BillingPaid for this one order.
+		// would, and the answer reaches it at the next frame, not inside the order call; it is "false" (unpaid)
+		// unless a test set BillingPaid for this one order.
 		void Answer(string methodName, object[] args)
 		{
 			if (!className.EndsWith(".payWrapperMM") && !className.EndsWith(".payWrapperAlipay") || methodName != "Unity_Order" && methodName != "Order") return;
 			bool paid = BillingPaid;
 			BillingPaid = false;
-			GameObject target = GameObject.Find((string)args[args.Length - 2]);
-			if (target != null) target.SendMessage((string)args[args.Length - 1], paid ? "true" : "false");
+			string path = (string)args[args.Length - 2], method = (string)args[args.Length - 1];
+			Engine.later.Add(() => GameObject.Find(path)?.SendMessage(method, paid ? "true" : "false"));
 		}
 		public void Dispose() { }
 	}
