@@ -360,6 +360,14 @@ public class WeaponsTests : ServerTest
 		Assert.Equal("+4", um.gunmes.level.text);
 		Assert.Equal(10, ConfigOfGunBase.UserGunType[1001].fire);
 		Assert.Equal(180, UserBo.ub.userVRmb);
+		foreach (int lv in new[] { 5, 6 })                        // past level 5: an armory of level 1 allows 10
+		{
+			up.SendMessage("GoldUp", 0);
+			Yes();
+			Wait(() => up.level.text == "+" + lv);
+		}
+		Assert.Equal("Lv.6 -> Lv.7", up.huoliLv.text);
+		Assert.Equal(125, UserBo.ub.userVRmb);
 
 		Item<UpgunMes>(um.grid.transform, m => m.ID == 1002).SendMessage("OnClick");
 		Assert.True(up.huoli_btn[1].activeSelf);                 // level 2 is paid in cash
@@ -372,8 +380,8 @@ public class WeaponsTests : ServerTest
 
 		SocketSend.SendMSG_102(Host.DeviceId);
 		Wait(() => SocketReceive.result);
-		Assert.Equal(new[] { 4, 2 }, new[] { ConfigOfGunBase.UserGunType[1001].gunLevel, ConfigOfGunBase.UserGunType[1002].gunLevel });
-		Assert.Equal(new[] { 10, 4 }, new[] { ConfigOfGunBase.UserGunType[1001].fire, ConfigOfGunBase.UserGunType[1002].fire });
+		Assert.Equal(new[] { 6, 2 }, new[] { ConfigOfGunBase.UserGunType[1001].gunLevel, ConfigOfGunBase.UserGunType[1002].gunLevel });
+		Assert.Equal(new[] { 14, 4 }, new[] { ConfigOfGunBase.UserGunType[1001].fire, ConfigOfGunBase.UserGunType[1002].fire });
 	}
 
 	// ---- J15 forge, J16 parts ----
