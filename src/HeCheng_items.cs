@@ -32,6 +32,7 @@ public class HeCheng_items : MonoBehaviour {
 	
 	void Refresh(){
 		//刷新数量和星
+		OldCount = ConfigOfGunBase.UserGunType.ContainsKey(MyNum) ? ConfigOfGunBase.UserGunType[MyNum].count : 0;
 		if(OldCount>0){
 			MyCount.text = "x"+OldCount;
 		}else{

@@ -570,8 +570,10 @@ public class WeaponsTests : ServerTest
 		YinDi_heCheng yd = Workshop();
 		yd.gameObject.SetActive(true);
 		Wait(() => yd.MyGrid.transform.childCount == ConfigOfGunBase.GunCompo.Count);
+		HeCheng_items Row(int gun) => yd.MyGrid.transform.Find("ListItem" + gun).GetComponent<HeCheng_items>();
+		Assert.Equal(new[] { "x1", "未拥有" }, new[] { Row(1001).MyCount.text, Row(1003).MyCount.text });
 		Assert.Equal(1, MyGunParts.TList[10031].PartNum);
-		GameObject sniper = yd.MyGrid.transform.Find("ListItem1003").gameObject;
+		GameObject sniper = Row(1003).gameObject;
 		Assert.Equal("狙击步枪", sniper.GetComponent<HeCheng_items>().Myname.text);
 		sniper.SendMessage("OnClick");
 		Assert.True(yd.Create_Panel.activeSelf);
