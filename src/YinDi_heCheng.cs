@@ -102,11 +102,12 @@ using UnityEngine;
 			DoneName.text = "成功合成了["+ConfigOfGunBase.GunBase[MyGunID].gunName+"] !";
 		    DonePanel.gameObject.SetActive(true);
 
-			// Local stock drops by one of each of the three recipe parts, matching a successful
-			// craft.
+			// Local stock drops by one of each of the three recipe parts and the gun is added as a
+			// purchase is, matching a successful craft.
 			MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartNum--;
 			MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartNum--;
 			MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartNum--;
+			ConfigOfGunBase.BuyGun(MyGunID);
 		}
 		ifSucess = 0;
 	}

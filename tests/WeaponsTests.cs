@@ -582,6 +582,11 @@ public class WeaponsTests : ServerTest
 		Wait(() => yd.DonePanel.activeSelf);
 		Assert.Equal("成功合成了[狙击步枪] !", yd.DoneName.text);
 		Assert.Equal(0, MyGunParts.TList[10033].PartNum);
+		Assert.True(ConfigOfGunBase.UserGunType.ContainsKey(1003));         // the player's at once, as a purchase
+		yd.gameObject.SetActive(false);
+		yd.gameObject.SetActive(true);
+		Wait(() => sniper == null);
+		Assert.Equal("x1", Row(1003).MyCount.text);
 
 		SocketSend.SendMSG_102(Host.DeviceId);
 		Wait(() => SocketReceive.result);
