@@ -290,6 +290,7 @@ public class ChangeMenu : MonoBehaviour
         nowPageTag = "补给";
         weaponLabel.SetActive(false);
         label_Object.SetActive(false);
+        Equipment.InType = 1;
         Dipan_.SendMessage(DiPanControl.FunName, "BuJi");
     }
 

@@ -598,20 +598,10 @@ public class WeaponsTests : ServerTest
 
 	// ---- J17 gear ----
 
-	[Fact]
-	public void J17_GearBoughtAndEquipped()
+	// A gear list panel (Equipment) under the shop's Dipan, by the name the buttons open it with.
+	static Equipment Gear(string name, Transform dipan)
 	{
-		UserEquip.UserEq.Clear();
-		PlayerPrefs.DeleteAll();
-		DiPanControl dipan = Scenes.Add<DiPanControl>("Dipan");
-		EquipmentMain main = Scenes.Add<EquipmentMain>("EquipmentMain", dipan.transform, false);
-		main.MessageShow = Scenes.Obj("MessageShow", main.transform, false);
-		main.messages = Scenes.Many<UILabel>("message", main.transform, 3);
-		main.equipIcons = Scenes.Many<UITexture>("icon", main.transform, 7);
-		main.nowTexture = Scenes.Add<UITexture>("now", main.transform);
-		main.Mesgs = Scenes.Many<UILabel>("mesg", main.transform, 5);
-
-		Equipment eq = Scenes.Add<Equipment>("Equipment", dipan.transform, false);
+		Equipment eq = Scenes.Add<Equipment>(name, dipan, false);
 		Transform e = eq.transform;
 		eq.panel = Scenes.Add<UIPanel>("panel", e);
 		eq.grid = Scenes.Add<UIGrid>("grid", eq.panel.transform);
@@ -625,24 +615,44 @@ public class WeaponsTests : ServerTest
 		row.equipIcon = Scenes.Add<UITexture>("equipIcon", row.transform);
 		row.cash = Scenes.Add<UISprite>("cash", row.transform);
 		eq.iTem = Scenes.Prefab(row.gameObject).transform;
-		dipan.panels = new[] { main.gameObject, eq.gameObject };
+		return eq;
+	}
 
-		// The gear shop: Equipment in its store mode (no code in src sets it; see the report).
-		Equipment.InType = 1;
-		dipan.SendMessage("PanelOption", "Equipment");
-		EquipItem helmet = Item<EquipItem>(eq.grid.transform, r => r.eqID == 1);
+	[Fact]
+	public void J17_GearBoughtAndEquipped()
+	{
+		UserEquip.UserEq.Clear();
+		PlayerPrefs.DeleteAll();
+		ChangeMenu menu = OldShop();
+		DiPanControl dipan = menu.Dipan_.GetComponent<DiPanControl>();
+		EquipmentMain main = Scenes.Add<EquipmentMain>("EquipmentMain", dipan.transform, false);
+		main.MessageShow = Scenes.Obj("MessageShow", main.transform, false);
+		main.messages = Scenes.Many<UILabel>("message", main.transform, 3);
+		main.equipIcons = Scenes.Many<UITexture>("icon", main.transform, 7);
+		main.nowTexture = Scenes.Add<UITexture>("now", main.transform);
+		main.Mesgs = Scenes.Many<UILabel>("mesg", main.transform, 5);
+		Equipment eq = Gear("Equipment", dipan.transform), store = Gear("BuJi", dipan.transform);
+		dipan.panels = new[] { main.gameObject, eq.gameObject, store.gameObject };
+
+		// The gear store: the shop's category 5, 补给.
+		menu.SendMessage("Store_Click");
+		menu.SendMessage("GUNType5_Click");
+		Assert.True(store.gameObject.activeSelf);
+		EquipItem helmet = Item<EquipItem>(store.grid.transform, r => r.eqID == 1);
 		Assert.Equal("战术头盔", helmet.name.text);
 		Assert.Equal("1000", helmet.money.text);
 		helmet.SendMessage("OnClick");
-		Assert.Contains("生命加成:5%[00ff00](+5%)[-]", eq.message[1].text);
+		Assert.Contains("生命加成:5%[00ff00](+5%)[-]", store.message[1].text);
 		helmet.SendMessage("BuyEquip");
 		Assert.Equal("是否购买此装备？", Popup());
 		Yes();
 		Assert.Equal("购买成功！！！", Popup());
 		Assert.Equal(7000, UserBo.ub.userMoney);
+		menu.Return_Click();
+		Assert.Equal("商城", ChangeMenu.nowPageTag);
 
 		// Equip it from the slot on the overview.
-		dipan.SendMessage("PanelOption", "EquipmentMain");
+		menu.SendMessage("ZhuangBei");
 		main.SendMessage("GetAction", 1);
 		Assert.True(eq.gameObject.activeSelf);
 		Host.Run(1);
@@ -652,10 +662,17 @@ public class WeaponsTests : ServerTest
 		Assert.Equal("装备成功！！！", Popup());
 		Assert.Equal("卸下", Item<EquipItem>(eq.grid.transform, r => r.eqID == 1).buttonlabel.text);
 
-		dipan.SendMessage("PanelOption", "EquipmentMain");
+		menu.Return_Click();
+		Assert.True(main.gameObject.activeSelf);
 		Assert.Equal("0_5_0_0_0", PlayerPrefs.GetString("AddZ"));
 		Assert.Equal("5%", main.Mesgs[1].text);
 		Assert.Contains("{\"id\":1,\"equipId\":1,\"location\":1,\"euiped\":1}", PlayerPrefs.GetString("UserEquip"));
+
+		// The store lists the store's gear again after the owned list.
+		menu.SendMessage("Store_Click");
+		menu.SendMessage("GUNType5_Click");
+		Host.Run(1);
+		Assert.Equal("购买", Item<EquipItem>(store.grid.transform, r => r.eqID == 1).buttonlabel.text);
 	}
 
 	// ---- the rules these rest on ----
