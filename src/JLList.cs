@@ -1,3 +1,4 @@
+using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Boomlagoon.JSON;
@@ -5,8 +6,10 @@ using Boomlagoon.JSON;
 /// <summary>
 /// 奖励: sign-in rows ("loginGift" of msg 57). Login[i] is the row JLMes shows and CDK[i] the same
 /// row for the reward detail (LBMes2), so both lists share the index ii. DealMSG57 clears them.
+/// As a list (like LJCZList) it builds a row of item under grid for each sign-in day, or for each
+/// achievement (SSAchievementList.SAList) when item's JLMes is not a "qiandao" row.
 /// </summary>
-public class JLList
+public class JLList : MonoBehaviour
 {
 	public int id;
 	public int type;			//奖励类型 1 经验 6 钞票 8 金砖
@@ -40,5 +43,38 @@ public class JLList
 		CDK.Add(j);
 		ii++;
 		return j;
+	}
+
+	public GameObject item;
+	public UIGrid grid;
+	private GameObject Clone;
+	void OnEnable()
+	{
+		// Builds the rows each time the page opens, sending each its index; OnDisable destroys them.
+		int n = item.GetComponent<JLMes>().itemType == "qiandao" ? Login.Count : SSAchievementList.SAList.Count;
+		for(int k = 0;k < n;k++)
+		{
+			Clone = Instantiate(item) as GameObject;
+			Clone.transform.parent = grid.transform;
+			Clone.transform.localPosition = new Vector3(0,0,0);
+			Clone.transform.localScale = new Vector3(1f,1f,1f);
+			Clone.SendMessage("GetAction",k);
+		}
+		grid.Reposition();
+	}
+
+	void OnDisable()
+	{
+		foreach(Transform child in grid.transform) {
+			Destroy(child.gameObject);
+		}
+	}
+
+	/// <summary>
+	/// A claimable achievement row sends the y the list moves to; the scroll springs there.
+	/// </summary>
+	void Rpoint(int y)
+	{
+		SpringPanel.Begin(gameObject, new Vector3(transform.localPosition.x, y, transform.localPosition.z), 8f);
 	}
 }

@@ -145,7 +145,7 @@ public class JLMes : MonoBehaviour
 				Bao.color = Color.white;
 				statue.color = new Color(1f,1f,1f);
 				statue.effectColor = new Color(0.7f,1f,0.6f,1f);
-				// Scrolls the parent list by -loc*136-400; with loc 0 that is -400.
+				// Moves the parent list (JLList.Rpoint) to y -loc*136-400; with loc 0 that is -400.
 				transform.parent.parent.SendMessage("Rpoint",-loc*136-400);
 			}
 			else

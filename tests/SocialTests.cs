@@ -202,6 +202,51 @@ public class SocialTests : ServerTest
 		vip._value = Add<UISprite>("value", Scenes.Obj("bar", vip.transform).transform);
 		h.vip_item = vip.gameObject;
 
+		// The sign-in page: the days' list (JLList on its scroll "obj", rows JLMes) with the reward detail (LBMes2),
+		// and the achievements' list (rows AchievementItem, each with its claim request JLMes).
+		Transform jl = h.JL.transform;
+		LBMes2 detail = Add<LBMes2>("libao", jl, false);
+		detail.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", detail.transform).transform);
+		detail.item = Scenes.Obj("reward", prefabs);
+		detail.num = Add<UILabel>("num", detail.transform);
+		detail._name = Add<UILabel>("name", detail.transform);
+		detail.pic = Add<UITexture>("pic", detail.transform);
+		JLList days = jl.Find("obj").gameObject.AddComponent<JLList>();
+		days.grid = Add<UIGrid>("grid", days.transform);
+		JLMes day = Add<JLMes>("day", prefabs);
+		day.col = Add<BoxCollider>("col", day.transform);
+		day.col.gameObject.AddComponent<UISprite>();
+		day.hadDone = Scenes.Obj("done", day.transform, false);
+		day.Bao = Add<UISprite>("bao", day.transform);
+		day._name = Add<UILabel>("name", day.transform);
+		day.pic = Add<UITexture>("pic", day.transform);
+		day._num = Add<UILabel>("num", day.transform);
+		day.dec = Add<UILabel>("dec", day.transform);
+		day.lbmes = detail.gameObject;
+		day.buttons = Scenes.Obj("buttons", day.transform, false);
+		days.item = day.gameObject;
+		JLList achieves = Add<JLList>("chengjiu", jl);
+		achieves.grid = Add<UIGrid>("grid", achieves.transform);
+		AchievementItem a = Add<AchievementItem>("item", prefabs);
+		a.mes = Scenes.Many<UILabel>("label", a.transform, 3);
+		a.GetPic = Scenes.Objs("obj", a.transform, 2, false);
+		a.obj = Scenes.Objs("obj", a.transform, 3, false);
+		a.obj[2].AddComponent<UISlider>();
+		a.ShowPic = Scenes.Objs("obj", a.transform, 5, false);
+		a.xszd = a.gameObject;
+		JLMes claim = a.gameObject.AddComponent<JLMes>();
+		claim.itemType = "chengjiu";
+		claim.col = Add<BoxCollider>("col", a.transform);
+		claim.col.gameObject.AddComponent<UILabel>();
+		claim.Bao = Add<UISprite>("bao", a.transform);
+		claim.pic = Add<UITexture>("pic", a.transform);
+		claim._name = Add<UILabel>("name", a.transform);
+		claim._num = Add<UILabel>("num", a.transform);
+		claim.dec = Add<UILabel>("dec", a.transform);
+		claim.statue = Add<UILabel>("statue", a.transform);
+		claim.lbmes = Scenes.Obj("lbmes", a.transform);
+		achieves.item = a.gameObject;
+
 		bar = Add<Huodong_MsgBar>("MsgBar", null);
 		bar.gameObject.AddComponent<Animation>();
 		bar.HuoDong = h.gameObject;
@@ -293,30 +338,16 @@ public class SocialTests : ServerTest
 		h.gameObject.SetActive(true);
 		Host.Run(2);
 
-		// Sign-in (msg 57): day 1 claimable; its detail lists the reward; claimed once (msg 58 type 3).
-		Transform grid = Add<UIGrid>("grid", h.JL.transform.Find("obj")).transform;
-		LBMes2 detail = Add<LBMes2>("libao", h.JL.transform, false);
-		detail.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", detail.transform).transform);
-		detail.item = Scenes.Obj("reward", Prefabs());
-		detail.num = Add<UILabel>("num", detail.transform);
-		detail._name = Add<UILabel>("name", detail.transform);
-		detail.pic = Add<UITexture>("pic", detail.transform);
+		// Sign-in (msg 57): the list builds a row for each day the server sends, day 1 claimable; its detail lists the reward; claimed once (msg 58 type 3).
 		h.SendMessage("GetButtonAction", 6);
-		Assert.True(Host.RunUntil(() => h.JL.activeSelf, 200));
-		JLMes day = Add<JLMes>("day1", grid.transform);
-		day.col = Add<BoxCollider>("col", day.transform);
-		day.col.gameObject.AddComponent<UISprite>();
-		day.hadDone = Scenes.Obj("done", day.transform, false);
-		day.Bao = Add<UISprite>("bao", day.transform);
-		day._name = Add<UILabel>("name", day.transform);
-		day.pic = Add<UITexture>("pic", day.transform);
-		day._num = Add<UILabel>("num", day.transform);
-		day.dec = Add<UILabel>("dec", day.transform);
-		day.lbmes = detail.gameObject;
-		day.buttons = Scenes.Obj("buttons", day.transform, false);
-		day.SendMessage("GetAction", 0); // as the sign-in list fills its rows
+		Transform grid = h.JL.transform.Find("obj/grid");
+		Assert.True(Host.RunUntil(() => grid.childCount == 5, 200));
+		JLMes day = grid.GetChild(0).GetComponent<JLMes>();
+		LBMes2 detail = day.lbmes.GetComponent<LBMes2>();
 		Assert.Equal("可领取", day._num.text);
 		Assert.Equal("第1天：钞票x1000", day.dec.text);
+		Assert.Equal("未达到", grid.GetChild(1).GetComponent<JLMes>()._num.text);
+		Assert.Equal("第2天：钞票x2000", grid.GetChild(1).GetComponent<JLMes>().dec.text);
 		day.SendMessage("ShowLibao");
 		Assert.Equal("1000", detail.num.text);
 		Assert.Equal("钞票", detail._name.text);
@@ -398,35 +429,17 @@ public class SocialTests : ServerTest
 	{
 		LogInDevice1();
 		Scenes.Common();
-		SocketSend.SendMSG_57(UserBo.ub.userId); // the achievement list, as the events panel loads it (J20)
-		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
-		Assert.Equal(4, SSAchievementList.SAList.Count);
+		Reset20();
+		HUODONG h = Events(out _);
+		h.gameObject.SetActive(true);
+		Host.Run(2);
 
-		// Rows carry the item and the claim request (JLMes) together; the list sends each its index.
-		Transform grid = Add<UIGrid>("grid", Scenes.Obj("obj", Scenes.Obj("list", null).transform).transform).transform;
-		AchievementItem[] rows = new AchievementItem[2];
-		for (int i = 0; i < 2; i++)
-		{
-			AchievementItem a = rows[i] = Add<AchievementItem>("item" + i, grid);
-			a.mes = Scenes.Many<UILabel>("label", a.transform, 3);
-			a.GetPic = Scenes.Objs("obj", a.transform, 2, false);
-			a.obj = Scenes.Objs("obj", a.transform, 3, false);
-			a.obj[2].AddComponent<UISlider>();
-			a.ShowPic = Scenes.Objs("obj", a.transform, 5, false);
-			a.xszd = a.gameObject;
-			JLMes claim = a.gameObject.AddComponent<JLMes>();
-			claim.itemType = "chengjiu";
-			claim.col = Add<BoxCollider>("col", a.transform);
-			claim.col.gameObject.AddComponent<UILabel>();
-			claim.Bao = Add<UISprite>("bao", a.transform);
-			claim.pic = Add<UITexture>("pic", a.transform);
-			claim._name = Add<UILabel>("name", a.transform);
-			claim._num = Add<UILabel>("num", a.transform);
-			claim.dec = Add<UILabel>("dec", a.transform);
-			claim.statue = Add<UILabel>("statue", a.transform);
-			claim.lbmes = Scenes.Obj("lbmes", a.transform);
-			a.SendMessage("GetAction", i);
-		}
+		// The achievement list of msg 57 builds a row for each (the item and its claim request JLMes together), sending
+		// each its index; a claimable one moves the list to y -400.
+		h.SendMessage("GetButtonAction", 6);
+		Transform list = h.JL.transform.Find("chengjiu"), grid = list.Find("grid");
+		Assert.True(Host.RunUntil(() => grid.childCount == 4 && list.localPosition.y == -400, 200));
+		AchievementItem[] rows = { grid.GetChild(0).GetComponent<AchievementItem>(), grid.GetChild(1).GetComponent<AchievementItem>() };
 		Assert.Equal("初出茅庐", rows[0].mes[0].text);
 		Assert.True(rows[0].obj[0].activeSelf); // level 5 reached: claimable
 		Assert.True(rows[1].obj[0].activeSelf); // 8000 cash held
