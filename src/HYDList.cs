@@ -1,12 +1,20 @@
+using UnityEngine;
+using System;
 using System.Collections.Generic;
 using Boomlagoon.JSON;
 
 /// <summary>
 /// 活跃度: daily activity tasks (HList, from "liveness") and the three reward bundles
 /// (RewardList[1..3], from "dayActivity1".."dayActivity3"). DealMSG59 clears both first.
+/// As a list (like LJCZList) it shows today's points and builds a row of item (HYDmes) under grid
+/// for each task; a reward box opens its bundle in lbmes (LBMes).
 /// </summary>
-public class HYDList
+public class HYDList : MonoBehaviour
 {
+	public int id;
+	public string desc;
+	public int point;		//完成可得的活跃度
+	public int isSuccess;	//1 今日已完成
 	public List<LBList> lbList = new List<LBList>();
 
 	public static List<HYDList> HList = new List<HYDList>();
@@ -18,6 +26,10 @@ public class HYDList
 	public static HYDList ConventM(JSONObject obj)
 	{
 		HYDList h = Read(obj);
+		h.id = Convert.ToInt32(obj.GetNumber("id"));
+		h.desc = obj.GetString("desc");
+		h.point = Convert.ToInt32(obj.GetNumber("point"));
+		h.isSuccess = Convert.ToInt32(obj.GetNumber("isSuccess"));
 		HList.Add(h);
 		return h;
 	}
@@ -43,5 +55,41 @@ public class HYDList
 			}
 		}
 		return h;
+	}
+
+	public GameObject item;
+	public UIGrid grid;
+	public UILabel hyd;			//今日活跃度
+	public GameObject lbmes;	//奖励宝箱的明细
+	private GameObject Clone;
+	void OnEnable()
+	{
+		// Builds one row per task each time the page opens, sending each its index; OnDisable destroys them.
+		hyd.text = HYDmes.R_hyd.ToString();
+		for(int k = 0;k < HList.Count;k++)
+		{
+			Clone = Instantiate(item) as GameObject;
+			Clone.transform.parent = grid.transform;
+			Clone.transform.localPosition = new Vector3(0,0,0);
+			Clone.transform.localScale = new Vector3(1f,1f,1f);
+			Clone.SendMessage("GetAction",k);
+		}
+		grid.Reposition();
+	}
+
+	void OnDisable()
+	{
+		foreach(Transform child in grid.transform) {
+			Destroy(child.gameObject);
+		}
+	}
+
+	/// <summary>
+	/// A reward box (1-3) opens its bundle, as a sign-in row opens its detail (JLMes.ShowLibao).
+	/// </summary>
+	void ShowLibao(int rtype)
+	{
+		lbmes.SetActive(true);
+		lbmes.SendMessage("GetMes",rtype);
 	}
 }

@@ -247,6 +247,32 @@ public class SocialTests : ServerTest
 		claim.lbmes = Scenes.Obj("lbmes", a.transform);
 		achieves.item = a.gameObject;
 
+		// The daily-activity page: today's points and the tasks' list (HYDList on its scroll "obj", rows HYDmes);
+		// three reward boxes open their bundle (LBMes).
+		Transform hyd = h.HYD.transform;
+		HYDList tasks = hyd.Find("obj").gameObject.AddComponent<HYDList>();
+		tasks.grid = Add<UIGrid>("grid", tasks.transform);
+		tasks.hyd = Add<UILabel>("hyd", hyd);
+		HYDmes task = Add<HYDmes>("task", prefabs);
+		task.dec = Add<UILabel>("dec", task.transform);
+		task._num = Add<UILabel>("num", task.transform);
+		task.hadDone = Scenes.Obj("done", task.transform, false);
+		tasks.item = task.gameObject;
+		LBMes bundle = Add<LBMes>("bundle", hyd, false);
+		bundle.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", bundle.transform).transform);
+		bundle.item = detail.item;
+		bundle.num = Add<UILabel>("num", bundle.transform);
+		bundle._name = Add<UILabel>("name", bundle.transform);
+		bundle.pic = Add<UITexture>("pic", bundle.transform);
+		tasks.lbmes = bundle.gameObject;
+		foreach (SendMessageTo box in Scenes.Many<SendMessageTo>("box", hyd, 3))
+		{
+			box.tager = tasks.gameObject;
+			box.functionname = "ShowLibao";
+			box.getType = SendMessageTo.Type._int;
+			box.inter = int.Parse(box.name.Substring(3)) + 1;
+		}
+
 		bar = Add<Huodong_MsgBar>("MsgBar", null);
 		bar.gameObject.AddComponent<Animation>();
 		bar.HuoDong = h.gameObject;
@@ -361,19 +387,19 @@ public class SocialTests : ServerTest
 		Assert.False(SocketReceive.issucceed);
 		Assert.Equal(9000, UserBo.ub.userMoney);
 
-		// Daily activity (msg 59): today's sign-in counts; a reward bundle lists its rewards.
-		LBMes bundle = Add<LBMes>("bundle", h.HYD.transform, false);
-		bundle.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", bundle.transform).transform);
-		bundle.item = detail.item;
-		bundle.num = Add<UILabel>("num", bundle.transform);
-		bundle._name = Add<UILabel>("name", bundle.transform);
-		bundle.pic = Add<UITexture>("pic", bundle.transform);
+		// Daily activity (msg 59): today's points, a row for each task with its points and whether it is done today;
+		// the third box lists its rewards.
 		h.SendMessage("GetButtonAction", 4);
-		Assert.True(Host.RunUntil(() => h.HYD.activeSelf, 200));
-		Assert.Equal(40, HYDmes.R_hyd);
-		Assert.Equal(3, HYDList.HList.Count);
-		bundle.gameObject.SetActive(true);
-		bundle.SendMessage("GetMes", 3);
+		Transform tasks = h.HYD.transform.Find("obj/grid");
+		Assert.True(Host.RunUntil(() => tasks.childCount == 3, 200));
+		Assert.Equal("40", h.HYD.transform.Find("hyd").GetComponent<UILabel>().text);
+		HYDmes signed = tasks.GetChild(0).GetComponent<HYDmes>(), mail = tasks.GetChild(1).GetComponent<HYDmes>();
+		Assert.Equal(new[] { "每日签到", "40", "领取邮件奖励", "30" }, new[] { signed.dec.text, signed._num.text, mail.dec.text, mail._num.text });
+		Assert.True(signed.hadDone.activeSelf);
+		Assert.False(mail.hadDone.activeSelf);
+		LBMes bundle = h.HYD.transform.Find("bundle").GetComponent<LBMes>();
+		h.HYD.transform.Find("box2").SendMessage("OnClick");
+		Assert.True(bundle.gameObject.activeSelf);
 		Assert.Equal("10", bundle.num.text);
 		Assert.Equal("金砖", bundle._name.text);
 		Assert.Equal(1, bundle.grid.transform.childCount);
