@@ -476,6 +476,13 @@ public class ChangeMenu : MonoBehaviour
     //成就
     void ChengJiu()
     {
+        SocketSend.SendMSG_26_Chengjiu(UserBo.ub.userId);
+        StartCoroutine(ShuJuQingQiu.QingQiu(this.gameObject, "GoInChengJiu"));
+    }
+    //成就墙：msg 26 返回玩家已有成就后打开
+    void GoInChengJiu(bool T)
+    {
+        if (!T) return;
         nowPageTag = "成就";
         bottom_.SetActive(false);
         if (wepon_menu.old_gun != null)

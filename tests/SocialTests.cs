@@ -470,24 +470,9 @@ public class SocialTests : ServerTest
 		Assert.True(rows[0].obj[0].activeSelf); // level 5 reached: claimable
 		Assert.True(rows[1].obj[0].activeSelf); // 8000 cash held
 
-		rows[0].GetAcieve(); // 500 cash (msg 58 type 5)
-		Assert.True(Host.RunUntil(() => !rows[0].GetComponent<JLMes>().col.enabled, 200));
-		Assert.Equal(8500, UserBo.ub.userMoney);
-		rows[1].GetAcieve(); // 20 gold
-		Assert.True(Host.RunUntil(() => !rows[1].GetComponent<JLMes>().col.enabled, 200));
-		Assert.Equal(220, UserBo.ub.userVRmb);
-		Assert.Equal(8500, UserBo.ub.userMoney);
-		// Shown again, a claimed one offers no claim.
-		rows[0].SendMessage("GetAction", 0);
-		Assert.False(rows[0].obj[0].activeSelf);
-		Assert.True(rows[0].obj[1].activeSelf);
-
-		// The wall: the achievements held (msg 26), each in its slot, points summed; the server list stays.
-		GameServerBo.gslist = new System.Collections.Generic.List<GameServerBo> { new GameServerBo() };
-		SocketSend.SendMSG_26_Chengjiu(UserBo.ub.userId);
-		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
-		Assert.Single(GameServerBo.gslist);
-		ChengJiu wall = Scenes.Add<ChengJiu>("Achievement", null, false);
+		// The wall, the menu's page "Achievement" (DiPanControl): msg 26 asked, the wall opened in its callback; nothing held yet.
+		DiPanControl dipan = Scenes.Add<DiPanControl>("Dipan");
+		ChengJiu wall = Add<ChengJiu>("Achievement", dipan.transform, false);
 		wall.items = Add<UIPanel>("items", wall.transform).transform;
 		wall.Chengjiu_ = wall.transform;
 		wall.chengjiuzonghe = Add<UILabel>("total", wall.transform);
@@ -500,7 +485,34 @@ public class SocialTests : ServerTest
 			Add<UILabel>("Label2", wall.items_[i]);
 			Add<UILabel>("Label3", wall.items_[i]);
 		}
-		wall.gameObject.SetActive(true);
+		dipan.panels = new[] { wall.gameObject };
+		ChangeMenu menu = Scenes.Add<ChangeMenu>("ChangeMenu");
+		menu.enabled = false; // its Start builds the home page, which is not this job
+		menu.Dipan_ = dipan.gameObject;
+		menu.bottom_ = Scenes.Obj("bottom");
+		menu.wepon_menu = Add<ChangeWeaponMenu>("weapon", null, false);
+		menu.SendMessage("ChengJiu");
+		Assert.True(Host.RunUntil(() => wall.gameObject.activeSelf, 200));
+		Assert.Equal("成就点数:0", wall.chengjiuzonghe.text);
+		dipan.SendMessage("PanelOption", "Null");
+
+		rows[0].GetAcieve(); // 500 cash (msg 58 type 5)
+		Assert.True(Host.RunUntil(() => !rows[0].GetComponent<JLMes>().col.enabled, 200));
+		Assert.Equal(8500, UserBo.ub.userMoney);
+		rows[1].GetAcieve(); // 20 gold
+		Assert.True(Host.RunUntil(() => !rows[1].GetComponent<JLMes>().col.enabled, 200));
+		Assert.Equal(220, UserBo.ub.userVRmb);
+		Assert.Equal(8500, UserBo.ub.userMoney);
+		// Shown again, a claimed one offers no claim.
+		rows[0].SendMessage("GetAction", 0);
+		Assert.False(rows[0].obj[0].activeSelf);
+		Assert.True(rows[0].obj[1].activeSelf);
+
+		// Opened again: the two claimed are held (msg 26), each in its slot, points summed; the server list stays.
+		GameServerBo.gslist = new System.Collections.Generic.List<GameServerBo> { new GameServerBo() };
+		menu.SendMessage("ChengJiu");
+		Assert.True(Host.RunUntil(() => wall.gameObject.activeSelf, 200));
+		Assert.Single(GameServerBo.gslist);
 		Assert.Equal("成就点数:30", wall.chengjiuzonghe.text);
 		Assert.Equal("初出茅庐", wall.items_[0].Find("Label1").GetComponent<UILabel>().text);
 		Assert.Equal("20", wall.items_[1].Find("Label3").GetComponent<UILabel>().text);
