@@ -202,6 +202,77 @@ public class SocialTests : ServerTest
 		vip._value = Add<UISprite>("value", Scenes.Obj("bar", vip.transform).transform);
 		h.vip_item = vip.gameObject;
 
+		// The sign-in page: the days' list (JLList on its scroll "obj", rows JLMes) with the reward detail (LBMes2),
+		// and the achievements' list (rows AchievementItem, each with its claim request JLMes).
+		Transform jl = h.JL.transform;
+		LBMes2 detail = Add<LBMes2>("libao", jl, false);
+		detail.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", detail.transform).transform);
+		detail.item = Scenes.Obj("reward", prefabs);
+		detail.num = Add<UILabel>("num", detail.transform);
+		detail._name = Add<UILabel>("name", detail.transform);
+		detail.pic = Add<UITexture>("pic", detail.transform);
+		JLList days = jl.Find("obj").gameObject.AddComponent<JLList>();
+		days.grid = Add<UIGrid>("grid", days.transform);
+		JLMes day = Add<JLMes>("day", prefabs);
+		day.col = Add<BoxCollider>("col", day.transform);
+		day.col.gameObject.AddComponent<UISprite>();
+		day.hadDone = Scenes.Obj("done", day.transform, false);
+		day.Bao = Add<UISprite>("bao", day.transform);
+		day._name = Add<UILabel>("name", day.transform);
+		day.pic = Add<UITexture>("pic", day.transform);
+		day._num = Add<UILabel>("num", day.transform);
+		day.dec = Add<UILabel>("dec", day.transform);
+		day.lbmes = detail.gameObject;
+		day.buttons = Scenes.Obj("buttons", day.transform, false);
+		days.item = day.gameObject;
+		JLList achieves = Add<JLList>("chengjiu", jl);
+		achieves.grid = Add<UIGrid>("grid", achieves.transform);
+		AchievementItem a = Add<AchievementItem>("item", prefabs);
+		a.mes = Scenes.Many<UILabel>("label", a.transform, 3);
+		a.GetPic = Scenes.Objs("obj", a.transform, 2, false);
+		a.obj = Scenes.Objs("obj", a.transform, 3, false);
+		a.obj[2].AddComponent<UISlider>();
+		a.ShowPic = Scenes.Objs("obj", a.transform, 5, false);
+		a.xszd = a.gameObject;
+		JLMes claim = a.gameObject.AddComponent<JLMes>();
+		claim.itemType = "chengjiu";
+		claim.col = Add<BoxCollider>("col", a.transform);
+		claim.col.gameObject.AddComponent<UILabel>();
+		claim.Bao = Add<UISprite>("bao", a.transform);
+		claim.pic = Add<UITexture>("pic", a.transform);
+		claim._name = Add<UILabel>("name", a.transform);
+		claim._num = Add<UILabel>("num", a.transform);
+		claim.dec = Add<UILabel>("dec", a.transform);
+		claim.statue = Add<UILabel>("statue", a.transform);
+		claim.lbmes = Scenes.Obj("lbmes", a.transform);
+		achieves.item = a.gameObject;
+
+		// The daily-activity page: today's points and the tasks' list (HYDList on its scroll "obj", rows HYDmes);
+		// three reward boxes open their bundle (LBMes).
+		Transform hyd = h.HYD.transform;
+		HYDList tasks = hyd.Find("obj").gameObject.AddComponent<HYDList>();
+		tasks.grid = Add<UIGrid>("grid", tasks.transform);
+		tasks.hyd = Add<UILabel>("hyd", hyd);
+		HYDmes task = Add<HYDmes>("task", prefabs);
+		task.dec = Add<UILabel>("dec", task.transform);
+		task._num = Add<UILabel>("num", task.transform);
+		task.hadDone = Scenes.Obj("done", task.transform, false);
+		tasks.item = task.gameObject;
+		LBMes bundle = Add<LBMes>("bundle", hyd, false);
+		bundle.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", bundle.transform).transform);
+		bundle.item = detail.item;
+		bundle.num = Add<UILabel>("num", bundle.transform);
+		bundle._name = Add<UILabel>("name", bundle.transform);
+		bundle.pic = Add<UITexture>("pic", bundle.transform);
+		tasks.lbmes = bundle.gameObject;
+		foreach (SendMessageTo box in Scenes.Many<SendMessageTo>("box", hyd, 3))
+		{
+			box.tager = tasks.gameObject;
+			box.functionname = "ShowLibao";
+			box.getType = SendMessageTo.Type._int;
+			box.inter = int.Parse(box.name.Substring(3)) + 1;
+		}
+
 		bar = Add<Huodong_MsgBar>("MsgBar", null);
 		bar.gameObject.AddComponent<Animation>();
 		bar.HuoDong = h.gameObject;
@@ -293,30 +364,16 @@ public class SocialTests : ServerTest
 		h.gameObject.SetActive(true);
 		Host.Run(2);
 
-		// Sign-in (msg 57): day 1 claimable; its detail lists the reward; claimed once (msg 58 type 3).
-		Transform grid = Add<UIGrid>("grid", h.JL.transform.Find("obj")).transform;
-		LBMes2 detail = Add<LBMes2>("libao", h.JL.transform, false);
-		detail.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", detail.transform).transform);
-		detail.item = Scenes.Obj("reward", Prefabs());
-		detail.num = Add<UILabel>("num", detail.transform);
-		detail._name = Add<UILabel>("name", detail.transform);
-		detail.pic = Add<UITexture>("pic", detail.transform);
+		// Sign-in (msg 57): the list builds a row for each day the server sends, day 1 claimable; its detail lists the reward; claimed once (msg 58 type 3).
 		h.SendMessage("GetButtonAction", 6);
-		Assert.True(Host.RunUntil(() => h.JL.activeSelf, 200));
-		JLMes day = Add<JLMes>("day1", grid.transform);
-		day.col = Add<BoxCollider>("col", day.transform);
-		day.col.gameObject.AddComponent<UISprite>();
-		day.hadDone = Scenes.Obj("done", day.transform, false);
-		day.Bao = Add<UISprite>("bao", day.transform);
-		day._name = Add<UILabel>("name", day.transform);
-		day.pic = Add<UITexture>("pic", day.transform);
-		day._num = Add<UILabel>("num", day.transform);
-		day.dec = Add<UILabel>("dec", day.transform);
-		day.lbmes = detail.gameObject;
-		day.buttons = Scenes.Obj("buttons", day.transform, false);
-		day.SendMessage("GetAction", 0); // as the sign-in list fills its rows
+		Transform grid = h.JL.transform.Find("obj/grid");
+		Assert.True(Host.RunUntil(() => grid.childCount == 5, 200));
+		JLMes day = grid.GetChild(0).GetComponent<JLMes>();
+		LBMes2 detail = day.lbmes.GetComponent<LBMes2>();
 		Assert.Equal("可领取", day._num.text);
 		Assert.Equal("第1天：钞票x1000", day.dec.text);
+		Assert.Equal("未达到", grid.GetChild(1).GetComponent<JLMes>()._num.text);
+		Assert.Equal("第2天：钞票x2000", grid.GetChild(1).GetComponent<JLMes>().dec.text);
 		day.SendMessage("ShowLibao");
 		Assert.Equal("1000", detail.num.text);
 		Assert.Equal("钞票", detail._name.text);
@@ -330,19 +387,19 @@ public class SocialTests : ServerTest
 		Assert.False(SocketReceive.issucceed);
 		Assert.Equal(9000, UserBo.ub.userMoney);
 
-		// Daily activity (msg 59): today's sign-in counts; a reward bundle lists its rewards.
-		LBMes bundle = Add<LBMes>("bundle", h.HYD.transform, false);
-		bundle.grid = Add<UIGrid>("grid", Add<UIPanel>("panel", bundle.transform).transform);
-		bundle.item = detail.item;
-		bundle.num = Add<UILabel>("num", bundle.transform);
-		bundle._name = Add<UILabel>("name", bundle.transform);
-		bundle.pic = Add<UITexture>("pic", bundle.transform);
+		// Daily activity (msg 59): today's points, a row for each task with its points and whether it is done today;
+		// the third box lists its rewards.
 		h.SendMessage("GetButtonAction", 4);
-		Assert.True(Host.RunUntil(() => h.HYD.activeSelf, 200));
-		Assert.Equal(40, HYDmes.R_hyd);
-		Assert.Equal(3, HYDList.HList.Count);
-		bundle.gameObject.SetActive(true);
-		bundle.SendMessage("GetMes", 3);
+		Transform tasks = h.HYD.transform.Find("obj/grid");
+		Assert.True(Host.RunUntil(() => tasks.childCount == 3, 200));
+		Assert.Equal("40", h.HYD.transform.Find("hyd").GetComponent<UILabel>().text);
+		HYDmes signed = tasks.GetChild(0).GetComponent<HYDmes>(), mail = tasks.GetChild(1).GetComponent<HYDmes>();
+		Assert.Equal(new[] { "每日签到", "40", "领取邮件奖励", "30" }, new[] { signed.dec.text, signed._num.text, mail.dec.text, mail._num.text });
+		Assert.True(signed.hadDone.activeSelf);
+		Assert.False(mail.hadDone.activeSelf);
+		LBMes bundle = h.HYD.transform.Find("bundle").GetComponent<LBMes>();
+		h.HYD.transform.Find("box2").SendMessage("OnClick");
+		Assert.True(bundle.gameObject.activeSelf);
 		Assert.Equal("10", bundle.num.text);
 		Assert.Equal("金砖", bundle._name.text);
 		Assert.Equal(1, bundle.grid.transform.childCount);
@@ -398,38 +455,46 @@ public class SocialTests : ServerTest
 	{
 		LogInDevice1();
 		Scenes.Common();
-		SocketSend.SendMSG_57(UserBo.ub.userId); // the achievement list, as the events panel loads it (J20)
-		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
-		Assert.Equal(4, SSAchievementList.SAList.Count);
+		Reset20();
+		HUODONG h = Events(out _);
+		h.gameObject.SetActive(true);
+		Host.Run(2);
 
-		// Rows carry the item and the claim request (JLMes) together; the list sends each its index.
-		Transform grid = Add<UIGrid>("grid", Scenes.Obj("obj", Scenes.Obj("list", null).transform).transform).transform;
-		AchievementItem[] rows = new AchievementItem[2];
-		for (int i = 0; i < 2; i++)
-		{
-			AchievementItem a = rows[i] = Add<AchievementItem>("item" + i, grid);
-			a.mes = Scenes.Many<UILabel>("label", a.transform, 3);
-			a.GetPic = Scenes.Objs("obj", a.transform, 2, false);
-			a.obj = Scenes.Objs("obj", a.transform, 3, false);
-			a.obj[2].AddComponent<UISlider>();
-			a.ShowPic = Scenes.Objs("obj", a.transform, 5, false);
-			a.xszd = a.gameObject;
-			JLMes claim = a.gameObject.AddComponent<JLMes>();
-			claim.itemType = "chengjiu";
-			claim.col = Add<BoxCollider>("col", a.transform);
-			claim.col.gameObject.AddComponent<UILabel>();
-			claim.Bao = Add<UISprite>("bao", a.transform);
-			claim.pic = Add<UITexture>("pic", a.transform);
-			claim._name = Add<UILabel>("name", a.transform);
-			claim._num = Add<UILabel>("num", a.transform);
-			claim.dec = Add<UILabel>("dec", a.transform);
-			claim.statue = Add<UILabel>("statue", a.transform);
-			claim.lbmes = Scenes.Obj("lbmes", a.transform);
-			a.SendMessage("GetAction", i);
-		}
+		// The achievement list of msg 57 builds a row for each (the item and its claim request JLMes together), sending
+		// each its index; a claimable one moves the list to y -400.
+		h.SendMessage("GetButtonAction", 6);
+		Transform list = h.JL.transform.Find("chengjiu"), grid = list.Find("grid");
+		Assert.True(Host.RunUntil(() => grid.childCount == 4 && list.localPosition.y == -400, 200));
+		AchievementItem[] rows = { grid.GetChild(0).GetComponent<AchievementItem>(), grid.GetChild(1).GetComponent<AchievementItem>() };
 		Assert.Equal("初出茅庐", rows[0].mes[0].text);
 		Assert.True(rows[0].obj[0].activeSelf); // level 5 reached: claimable
 		Assert.True(rows[1].obj[0].activeSelf); // 8000 cash held
+
+		// The wall, the menu's page "Achievement" (DiPanControl): msg 26 asked, the wall opened in its callback; nothing held yet.
+		DiPanControl dipan = Scenes.Add<DiPanControl>("Dipan");
+		ChengJiu wall = Add<ChengJiu>("Achievement", dipan.transform, false);
+		wall.items = Add<UIPanel>("items", wall.transform).transform;
+		wall.Chengjiu_ = wall.transform;
+		wall.chengjiuzonghe = Add<UILabel>("total", wall.transform);
+		wall.items_ = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			wall.items_[i] = Scenes.Obj("slot" + i, wall.items).transform;
+			Add<UILabel>("Label", wall.items_[i]);
+			Add<UILabel>("Label1", wall.items_[i]);
+			Add<UILabel>("Label2", wall.items_[i]);
+			Add<UILabel>("Label3", wall.items_[i]);
+		}
+		dipan.panels = new[] { wall.gameObject };
+		ChangeMenu menu = Scenes.Add<ChangeMenu>("ChangeMenu");
+		menu.enabled = false; // its Start builds the home page, which is not this job
+		menu.Dipan_ = dipan.gameObject;
+		menu.bottom_ = Scenes.Obj("bottom");
+		menu.wepon_menu = Add<ChangeWeaponMenu>("weapon", null, false);
+		menu.SendMessage("ChengJiu");
+		Assert.True(Host.RunUntil(() => wall.gameObject.activeSelf, 200));
+		Assert.Equal("成就点数:0", wall.chengjiuzonghe.text);
+		dipan.SendMessage("PanelOption", "Null");
 
 		rows[0].GetAcieve(); // 500 cash (msg 58 type 5)
 		Assert.True(Host.RunUntil(() => !rows[0].GetComponent<JLMes>().col.enabled, 200));
@@ -443,25 +508,11 @@ public class SocialTests : ServerTest
 		Assert.False(rows[0].obj[0].activeSelf);
 		Assert.True(rows[0].obj[1].activeSelf);
 
-		// The wall: the achievements held (msg 26), each in its slot, points summed; the server list stays.
+		// Opened again: the two claimed are held (msg 26), each in its slot, points summed; the server list stays.
 		GameServerBo.gslist = new System.Collections.Generic.List<GameServerBo> { new GameServerBo() };
-		SocketSend.SendMSG_26_Chengjiu(UserBo.ub.userId);
-		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
+		menu.SendMessage("ChengJiu");
+		Assert.True(Host.RunUntil(() => wall.gameObject.activeSelf, 200));
 		Assert.Single(GameServerBo.gslist);
-		ChengJiu wall = Scenes.Add<ChengJiu>("Achievement", null, false);
-		wall.items = Add<UIPanel>("items", wall.transform).transform;
-		wall.Chengjiu_ = wall.transform;
-		wall.chengjiuzonghe = Add<UILabel>("total", wall.transform);
-		wall.items_ = new Transform[3];
-		for (int i = 0; i < 3; i++)
-		{
-			wall.items_[i] = Scenes.Obj("slot" + i, wall.items).transform;
-			Add<UILabel>("Label", wall.items_[i]);
-			Add<UILabel>("Label1", wall.items_[i]);
-			Add<UILabel>("Label2", wall.items_[i]);
-			Add<UILabel>("Label3", wall.items_[i]);
-		}
-		wall.gameObject.SetActive(true);
 		Assert.Equal("成就点数:30", wall.chengjiuzonghe.text);
 		Assert.Equal("初出茅庐", wall.items_[0].Find("Label1").GetComponent<UILabel>().text);
 		Assert.Equal("20", wall.items_[1].Find("Label3").GetComponent<UILabel>().text);
