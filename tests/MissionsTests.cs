@@ -153,6 +153,13 @@ public class MissionsTests : ServerTest
 		Until(() => Application.loadedLevelName == "10801004" && MessionControl.hadstart, "the next stage did not start");
 		Assert.Equal(4, MessionControl.StartType);
 		Assert.Equal(15, UserBo.ub.userPower);
+		// Stage 4's rewards and goal, from the tables the stage choice reads, shown and sent for it.
+		Assert.Equal(104, ResultShow.Tags[0]);
+		ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Until(() => CountLogged("DealMSG11") == 2, "no result of stage 4");
+		Assert.Equal("60", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("300", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8550, UserBo.ub.userMoney);
 		NoErrors();
 	}
 
