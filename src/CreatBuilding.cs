@@ -176,8 +176,9 @@ public class CreatBuilding : MonoBehaviour {
 					break;
 				case 1:
 					// Back type 1 reopens level select through the normal button path, so the
-					// panel and drag settings match a manual click.
+					// panel and drag settings match a manual click; then it is spent.
 					ButtonAction("LevelSelect");
+					MessionControl.back_type = 0;
 					break;
 				default:
 				break;

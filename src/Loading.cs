@@ -71,8 +71,8 @@ public class Loading : MonoBehaviour {
 
                 Debug.Log("Loading: Send120");
 
-                // The map needs a server reply (message 120) before loading; on failure Start runs
-                // again, which resends the request and picks a new tip.
+                // The map needs a server reply (message 120) before loading; on failure GoinMap
+                // resends the request.
                 SocketSend.SendMSG_120(UserBo.ub.userId);
 
                 StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
@@ -91,7 +91,9 @@ public class Loading : MonoBehaviour {
             StartCoroutine("StartLoad");
         }
         else {
-            Start();
+            SocketSend.SendMSG_120(UserBo.ub.userId);
+
+            StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
         }
     }
 

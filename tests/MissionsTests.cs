@@ -196,14 +196,32 @@ public class MissionsTests : ServerTest
 		Application.LoadLevel("Loading");
 		Until(() => Application.loadedLevelName == "Loading", "no Loading");
 		ShuJuQingQiu.CiShu = 2;
-		Until(() => Application.loadedLevelName == "map", "not back to the base");
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
+		Assert.Equal(4, LevelSelect.nowID);
+		// The base has reopened the stage choice for it: back_type is spent, the menu's base button loads the base.
+		Assert.Equal(0, MessionControl.back_type);
+		Loading.SceneName = "map";
+		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
 		Assert.Equal(4, LevelSelect.nowID);
 
-		// With the stamina known to be short, straight to the base.
+		// "Next stage" with the stamina known to be short, straight to the base; msg 120 failing (network cut)
+		// asks msg 120 again, not the stage after.
+		MessionControl.back_type = 1;
 		UserBo.ub.userPower = 0;
+		MySocket.DicConnect();
+		int asked = CountLogged("SendMSG_120");
 		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		ShuJuQingQiu.CiShu = 2;
+		Until(() => CountLogged("SendMSG_120") == asked + 2, "msg 120 not asked again");
+		Assert.Equal(5, LevelSelect.nowID);
+		Connect();
+		ShuJuQingQiu.CiShu = 60;
 		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
 		Assert.Equal(5, LevelSelect.nowID);
+		Assert.Equal(0, MessionControl.back_type);
 		Assert.Equal(2, CountLogged("SendMSG_10"));
 		NoErrors();
 	}
