@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Staged mission: spawn points create enemies, the player walks a path between stages with
-/// countdowns, then a boss is shown or the mission finishes.
+/// Staged mission (the arena): spawn points create enemies, the player walks a path between stages
+/// with countdowns, round a circuit of stages until he falls.
 /// </summary>
 public class MissionPVP : MonoBehaviour {
 	
@@ -216,8 +216,9 @@ public class MissionPVP : MonoBehaviour {
 		if(now_monster >= EnemyNum * MonsterCunt && Obj.Count < 1)
 		{
 			mession.stopC = true;
-			// The last stage is the one after JMcunt passes yidongcunt; missionType 1 then shows
-			// the boss, any other value finishes the mission.
+			// The last stage is the one after JMcunt passes yidongcunt, which the circuit's wrap
+			// below never lets it do; missionType 1 would then show the boss, any other value
+			// finish the mission.
 			if(JMcunt > yidongcunt)
 			{
 				if(missionType == 1)
@@ -300,6 +301,12 @@ public class MissionPVP : MonoBehaviour {
 					atuchyidongpoint = false;
 					mession.close_.SetActive(false);
 					JMcunt ++;
+					// The arena is a circuit: past the last stage JMcunt wraps to stage 0, and the
+					// stages go round until the player falls (PvpResult: time survived, kills, rank).
+					if(JMcunt > yidongcunt)
+					{
+						JMcunt = 0;
+					}
 					CreatEnemy(EnemyNum,"true");
 				}
 			}else

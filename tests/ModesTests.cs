@@ -210,7 +210,8 @@ public class ModesTests : ServerTest
 
 	/// <summary>
 	/// Scene "10801001" as the arena plays it: the stage's player and HUD with a PvpResult result panel, and
-	/// MissionPVP in place of the story mission: one zombie a stop over three stops (yidongcunt 1), paths between.
+	/// MissionPVP in place of the story mission: one zombie a stop on a circuit of two stops (yidongcunt 1), a path
+	/// from each stop to the other.
 	/// </summary>
 	static MissionPVP PvpLevel()
 	{
@@ -226,36 +227,35 @@ public class ModesTests : ServerTest
 		m.MonsterCunt = 1;
 		m.missionType = 2;
 		m.mypoint = Scenes.Obj("mypoint", m.transform).transform;
-		Transform[][] stops = new Transform[3][];
+		Transform[][] stops = new Transform[2][];
 		Transform[][] paths = new Transform[2][];
-		for (int stop = 0; stop < 3; stop++)
+		for (int stop = 0; stop < 2; stop++)
 		{
 			CreatPoint p = Scenes.Add<CreatPoint>("point" + stop, m.transform);
 			p.transform.position = new Vector3(0, 0, stop * 20 + 15);
 			p.tager = m.gameObject;
 			stops[stop] = new[] { p.transform };
-			if (stop == 2) break;
 			paths[stop] = new Transform[3];
 			for (int i = 0; i < 3; i++)
 			{
 				paths[stop][i] = Scenes.Obj("path" + stop + "_" + i, m.transform).transform;
-				paths[stop][i].position = new Vector3(0, 0, stop * 20 + i * 10);
+				paths[stop][i].position = new Vector3(0, 0, stop == 0 ? i * 10 : 20 - i * 10);
 			}
 		}
 		m.points = stops[0];
 		m.points2 = stops[1];
-		m.points3 = stops[2];
 		m.point1 = paths[0];
 		m.point2 = paths[1];
 		return m;
 	}
 
 	/// <summary>
-	/// The arena's mission ends once its last stop is cleared: the wave counter must not wrap back to the first
-	/// stop first. Zombies die through EnemyControl.GetHert, as a hit on them does.
+	/// The arena is a circuit: after its last stop the player goes round to the first again (JMcunt back to 0),
+	/// until he falls; PvpResult then shows the time survived, the kills and the rank. Zombies die through
+	/// EnemyControl.GetHert, as a hit on them does.
 	/// </summary>
 	[Fact]
-	public void ArenaMissionFinishesAfterItsLastStop()
+	public void ArenaGoesRoundItsCircuitUntilThePlayerFalls()
 	{
 		Begin();
 		MissionPVP pvp = null;
@@ -267,19 +267,21 @@ public class ModesTests : ServerTest
 		jj.SendMessage("StartPlay");
 		Assert.True(Host.RunUntil(() => pvp != null && MessionControl.hadstart, 1500));
 
-		int stops = 0;
-		bool done = Host.RunUntil(() =>
+		int kills = 0;
+		bool round = Host.RunUntil(() =>
 		{
-			foreach (GameObject z in pvp.Obj) if (z != null && z.GetComponent<EnemyControl>().Life > 0) { z.SendMessage("GetHert", "100000_body"); stops++; }
-			return !pvp.enabled;
+			if (kills < 2) foreach (GameObject z in pvp.Obj) if (z != null && z.GetComponent<EnemyControl>().Life > 0) { z.SendMessage("GetHert", "100000_body"); kills++; }
+			return kills == 2 && pvp.JMcunt == 0 && pvp.Obj.Count == 1;
 		}, 3000);
-		Assert.True(done, "JMcunt " + pvp.JMcunt + " after " + stops + " kills");
-		Assert.Equal(3, stops);
-		Assert.Equal(2, pvp.JMcunt);
+		Assert.True(round, "JMcunt " + pvp.JMcunt + " after " + kills + " kills");
+		Assert.True(pvp.enabled);
+
+		GameObject.FindWithTag("Player").SendMessage("OnHert", UserBo.ub.userMaxHp + "_zhua");
 		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
 		PvpResult result = GameObject.Find("UIControl/PvpResult").GetComponent<PvpResult>();
 		Assert.True(Host.RunUntil(() => result.mess[2].text != "", 300));
-		Assert.Equal("3", result.mess[1].text);
+		Assert.Equal(MessionControl.use_time_show, result.mess[0].text);
+		Assert.Equal("2", result.mess[1].text);
 		Assert.Equal(PvpResult.paiming.ToString(), result.mess[2].text);
 		Assert.InRange(PvpResult.paiming, 1, Arena.arenaList.Count);
 	}
