@@ -100,13 +100,13 @@ public class MessionControl : MonoBehaviour
 		talk.gameObject.SetActive(false);
 	}
 
-	/// <summary>Counts seconds down in game time; timeOver at 0. stopC, the end or a newer countdown ends it.</summary>
-	public IEnumerator DaoJiShi(int seconds)
+	/// <summary>Counts frames down at 60 a second (20*60: 20 s) in game time; timeOver at 0. stopC, the end or a newer countdown ends it.</summary>
+	public IEnumerator DaoJiShi(int frames)
 	{
 		int me = ++countdowns;
 		stopC = false;
 		timeOver = false;
-		for (int left = seconds; left > 0; left--)
+		for (int left = frames; left > 0; left -= 60)
 		{
 			yield return new WaitForSeconds(1f);
 			if (stopC || over || me != countdowns) yield break;

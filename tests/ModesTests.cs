@@ -251,7 +251,8 @@ public class ModesTests : ServerTest
 
 	/// <summary>
 	/// The arena is a circuit: after its last stop the player goes round to the first again (JMcunt back to 0),
-	/// until he falls; PvpResult then shows the time survived, the kills and the rank. Zombies die through
+	/// a stop's countdown brings one more batch when its zombies outlive it, and the fight goes on until the
+	/// player falls; PvpResult then shows the time survived, the kills and the rank. Zombies die through
 	/// EnemyControl.GetHert, as a hit on them does.
 	/// </summary>
 	[Fact]
@@ -275,6 +276,11 @@ public class ModesTests : ServerTest
 		}, 3000);
 		Assert.True(round, "JMcunt " + pvp.JMcunt + " after " + kills + " kills");
 		Assert.True(pvp.enabled);
+		// The stop's countdown started on arriving, 20*60 frames at 60 a second: its zombie outlives it and one more
+		// batch comes.
+		Host.Run(850);
+		Assert.Single(pvp.Obj);
+		Assert.True(Host.RunUntil(() => pvp.Obj.Count == 2, 250));
 
 		GameObject.FindWithTag("Player").SendMessage("OnHert", UserBo.ub.userMaxHp + "_zhua");
 		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
