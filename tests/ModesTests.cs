@@ -288,8 +288,8 @@ public class ModesTests : ServerTest
 		Assert.True(Host.RunUntil(() => result.mess[2].text != "", 300));
 		Assert.Equal(MessionControl.use_time_show, result.mess[0].text);
 		Assert.Equal("2", result.mess[1].text);
-		Assert.Equal(PvpResult.paiming.ToString(), result.mess[2].text);
-		Assert.InRange(PvpResult.paiming, 1, Arena.arenaList.Count);
+		// Ranked by the fight's own score (100000 a kill): above every rival.
+		Assert.Equal("1", result.mess[2].text);
 	}
 
 	// ---- J9 ----

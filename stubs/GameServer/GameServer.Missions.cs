@@ -10,8 +10,9 @@ public partial class GameServer
     private JsonNode MissionsConfig => _missionsConfig ??= JsonNode.Parse(_config);
 
     // Battle modes other than the story (8 arena, 9 team, 10 territory) may add to the replies of
-    // msgs 10 and 11 here (e.g. the arena's "key" and "rank"), in their own file.
-    partial void MissionsOtherMode(short code, int type, long id, JsonObject player, JsonObject reply);
+    // msgs 10 and 11 here (e.g. the arena's "key" and "rank"), in their own file; req holds the
+    // request's other fields.
+    partial void MissionsOtherMode(short code, int type, long id, JsonObject req, JsonObject player, JsonObject reply);
 
     // One case per message: the request body as its SendMSG builds it → the reply JSON (null: not this area's).
     private string Missions(short code, Body r)
@@ -28,7 +29,7 @@ public partial class GameServer
                 if (player == null || (int)player["userBo"]["userPower"] < cost) return string.Empty;
                 player["userBo"]["userPower"] = (int)player["userBo"]["userPower"] - cost;
                 JsonObject reply = new JsonObject { ["userBo"] = player["userBo"].DeepClone(), ["gameZombiesList"] = MissionsWaves(MissionsStage(id) == null ? 1 : id) };
-                if (type != 1) MissionsOtherMode(code, type, id, player, reply);
+                if (type != 1) MissionsOtherMode(code, type, id, null, player, reply);
                 return Json(reply);
             }
             case 11: // gameId, userId, ms, short type, short order (1 won), kills, shots, hit %, score, territory, "goalId_state,…", "skillId_count,…", auto used
@@ -36,14 +37,15 @@ public partial class GameServer
                 int gameId = r.Int(), userId = r.Int();
                 r.Int();
                 short type = r.Short(), order = r.Short();
-                r.Int(); r.Int(); r.Int(); r.Int(); r.Int();
+                r.Int(); r.Int(); r.Int();
+                JsonObject req = new JsonObject { ["score"] = r.Int(), ["territory"] = r.Int() };
                 string goals = r.IntStr();
                 JsonObject player = Player(userId);
                 if (player == null) return string.Empty;
                 JsonObject reply = new JsonObject { ["gunPartReward"] = new JsonArray(), ["skillReward"] = new JsonArray() };
                 JsonNode stage = MissionsStage(gameId);
                 if (type == 1 && order == 1 && stage != null) MissionsReward(player, gameId, (int)stage["rewardId"], goals, reply["gunPartReward"].AsArray());
-                if (type != 1) MissionsOtherMode(code, type, gameId, player, reply);
+                if (type != 1) MissionsOtherMode(code, type, gameId, req, player, reply);
                 reply["userBo"] = player["userBo"].DeepClone();
                 return Json(reply);
             }

@@ -154,13 +154,14 @@ public partial class GameServer
     }
 
     // Msgs 10 and 11 of the other modes, as the missions area reads them (id: the stage, or the city of a team).
-    // Arena: msg 10 numbers the fight ("key"), msg 11 tells the player's rank. Team: msg 10 starts a team on the
+    // Arena: msg 10 numbers the fight ("key"), msg 11 ranks the player by the fight's score. Team: msg 10 starts a team on the
     // city, of the player and the players last matched for him (msg 302), in seat order over the city's stages,
     // unless he sits in an open team there already (a teammate playing his seat); msg 11 marks his seat played.
-    partial void MissionsOtherMode(short code, int type, long id, JsonObject player, JsonObject reply)
+    partial void MissionsOtherMode(short code, int type, long id, JsonObject req, JsonObject player, JsonObject reply)
     {
         int me = (int)player["userBo"]["userId"];
         if (type == 8 && code == 10) reply["key"] = (int)(player["arenaFights"] = ((int?)player["arenaFights"] ?? 0) + 1);
+        if (type == 8 && code == 11) player["arenaScore"] = req["score"].DeepClone();
         if (type == 8 && code == 11) reply["rank"] = ModesRanking().FindIndex(a => (int)a["userId"] == me) + 1;
         if (type != 9) return;
         JsonNode team = ModesTeams().LastOrDefault(t => (int)t["missionId"] == id && ModesSeat(t, me) != null && ModesLeft(t) > 0);
@@ -197,7 +198,7 @@ public partial class GameServer
         }
     }
 
-    // Everyone in the arena: the players, with their arena score (1000 to start), and the rivals kept in the state.
+    // Everyone in the arena: the players, with their last fight's score (1000 before one), and the rivals kept in the state.
     private List<JsonObject> ModesArena()
     {
         if (_state["arenaRivals"] == null)
