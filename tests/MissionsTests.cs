@@ -168,6 +168,8 @@ public class MissionsTests : ServerTest
 	{
 		LogInDevice1();
 		ReadyInGame ready = ChooseStage();
+		// A stage past the one reached (5; device-1 is on 3) is refused, no stamina taken: five stage 3 entries after it.
+		SocketSend.SendMSG_10_InGame(5, UserBo.ub.userId, 1, 0, 0, 0, 0, 0);
 		for (int i = 0; i < 5; i++)
 		{
 			SocketSend.SendMSG_10_InGame(3, UserBo.ub.userId, 1, 0, 0, 0, 0, 0);

@@ -25,8 +25,10 @@ public partial class GameServer
                 int userId = r.Int(), type = r.Int();
                 JsonObject player = Player(userId);
                 int cost = (int)MissionsConfig["systemConfig"]["gameCostPower"];
-                // A refusal is an empty reply: DealMSG10 then leaves the request unanswered.
+                // A refusal is an empty reply: DealMSG10 then leaves the request unanswered. A story stage
+                // is refused past the one the player has reached (userDramaId).
                 if (player == null || (int)player["userBo"]["userPower"] < cost) return string.Empty;
+                if (type == 1 && (MissionsStage(id) == null || id > (int)player["userBo"]["userDramaId"])) return string.Empty;
                 player["userBo"]["userPower"] = (int)player["userBo"]["userPower"] - cost;
                 JsonObject reply = new JsonObject { ["userBo"] = player["userBo"].DeepClone(), ["gameZombiesList"] = MissionsWaves(MissionsStage(id) == null ? 1 : id) };
                 if (type != 1) MissionsOtherMode(code, type, id, null, player, reply);
