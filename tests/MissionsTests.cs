@@ -232,9 +232,13 @@ public class MissionsTests : ServerTest
 	public void J6_StageLostGivesNothing()
 	{
 		LogInDevice1();
+		SocketSend.SendMSG_64(UserBo.ub.userId, 1, 1);
+		Until(() => SocketReceive.result, "no msg 64 reply", 500);
 		ReadyInGame ready = ChooseStage();
 		ready.SendMessage("ShowSkill");
 		Until(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, "the stage did not start");
+		// A grenade of slot 1 thrown, as the skill bar counts it (Skills.GetSkillAction).
+		Skills.AllSkillUsed[1] = 1;
 
 		// Zombies' claws, as EnemyControl.AttactHert sends them: below 10% of life the game offers a
 		// life for 12 gold (msg 84), then the next claw takes the whole life.
@@ -257,5 +261,10 @@ public class MissionsTests : ServerTest
 		Assert.Equal(20, UserBo.ub.userPower);
 		Assert.Equal(188, UserBo.ub.userVRmb); // the server's count, by msg 11's userBo
 		NoErrors();
+		// The grenade that msg 11 reports used is taken off the slot.
+		Skills.AllSkillUsed.Clear();
+		SocketSend.SendMSG_60(UserBo.ub.userId);
+		Until(() => SocketReceive.result, "no msg 60 reply", 500);
+		Assert.Equal(2, SlotStatue.SList[1].count);
 	}
 }

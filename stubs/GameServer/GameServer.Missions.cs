@@ -1,5 +1,6 @@
 // The game server's plain stand-in: its answers for the main menu and story stages (jobs J5–J6).
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 
 public partial class GameServer
@@ -41,9 +42,10 @@ public partial class GameServer
                 short type = r.Short(), order = r.Short();
                 r.Int(); r.Int(); r.Int();
                 JsonObject req = new JsonObject { ["score"] = r.Int(), ["territory"] = r.Int() };
-                string goals = r.IntStr();
+                string goals = r.IntStr(), skills = r.IntStr();
                 JsonObject player = Player(userId);
                 if (player == null) return string.Empty;
+                MissionsSkillsUsed(player, skills);
                 JsonObject reply = new JsonObject { ["gunPartReward"] = new JsonArray(), ["skillReward"] = new JsonArray() };
                 JsonNode stage = MissionsStage(gameId);
                 if (type == 1 && order == 1 && stage != null) MissionsReward(player, gameId, (int)stage["rewardId"], goals, reply["gunPartReward"].AsArray());
@@ -123,6 +125,20 @@ public partial class GameServer
         {
             string[] g = goal.Split('_');
             if (int.Parse(g[1]) > 0) MissionsAdd(player, "userAch", "achieveId", int.Parse(g[0]), "isSuccess", 0);
+        }
+    }
+
+    // The skills a fight used ("skillId_count,…"), taken off those the player holds and off his slots.
+    private void MissionsSkillsUsed(JsonObject player, string skills)
+    {
+        foreach (string used in skills.Split(',', StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] u = used.Split('_');
+            int id = int.Parse(u[0]), n = int.Parse(u[1]);
+            foreach (JsonNode s in WeaponsSlots(player).Concat(WeaponsList(player, "userSkillList")))
+            {
+                if ((int)s["skillId"] == id) s["count"] = Math.Max(0, (int)s["count"] - n);
+            }
         }
     }
 
