@@ -380,7 +380,7 @@ public class ChangeMenu : MonoBehaviour
     {
         // At least one hand must hold a gun; the battle loadout below fills only the slots whose
         // id is non-zero.
-        if (ChangeWeaponMenu.zhushouId == 0 && ChangeWeaponMenu.fushouId == 0)
+        if (UserGuns.zhushouID == 0 && UserGuns.fushouID == 0)
         {
             PopupPanel.Ask(null, string.Empty, "请至少装备一把武器。");
         }
@@ -441,22 +441,22 @@ public class ChangeMenu : MonoBehaviour
             else
             {
                 //副手武器
-                if (ChangeWeaponMenu.fushouId != 0)
+                if (UserGuns.fushouID != 0)
                 {
-                    PlayerControl.HERT[1] = (int)(ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].fire * (1f + EquipmentMain.addFire / 100f));
-                    PlayerControl.MOLDLEID[1] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].modeId;
-                    PlayerControl.BULLET[1] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].clips;
-                    PlayerControl.GUNID[1] = ChangeWeaponMenu.fushouId;
-                    PlayerControl.GUNTYPE[1] = ChangeWeaponMenu.futype;
+                    PlayerControl.HERT[1] = (int)(ConfigOfGunBase.UserGunType[UserGuns.fushouID].fire * (1f + EquipmentMain.addFire / 100f));
+                    PlayerControl.MOLDLEID[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].modeId;
+                    PlayerControl.BULLET[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].clips;
+                    PlayerControl.GUNID[1] = UserGuns.fushouID;
+                    PlayerControl.GUNTYPE[1] = ConfigOfGunBase.GunBase[UserGuns.fushouID].gunType;
                 }
                 //主手武器
-                if (ChangeWeaponMenu.zhushouId != 0)
+                if (UserGuns.zhushouID != 0)
                 {
-                    PlayerControl.HERT[0] = (int)(ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].fire * (1f + EquipmentMain.addFire / 100f));
-                    PlayerControl.MOLDLEID[0] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].modeId;
-                    PlayerControl.BULLET[0] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].clips;
-                    PlayerControl.GUNID[0] = ChangeWeaponMenu.zhushouId;
-                    PlayerControl.GUNTYPE[0] = ChangeWeaponMenu.zhutype;
+                    PlayerControl.HERT[0] = (int)(ConfigOfGunBase.UserGunType[UserGuns.zhushouID].fire * (1f + EquipmentMain.addFire / 100f));
+                    PlayerControl.MOLDLEID[0] = ConfigOfGunBase.UserGunType[UserGuns.zhushouID].modeId;
+                    PlayerControl.BULLET[0] = ConfigOfGunBase.UserGunType[UserGuns.zhushouID].clips;
+                    PlayerControl.GUNID[0] = UserGuns.zhushouID;
+                    PlayerControl.GUNTYPE[0] = ConfigOfGunBase.GunBase[UserGuns.zhushouID].gunType;
                 }
             }
             Application.LoadLevel("Loading");

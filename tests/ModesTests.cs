@@ -129,15 +129,12 @@ public class ModesTests : ServerTest
 		return cb;
 	}
 
-	/// <summary>The older menu, on its PVP page, with the Dipan panels; its Start_Click starts team and territory fights.
-	/// Its hands are the ones its own loadout sets (ChangeWeaponMenu), here the guns device-1 holds.</summary>
+	/// <summary>The older menu, on its PVP page, with the Dipan panels; its Start_Click starts team and territory fights
+	/// with the player's loadout (UserGuns, from msg 102), ChangeWeaponMenu's hands left empty.</summary>
 	static ChangeMenu Menu(params GameObject[] dipanPanels)
 	{
 		ChangeMenu.nowPageTag = "PVP";
-		ChangeWeaponMenu.zhushouId = UserGuns.zhushouID;
-		ChangeWeaponMenu.zhutype = ConfigOfGunBase.GunBase[UserGuns.zhushouID].gunType;
-		ChangeWeaponMenu.fushouId = UserGuns.fushouID;
-		ChangeWeaponMenu.futype = ConfigOfGunBase.GunBase[UserGuns.fushouID].gunType;
+		ChangeWeaponMenu.zhushouId = ChangeWeaponMenu.fushouId = 0;
 		ChangeMenu cm = Scenes.Add<ChangeMenu>("ChangeMenu", null, false);
 		Transform t = cm.transform;
 		cm.dataMes = Scenes.Add<UILabel>("dataMes", t);
@@ -396,6 +393,8 @@ public class ModesTests : ServerTest
 		Assert.Equal(1, Count("_type:    9_uId"));
 		Assert.Equal(9, MessionControl.attackType);
 		Assert.Equal("10801001", Loading.SceneName);
+		Assert.Equal(new[] { 1001, 1002 }, PlayerControl.GUNID);
+		Assert.Equal(new[] { 1, 2 }, PlayerControl.GUNTYPE);
 
 		// Back in the base: the team is among the player's own teams, its seats shown by ChaKan.
 		Scenes.Common();
