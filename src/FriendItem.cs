@@ -21,10 +21,13 @@ public class FriendItem : MonoBehaviour {
 
     private void JoinTo()
     {
-        // Puts the friend into the team slot that is currently selected, then leaves this menu.
+        // Puts the friend into the team slot that is currently selected, then goes back to the team
+        // panel: through the older menu when it opened the list ("邀请好友"), else through the team
+        // panel's own hub.
         T3rd.playerId[T3rd.nowPoint] = ID;
         T3rd.playerName[T3rd.nowPoint] = _name.text;
-        All.Return_Click();
+        if (ChangeMenu.nowPageTag == "邀请好友") All.Return_Click();
+        else T3rd.All.R3rd();
     }
 
     private void GetMes(int key)

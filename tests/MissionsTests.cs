@@ -41,7 +41,7 @@ public class MissionsTests : ServerTest
 	/// Plays the loaded JianMie stage: each zombie is shot once in the head (no physics: through
 	/// ColliderHert.BeHert, as PlayerControl.Blood does on a raycast hit) until the result is shown.
 	/// </summary>
-	static void ShootAllInTheHead(MessionJianMie m)
+	internal static void ShootAllInTheHead(MessionJianMie m)
 	{
 		HashSet<GameObject> shot = new HashSet<GameObject>();
 		Until(() =>

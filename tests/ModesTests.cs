@@ -343,17 +343,32 @@ public class ModesTests : ServerTest
 		return own;
 	}
 
-	/// <summary>The base scene's team panels (the hub and its owner CreatBuilding set on them).</summary>
-	static (CreatBuilding, Team3rd, CityShow, TeamOwn) TeamPanels(GameObject skill)
+	static FriendShow Friends(Team3rd t3)
+	{
+		FriendShow fs = Scenes.Add<FriendShow>("FriendShow", null, false);
+		fs.grid = Grid("list", fs.transform);
+		FriendItem row = Scenes.Obj("friend").AddComponent<FriendItem>();
+		row.T3rd = t3;
+		row._name = Scenes.Add<UILabel>("name", row.transform);
+		row._lv = Scenes.Add<UILabel>("lv", row.transform);
+		row._junxian = Scenes.Add<UISprite>("junxian", row.transform);
+		row.state = new[] { Scenes.Obj("join", row.transform), Scenes.Obj("joined", row.transform) };
+		fs.item = Scenes.Prefab(row.gameObject);
+		return fs;
+	}
+
+	/// <summary>The base scene's team panels and its friend list (the hub and its owner CreatBuilding set on them).</summary>
+	static (CreatBuilding, Team3rd, CityShow, TeamOwn, FriendShow) TeamPanels(GameObject skill)
 	{
 		Team3rd t3 = Team(null, skill);
 		CityShow cs = Cities(null, t3);
 		TeamOwn own = OwnTeams(null);
-		CreatBuilding cb = Hub(t3.gameObject, cs.gameObject, own.gameObject);
+		FriendShow fs = Friends(t3);
+		CreatBuilding cb = Hub(t3.gameObject, cs.gameObject, own.gameObject, fs.gameObject);
 		t3.All = cb;
 		cs.item.GetComponent<TeamItem>().All = cb;
 		own.item.GetComponent<TeamOwnItem>().All = cb;
-		return (cb, t3, cs, own);
+		return (cb, t3, cs, own, fs);
 	}
 
 	[Fact]
@@ -361,13 +376,13 @@ public class ModesTests : ServerTest
 	{
 		Begin();
 		GameObject skill = Scenes.Obj("skill", null, false);
-		var (cb, t3, cs, _) = TeamPanels(skill);
+		var (cb, t3, cs, _, fs) = TeamPanels(skill);
 		cb.Citys();
 		Host.Run(3);
 		List<GameObject> cities = Children(cs.grid.transform);
 		Assert.Equal(2, cities.Count);
-		GameObject city = cities.Find(c => c.GetComponent<TeamItem>().ID == 1);
-		Assert.Equal("南区工厂", city.GetComponent<TeamItem>().name.text);
+		GameObject city = cities.Find(c => c.GetComponent<TeamItem>().ID == 2);
+		Assert.Equal("北区医院", city.GetComponent<TeamItem>().name.text);
 
 		city.SendMessage("GoInCity");
 		Host.Run(2);
@@ -375,7 +390,7 @@ public class ModesTests : ServerTest
 		Assert.Equal("勇士01", t3.names[0].text);
 		Assert.Equal("邀请加入", t3.buttonLabel[1].text);
 		Assert.Equal("自动匹配", t3.pLabel.text);
-		Assert.Equal(new[] { "废弃街区", "地铁入口", "加油站" }, Array.ConvertAll(t3.guankaName, l => l.text));
+		Assert.Equal(new[] { "医院地下室", "高速公路", "港口码头" }, Array.ConvertAll(t3.guankaName, l => l.text));
 
 		// Two seats empty: the server matches two players by level.
 		t3.SendMessage("StartClick");
@@ -384,29 +399,40 @@ public class ModesTests : ServerTest
 		Assert.All(t3.playerId, id => Assert.NotEqual(0, id));
 		Assert.Equal("踢出", t3.buttonLabel[2].text);
 
-		// Full: the skill panel, whose start button is the older menu's Start_Click.
+		// The third seat's player kicked, a friend invited into it from the friend list (msg 18): back on the team panel.
+		t3.SendMessage("JoinLocation", 3);
+		Assert.Equal("邀请加入", t3.buttonLabel[2].text);
+		t3.SendMessage("JoinLocation", 3);
+		Assert.True(Host.RunUntil(() => fs.gameObject.activeSelf && fs.grid.transform.childCount == 1, 300));
+		fs.grid.transform.GetChild(0).SendMessage("JoinTo");
+		Assert.True(Host.RunUntil(() => t3.gameObject.activeSelf, 300));
+		Assert.False(fs.gameObject.activeSelf);
+		Assert.Equal("战友02", t3.names[2].text);
+		Assert.Equal("踢出", t3.buttonLabel[2].text);
+
+		// Full: the skill panel, whose start button is the older menu's Start_Click, with the player's loadout.
 		t3.SendMessage("StartClick");
 		Assert.True(skill.activeSelf);
-		Assert.Equal(new[] { 1, 10001, 9, 1, t3.playerId[1], 2, t3.playerId[2], 3 }, ChangeMenu.gameID);
+		Assert.Equal(new[] { 2, 10001, 9, 6, t3.playerId[1], 7, 10002, 8 }, ChangeMenu.gameID);
 		Menu().SendMessage("Start_Click");
 		UntilLoading();
 		Assert.Equal(1, Count("_type:    9_uId"));
 		Assert.Equal(9, MessionControl.attackType);
-		Assert.Equal("10801001", Loading.SceneName);
+		Assert.Equal("10802001", Loading.SceneName);
 		Assert.Equal(new[] { 1001, 1002 }, PlayerControl.GUNID);
 		Assert.Equal(new[] { 1, 2 }, PlayerControl.GUNTYPE);
 
 		// Back in the base: the team is among the player's own teams, its seats shown by ChaKan.
 		Scenes.Common();
-		var (cb2, t3b, _, own) = TeamPanels(Scenes.Obj("skill", null, false));
+		var (cb2, t3b, _, own, _) = TeamPanels(Scenes.Obj("skill", null, false));
 		cb2.Tuandui();
 		Assert.True(Host.RunUntil(() => own.gameObject.activeSelf, 300));
 		Host.Run(2);
 		List<GameObject> teams = Children(own.grid.transform);
 		Assert.Single(teams);
 		TeamOwnItem item = teams[0].GetComponent<TeamOwnItem>();
-		Assert.Equal("南区工厂", item._name.text);
-		Assert.Equal("5", item._lv.text);
+		Assert.Equal("北区医院", item._name.text);
+		Assert.Equal("10", item._lv.text);
 		Assert.Equal("未完成", item.state.text);
 		Assert.Equal("等待您完成", item.objs[1].GetComponent<UILabel>().text);
 		teams[0].SendMessage("ChaKan");
