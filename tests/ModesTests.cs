@@ -438,7 +438,7 @@ public class ModesTests : ServerTest
 		teams[0].SendMessage("ChaKan");
 		Assert.True(Host.RunUntil(() => t3b.gameObject.activeSelf, 300));
 		Assert.Equal("chakan", Team3rd.nowtype);
-		Assert.Equal("勇士01", t3b.names[0].text);
+		Assert.Equal(new[] { "勇士01", t3.playerName[1], "战友02" }, Array.ConvertAll(t3b.names, l => l.text));
 		Assert.Equal(3, Team3rd.U3B.Count);
 		Assert.False(t3b.pLabel.transform.parent.gameObject.activeSelf);
 	}

@@ -24,6 +24,8 @@ public partial class GameServer
             {
                 long id = (uint)r.Int() | ((long)r.Int() << 32);
                 int userId = r.Int(), type = r.Int();
+                JsonObject req = new JsonObject { ["uId"] = r.Int() };
+                if (type == 9) req["seats"] = new JsonArray(r.Int(), r.Int(), r.Int(), r.Int());
                 JsonObject player = Player(userId);
                 int cost = (int)MissionsConfig["systemConfig"]["gameCostPower"];
                 // A refusal is an empty reply: DealMSG10 then leaves the request unanswered. A story stage
@@ -32,7 +34,7 @@ public partial class GameServer
                 if (type == 1 && (MissionsStage(id) == null || id > (int)player["userBo"]["userDramaId"])) return string.Empty;
                 player["userBo"]["userPower"] = (int)player["userBo"]["userPower"] - cost;
                 JsonObject reply = new JsonObject { ["userBo"] = player["userBo"].DeepClone(), ["gameZombiesList"] = MissionsWaves(MissionsStage(id) == null ? 1 : id) };
-                if (type != 1) MissionsOtherMode(code, type, id, null, player, reply);
+                if (type != 1) MissionsOtherMode(code, type, id, req, player, reply);
                 return Json(reply);
             }
             case 11: // gameId, userId, ms, short type, short order (1 won), kills, shots, hit %, score, territory, "goalId_state,…", "skillId_count,…", auto used

@@ -85,14 +85,10 @@ public partial class GameServer
                 if (p == null) return string.Empty;
                 int lv = (int)p["userBo"]["userLv"];
                 JsonArray list = new JsonArray();
-                JsonArray match = new JsonArray();
-                if (friend != 0) match.Add(friend);
                 foreach (JsonObject a in ModesArena().Where(a => (int)a["userId"] != me && (int)a["userId"] != friend).OrderBy(a => Math.Abs((int)a["userLv"] - lv)).ThenBy(a => (int)a["userId"]).Take(num))
                 {
                     list.Add(ModesUser((int)a["userId"]));
-                    match.Add((int)a["userId"]);
                 }
-                p["teamMatch"] = match;
                 return Json(new JsonObject { ["teamUserList"] = list });
             }
             case 303: // user, mission (city): the seats of the player's team on it, userDramaId holding the seat's stage
@@ -154,9 +150,10 @@ public partial class GameServer
     }
 
     // Msgs 10 and 11 of the other modes, as the missions area reads them (id: the stage, or the city of a team).
-    // Arena: msg 10 numbers the fight ("key"), msg 11 ranks the player by the fight's score. Team: msg 10 starts a team on the
-    // city, of the player and the players last matched for him (msg 302), in seat order over the city's stages,
-    // unless he sits in an open team there already (a teammate playing his seat); msg 11 marks his seat played.
+    // Arena: msg 10 numbers the fight ("key"), msg 11 ranks the player by the fight's score. Team: msg 10 (uId the
+    // player's stage, then each other seat's player and stage) starts a team on the city with those seats, unless he
+    // sits in an open team there already (a teammate playing his seat); msg 11 marks played his open seat on the stage
+    // it names.
     partial void MissionsOtherMode(short code, int type, long id, JsonObject req, JsonObject player, JsonObject reply)
     {
         int me = (int)player["userBo"]["userId"];
@@ -164,16 +161,20 @@ public partial class GameServer
         if (type == 8 && code == 11) player["arenaScore"] = req["score"].DeepClone();
         if (type == 8 && code == 11) reply["rank"] = ModesRanking().FindIndex(a => (int)a["userId"] == me) + 1;
         if (type != 9) return;
-        JsonNode team = ModesTeams().LastOrDefault(t => (int)t["missionId"] == id && ModesSeat(t, me) != null && ModesLeft(t) > 0);
-        if (code == 11 && team != null) ModesSeat(team, me)["done"] = true;
-        JsonObject city = ModesFind("missionList", "id", (int)id);
-        if (code != 10 || team != null || city == null) return;
-        JsonArray seats = new JsonArray();
-        List<int> users = new List<int> { me };
-        users.AddRange(((JsonArray)player["teamMatch"] ?? new JsonArray()).Select(u => (int)u));
-        for (int i = 0; i < users.Count && i < city["queueId"].AsArray().Count; i++)
+        if (code == 11)
         {
-            seats.Add(new JsonObject { ["userId"] = users[i], ["queue"] = city["queueId"][i].DeepClone(), ["done"] = false });
+            JsonNode seat = ModesTeams().Where(t => ModesLeft(t) > 0).SelectMany(t => t["seats"].AsArray())
+                .LastOrDefault(s => (int)s["userId"] == me && (int)s["queue"] == id && !(bool)s["done"]);
+            if (seat != null) seat["done"] = true;
+            return;
+        }
+        JsonNode team = ModesTeams().LastOrDefault(t => (int)t["missionId"] == id && ModesSeat(t, me) != null && ModesLeft(t) > 0);
+        JsonObject city = ModesFind("missionList", "id", (int)id);
+        if (team != null || city == null) return;
+        JsonArray seats = new JsonArray(new JsonObject { ["userId"] = me, ["queue"] = req["uId"].DeepClone(), ["done"] = false });
+        for (int i = 0; i < 4; i += 2)
+        {
+            seats.Add(new JsonObject { ["userId"] = req["seats"][i].DeepClone(), ["queue"] = req["seats"][i + 1].DeepClone(), ["done"] = false });
         }
         ModesTeams().Add(new JsonObject { ["id"] = ModesTeams().Select(t => (int)t["id"]).DefaultIfEmpty(0).Max() + 1, ["missionId"] = (int)id, ["end"] = ModesNow() + ModesTeamTime, ["seats"] = seats });
     }
