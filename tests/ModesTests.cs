@@ -375,6 +375,9 @@ public class ModesTests : ServerTest
 	public void J9_TeamStartsThenItIsInTheOwnTeams()
 	{
 		Begin();
+		Scenes.RegisterMissionScenes();
+		SocketSend.SendMSG_120(UserBo.ub.userId);   // the base's goals, as the base scene holds them
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 300));
 		GameObject skill = Scenes.Obj("skill", null, false);
 		var (cb, t3, cs, _, fs) = TeamPanels(skill);
 		cb.Citys();
@@ -419,10 +422,20 @@ public class ModesTests : ServerTest
 		Assert.Equal(1, Count("_type:    9_uId"));
 		Assert.Equal(9, MessionControl.attackType);
 		Assert.Equal("10802001", Loading.SceneName);
+		Assert.Equal(6, ZembinList.Zoms[0].queue);
 		Assert.Equal(new[] { 1001, 1002 }, PlayerControl.GUNID);
 		Assert.Equal(new[] { 1, 2 }, PlayerControl.GUNTYPE);
 
-		// Back in the base: the team is among the player's own teams, its seats shown by ChaKan.
+		// The seat's stage (6) played and won: its rewards shown and given.
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "10802001" && MessionControl.hadstart, 1500));
+		MissionsTests.ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
+		Assert.Equal("80", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("400", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8400, UserBo.ub.userMoney);
+		lock (Host.Log) Assert.Empty(Host.Log.FindAll(l => l.StartsWith("ERROR")));
+
+		// Back in the base: the team is among the player's own teams, his seat played; its seats shown by ChaKan.
 		Scenes.Common();
 		var (cb2, t3b, _, own, _) = TeamPanels(Scenes.Obj("skill", null, false));
 		cb2.Tuandui();
@@ -434,7 +447,7 @@ public class ModesTests : ServerTest
 		Assert.Equal("北区医院", item._name.text);
 		Assert.Equal("10", item._lv.text);
 		Assert.Equal("未完成", item.state.text);
-		Assert.Equal("等待您完成", item.objs[1].GetComponent<UILabel>().text);
+		Assert.Equal("等待队友完成", item.objs[1].GetComponent<UILabel>().text);
 		teams[0].SendMessage("ChaKan");
 		Assert.True(Host.RunUntil(() => t3b.gameObject.activeSelf, 300));
 		Assert.Equal("chakan", Team3rd.nowtype);

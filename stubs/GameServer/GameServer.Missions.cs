@@ -50,7 +50,8 @@ public partial class GameServer
                 MissionsSkillsUsed(player, skills);
                 JsonObject reply = new JsonObject { ["gunPartReward"] = new JsonArray(), ["skillReward"] = new JsonArray() };
                 JsonNode stage = MissionsStage(gameId);
-                if (type == 1 && order == 1 && stage != null) MissionsReward(player, gameId, (int)stage["rewardId"], goals, reply["gunPartReward"].AsArray());
+                // A won story, team or territory fight: its stage's reward (the arena's gameId is no stage).
+                if (order == 1 && stage != null) MissionsReward(player, type == 1 ? gameId : 0, (int)stage["rewardId"], type == 1 ? goals : string.Empty, reply["gunPartReward"].AsArray());
                 if (type != 1) MissionsOtherMode(code, type, gameId, req, player, reply);
                 reply["userBo"] = player["userBo"].DeepClone();
                 return Json(reply);
@@ -93,8 +94,9 @@ public partial class GameServer
         return waves;
     }
 
-    // A won story stage: its experience (levels gained by rankList) and cash, its part drops by their
-    // chance, the next stage opened on a first clear (10 at most), the stage goals reached.
+    // A won stage: its experience (levels gained by rankList) and cash, its part drops by their chance;
+    // for a story stage (queue, else 0) the next stage opened on a first clear (10 at most), the stage
+    // goals reached.
     private void MissionsReward(JsonObject player, int queue, int rewardId, string goals, JsonArray parts)
     {
         JsonNode ub = player["userBo"];
