@@ -159,7 +159,9 @@ public class MessionControl : MonoBehaviour
 			skill += (skill.Length > 0 ? "," : string.Empty) + s.Key + "_" + s.Value;
 		}
 		int mingzhong = fire_cunt > 0 ? (int)(hadhert / (fire_cunt * 0.01f)) : 0;
-		SocketSend.SendMSG_11_Result(StartType, UserBo.ub.userId, (int)(use_time * 1000), (short)attackType, (short)win, kill_num, fire_cunt, mingzhong, Score.OldScore, 0, mession, skill, usedAuto);
+		//领地战：进攻的领地（msg 603 发出的 ID）
+		int dipan = attackType == 10 ? ChangeMenu.gameID[3] : 0;
+		SocketSend.SendMSG_11_Result(StartType, UserBo.ub.userId, (int)(use_time * 1000), (short)attackType, (short)win, kill_num, fire_cunt, mingzhong, Score.OldScore, dipan, mession, skill, usedAuto);
 		StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "HadResult"));
 	}
 

@@ -564,11 +564,33 @@ public class ModesTests : ServerTest
 
 		// Back on the map, the territory is under attack, its time running.
 		Scenes.Common();
-		(_, wm) = OpenMap();
+		(cm, wm) = OpenMap();
 		Assert.Equal(2, TerritoryInfo.UserTerritory[2].status);
 		Assert.Equal(2, Tile(wm, 2).status);
 		Assert.InRange(TerritoryInfo.UserTerritory[2].time, 3500, 3600);
 		Assert.Equal(ConventTime.ConTime(TerritoryInfo.UserTerritory[2].time), Tile(wm, 2)._time.text);
+
+		// An attack on 东南区 (3) played (its stage 3) and won: the stage's rewards shown and given, and msg 11 names the
+		// territory, now the player's.
+		Scenes.RegisterMissionScenes();
+		SocketSend.SendMSG_120(UserBo.ub.userId);   // the base's goals, as the base scene holds them
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 300));
+		Tile(wm, 3).SendMessage("OnClick");
+		Assert.True(Host.RunUntil(() => wm.JINGGONG.activeSelf, 300));
+		wm.SendMessage("GoinGame");
+		cm.SendMessage("Start_Click");
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, 1500));
+		Assert.Equal(3, ZembinList.Zoms[0].queue);
+		MissionsTests.ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
+		Assert.True(Logged("_dipanId::3 "));
+		Assert.Equal("50", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("250", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8250, UserBo.ub.userMoney);
+		Scenes.Common();
+		(_, wm) = OpenMap();
+		Assert.Equal(5, Tile(wm, 3).status);
+		Assert.Equal("加强防守", Tile(wm, 3)._time.text);
 	}
 
 	/// <summary>A territory goes up a level for payGold a level in gold, and is refused once the gold is short.</summary>

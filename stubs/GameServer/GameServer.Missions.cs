@@ -43,7 +43,7 @@ public partial class GameServer
                 r.Int();
                 short type = r.Short(), order = r.Short();
                 r.Int(); r.Int(); r.Int();
-                JsonObject req = new JsonObject { ["score"] = r.Int(), ["territory"] = r.Int() };
+                JsonObject req = new JsonObject { ["won"] = order == 1, ["score"] = r.Int(), ["territory"] = r.Int() };
                 string goals = r.IntStr(), skills = r.IntStr();
                 JsonObject player = Player(userId);
                 if (player == null) return string.Empty;

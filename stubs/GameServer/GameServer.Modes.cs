@@ -163,6 +163,9 @@ public partial class GameServer
         // The waves of the stage fought: the player's seat's (uId), or the attacked territory's (uId).
         if (code == 10 && type == 9) reply["gameZombiesList"] = MissionsWaves((int)req["uId"]);
         if (code == 10 && type == 10) reply["gameZombiesList"] = MissionsWaves((int)ModesFind("territoryList", "id", (int)req["uId"])["queueId"]);
+        // Territory: a won msg 11 makes the territory it names (the one msg 603 attacked) the player's.
+        JsonNode land = type == 10 && code == 11 ? ModesLands(player).FirstOrDefault(t => (int)t["id"] == (int)req["territory"]) : null;
+        if (land != null && (bool)req["won"]) { land["status"] = 5; land["since"] = ModesNow(); }
         if (type != 9) return;
         if (code == 11)
         {
