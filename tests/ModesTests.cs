@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7–J10: sweep, arena, team challenge and territory map, against the server's stand-in. The jobs' tests stop
-/// where the mission would be loaded ("Loading" asked, no scene registered for it); the arena mission has a test of its own.</summary>
+/// <summary>J7–J10: sweep, arena, team challenge and territory map, against the server's stand-in. The arena's job test
+/// stops where the mission would be loaded ("Loading" asked, no scene registered for it), its mission has a test of its
+/// own; the team and territory tests play their fight's stage to a win.</summary>
 public class ModesTests : ServerTest
 {
 	/// <summary>Logged in as device-1, with the request indicator and the popup of every scene.</summary>
