@@ -381,7 +381,7 @@ public class ChangeMenu : MonoBehaviour
     {
         // At least one hand must hold a gun; the battle loadout below fills only the slots whose
         // id is non-zero.
-        if (ChangeWeaponMenu.zhushouId == 0 && ChangeWeaponMenu.fushouId == 0)
+        if (UserGuns.zhushouID == 0 && UserGuns.fushouID == 0)
         {
             PopupPanel.Ask(null, string.Empty, "请至少装备一把武器。");
         }
@@ -424,6 +424,15 @@ public class ChangeMenu : MonoBehaviour
             Loading.SceneName = SelectMap.SceneID.ToString();
             start_main.scenename = "Battel";
             MessionControl.StartType = SelectMap.guankaID;
+            // The rewards and goals of the stage the fight plays, from the tables the stage choice reads
+            // them from, for the result panel.
+            LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[SelectMap.guankaID].rewardId].rewardNum;
+            LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[SelectMap.guankaID].rewardId].rewardNum;
+            int tagIndex = 0;
+            for (int x = 0; x < AchievementList.AList.Count; x++)
+            {
+                if (AchievementList.AList[x].locationId == SelectMap.guankaID) ResultShow.Tags[tagIndex++] = AchievementList.AList[x].id;
+            }
             // The current time is stored so elapsed battle time can be measured after the scene
             // loads.
             PlayerPrefs.SetString("oldTime", ConventTime.GetNowTimeSeconds().ToString());
@@ -442,22 +451,22 @@ public class ChangeMenu : MonoBehaviour
             else
             {
                 //副手武器
-                if (ChangeWeaponMenu.fushouId != 0)
+                if (UserGuns.fushouID != 0)
                 {
-                    PlayerControl.HERT[1] = (int)(ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].fire * (1f + EquipmentMain.addFire / 100f));
-                    PlayerControl.MOLDLEID[1] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].modeId;
-                    PlayerControl.BULLET[1] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.fushouId].clips;
-                    PlayerControl.GUNID[1] = ChangeWeaponMenu.fushouId;
-                    PlayerControl.GUNTYPE[1] = ChangeWeaponMenu.futype;
+                    PlayerControl.HERT[1] = (int)(ConfigOfGunBase.UserGunType[UserGuns.fushouID].fire * (1f + EquipmentMain.addFire / 100f));
+                    PlayerControl.MOLDLEID[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].modeId;
+                    PlayerControl.BULLET[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].clips;
+                    PlayerControl.GUNID[1] = UserGuns.fushouID;
+                    PlayerControl.GUNTYPE[1] = ConfigOfGunBase.GunBase[UserGuns.fushouID].gunType;
                 }
                 //主手武器
-                if (ChangeWeaponMenu.zhushouId != 0)
+                if (UserGuns.zhushouID != 0)
                 {
-                    PlayerControl.HERT[0] = (int)(ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].fire * (1f + EquipmentMain.addFire / 100f));
-                    PlayerControl.MOLDLEID[0] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].modeId;
-                    PlayerControl.BULLET[0] = ConfigOfGunBase.UserGunType[ChangeWeaponMenu.zhushouId].clips;
-                    PlayerControl.GUNID[0] = ChangeWeaponMenu.zhushouId;
-                    PlayerControl.GUNTYPE[0] = ChangeWeaponMenu.zhutype;
+                    PlayerControl.HERT[0] = (int)(ConfigOfGunBase.UserGunType[UserGuns.zhushouID].fire * (1f + EquipmentMain.addFire / 100f));
+                    PlayerControl.MOLDLEID[0] = ConfigOfGunBase.UserGunType[UserGuns.zhushouID].modeId;
+                    PlayerControl.BULLET[0] = ConfigOfGunBase.UserGunType[UserGuns.zhushouID].clips;
+                    PlayerControl.GUNID[0] = UserGuns.zhushouID;
+                    PlayerControl.GUNTYPE[0] = ConfigOfGunBase.GunBase[UserGuns.zhushouID].gunType;
                 }
             }
             Application.LoadLevel("Loading");

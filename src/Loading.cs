@@ -71,8 +71,8 @@ public class Loading : MonoBehaviour {
 
                 Debug.Log("Loading: Send120");
 
-                // The map needs a server reply (message 120) before loading; on failure Start runs
-                // again, which resends the request and picks a new tip.
+                // The map needs a server reply (message 120) before loading; on failure GoinMap
+                // resends the request.
                 SocketSend.SendMSG_120(UserBo.ub.userId);
 
                 StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
@@ -91,7 +91,9 @@ public class Loading : MonoBehaviour {
             StartCoroutine("StartLoad");
         }
         else {
-            Start();
+            SocketSend.SendMSG_120(UserBo.ub.userId);
+
+            StartCoroutine(ShuJuQingQiu.QingQiu(gameObject, "GoinMap"));
         }
     }
 
@@ -157,6 +159,19 @@ public class Loading : MonoBehaviour {
             MessionControl.StartType = LevelSelect.nowID;
 
             MessionControl.attackType = 1;
+
+            // The next stage's rewards and goals, from the tables the stage choice reads them from.
+            LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[LevelSelect.nowID].rewardId].rewardNum;
+
+            LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[LevelSelect.nowID].rewardId].rewardNum;
+
+            int tagIndex = 0;
+
+            for (int x = 0; x < AchievementList.AList.Count; x++) {
+                if (AchievementList.AList[x].locationId == LevelSelect.nowID) {
+                    ResultShow.Tags[tagIndex++] = AchievementList.AList[x].id;
+                }
+            }
 
             if (UserGuns.fushouID != 0) {
                 PlayerControl.HERT[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].fire;

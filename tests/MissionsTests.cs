@@ -41,7 +41,7 @@ public class MissionsTests : ServerTest
 	/// Plays the loaded JianMie stage: each zombie is shot once in the head (no physics: through
 	/// ColliderHert.BeHert, as PlayerControl.Blood does on a raycast hit) until the result is shown.
 	/// </summary>
-	static void ShootAllInTheHead(MessionJianMie m)
+	internal static void ShootAllInTheHead(MessionJianMie m)
 	{
 		HashSet<GameObject> shot = new HashSet<GameObject>();
 		Until(() =>
@@ -153,6 +153,13 @@ public class MissionsTests : ServerTest
 		Until(() => Application.loadedLevelName == "10801004" && MessionControl.hadstart, "the next stage did not start");
 		Assert.Equal(4, MessionControl.StartType);
 		Assert.Equal(15, UserBo.ub.userPower);
+		// Stage 4's rewards and goal, from the tables the stage choice reads, shown and sent for it.
+		Assert.Equal(104, ResultShow.Tags[0]);
+		ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Until(() => CountLogged("DealMSG11") == 2, "no result of stage 4");
+		Assert.Equal("60", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("300", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8550, UserBo.ub.userMoney);
 		NoErrors();
 	}
 
@@ -161,6 +168,8 @@ public class MissionsTests : ServerTest
 	{
 		LogInDevice1();
 		ReadyInGame ready = ChooseStage();
+		// A stage past the one reached (5; device-1 is on 3) is refused, no stamina taken: five stage 3 entries after it.
+		SocketSend.SendMSG_10_InGame(5, UserBo.ub.userId, 1, 0, 0, 0, 0, 0);
 		for (int i = 0; i < 5; i++)
 		{
 			SocketSend.SendMSG_10_InGame(3, UserBo.ub.userId, 1, 0, 0, 0, 0, 0);
@@ -189,14 +198,32 @@ public class MissionsTests : ServerTest
 		Application.LoadLevel("Loading");
 		Until(() => Application.loadedLevelName == "Loading", "no Loading");
 		ShuJuQingQiu.CiShu = 2;
-		Until(() => Application.loadedLevelName == "map", "not back to the base");
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
+		Assert.Equal(4, LevelSelect.nowID);
+		// The base has reopened the stage choice for it: back_type is spent, the menu's base button loads the base.
+		Assert.Equal(0, MessionControl.back_type);
+		Loading.SceneName = "map";
+		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
 		Assert.Equal(4, LevelSelect.nowID);
 
-		// With the stamina known to be short, straight to the base.
+		// "Next stage" with the stamina known to be short, straight to the base; msg 120 failing (network cut)
+		// asks msg 120 again, not the stage after.
+		MessionControl.back_type = 1;
 		UserBo.ub.userPower = 0;
+		MySocket.DicConnect();
+		int asked = CountLogged("SendMSG_120");
 		Application.LoadLevel("Loading");
+		Until(() => Application.loadedLevelName == "Loading", "no Loading");
+		ShuJuQingQiu.CiShu = 2;
+		Until(() => CountLogged("SendMSG_120") == asked + 2, "msg 120 not asked again");
+		Assert.Equal(5, LevelSelect.nowID);
+		Connect();
+		ShuJuQingQiu.CiShu = 60;
 		Until(() => Application.loadedLevelName == "map" && Find("Loading") == null, "not back to the base");
 		Assert.Equal(5, LevelSelect.nowID);
+		Assert.Equal(0, MessionControl.back_type);
 		Assert.Equal(2, CountLogged("SendMSG_10"));
 		NoErrors();
 	}
@@ -205,9 +232,13 @@ public class MissionsTests : ServerTest
 	public void J6_StageLostGivesNothing()
 	{
 		LogInDevice1();
+		SocketSend.SendMSG_64(UserBo.ub.userId, 1, 1);
+		Until(() => SocketReceive.result, "no msg 64 reply", 500);
 		ReadyInGame ready = ChooseStage();
 		ready.SendMessage("ShowSkill");
 		Until(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, "the stage did not start");
+		// A grenade of slot 1 thrown, as the skill bar counts it (Skills.GetSkillAction).
+		Skills.AllSkillUsed[1] = 1;
 
 		// Zombies' claws, as EnemyControl.AttactHert sends them: below 10% of life the game offers a
 		// life for 12 gold (msg 84), then the next claw takes the whole life.
@@ -230,5 +261,10 @@ public class MissionsTests : ServerTest
 		Assert.Equal(20, UserBo.ub.userPower);
 		Assert.Equal(188, UserBo.ub.userVRmb); // the server's count, by msg 11's userBo
 		NoErrors();
+		// The grenade that msg 11 reports used is taken off the slot.
+		Skills.AllSkillUsed.Clear();
+		SocketSend.SendMSG_60(UserBo.ub.userId);
+		Until(() => SocketReceive.result, "no msg 60 reply", 500);
+		Assert.Equal(2, SlotStatue.SList[1].count);
 	}
 }

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7–J10: sweep, arena, team challenge and territory map, against the server's stand-in. The jobs' tests stop
-/// where the mission would be loaded ("Loading" asked, no scene registered for it); the arena mission has a test of its own.</summary>
+/// <summary>J7–J10: sweep, arena, team challenge and territory map, against the server's stand-in. The arena's job test
+/// stops where the mission would be loaded ("Loading" asked, no scene registered for it), its mission has a test of its
+/// own; the team and territory tests play their fight's stage to a win.</summary>
 public class ModesTests : ServerTest
 {
 	/// <summary>Logged in as device-1, with the request indicator and the popup of every scene.</summary>
@@ -129,15 +130,12 @@ public class ModesTests : ServerTest
 		return cb;
 	}
 
-	/// <summary>The older menu, on its PVP page, with the Dipan panels; its Start_Click starts team and territory fights.
-	/// Its hands are the ones its own loadout sets (ChangeWeaponMenu), here the guns device-1 holds.</summary>
+	/// <summary>The older menu, on its PVP page, with the Dipan panels; its Start_Click starts team and territory fights
+	/// with the player's loadout (UserGuns, from msg 102), ChangeWeaponMenu's hands left empty.</summary>
 	static ChangeMenu Menu(params GameObject[] dipanPanels)
 	{
 		ChangeMenu.nowPageTag = "PVP";
-		ChangeWeaponMenu.zhushouId = UserGuns.zhushouID;
-		ChangeWeaponMenu.zhutype = ConfigOfGunBase.GunBase[UserGuns.zhushouID].gunType;
-		ChangeWeaponMenu.fushouId = UserGuns.fushouID;
-		ChangeWeaponMenu.futype = ConfigOfGunBase.GunBase[UserGuns.fushouID].gunType;
+		ChangeWeaponMenu.zhushouId = ChangeWeaponMenu.fushouId = 0;
 		ChangeMenu cm = Scenes.Add<ChangeMenu>("ChangeMenu", null, false);
 		Transform t = cm.transform;
 		cm.dataMes = Scenes.Add<UILabel>("dataMes", t);
@@ -210,7 +208,8 @@ public class ModesTests : ServerTest
 
 	/// <summary>
 	/// Scene "10801001" as the arena plays it: the stage's player and HUD with a PvpResult result panel, and
-	/// MissionPVP in place of the story mission: one zombie a stop over three stops (yidongcunt 1), paths between.
+	/// MissionPVP in place of the story mission: one zombie a stop on a circuit of two stops (yidongcunt 1), a path
+	/// from each stop to the other.
 	/// </summary>
 	static MissionPVP PvpLevel()
 	{
@@ -226,36 +225,36 @@ public class ModesTests : ServerTest
 		m.MonsterCunt = 1;
 		m.missionType = 2;
 		m.mypoint = Scenes.Obj("mypoint", m.transform).transform;
-		Transform[][] stops = new Transform[3][];
+		Transform[][] stops = new Transform[2][];
 		Transform[][] paths = new Transform[2][];
-		for (int stop = 0; stop < 3; stop++)
+		for (int stop = 0; stop < 2; stop++)
 		{
 			CreatPoint p = Scenes.Add<CreatPoint>("point" + stop, m.transform);
 			p.transform.position = new Vector3(0, 0, stop * 20 + 15);
 			p.tager = m.gameObject;
 			stops[stop] = new[] { p.transform };
-			if (stop == 2) break;
 			paths[stop] = new Transform[3];
 			for (int i = 0; i < 3; i++)
 			{
 				paths[stop][i] = Scenes.Obj("path" + stop + "_" + i, m.transform).transform;
-				paths[stop][i].position = new Vector3(0, 0, stop * 20 + i * 10);
+				paths[stop][i].position = new Vector3(0, 0, stop == 0 ? i * 10 : 20 - i * 10);
 			}
 		}
 		m.points = stops[0];
 		m.points2 = stops[1];
-		m.points3 = stops[2];
 		m.point1 = paths[0];
 		m.point2 = paths[1];
 		return m;
 	}
 
 	/// <summary>
-	/// The arena's mission ends once its last stop is cleared: the wave counter must not wrap back to the first
-	/// stop first. Zombies die through EnemyControl.GetHert, as a hit on them does.
+	/// The arena is a circuit: after its last stop the player goes round to the first again (JMcunt back to 0),
+	/// a stop's countdown brings one more batch when its zombies outlive it, and the fight goes on until the
+	/// player falls; PvpResult then shows the time survived, the kills and the rank. Zombies die through
+	/// EnemyControl.GetHert, as a hit on them does.
 	/// </summary>
 	[Fact]
-	public void ArenaMissionFinishesAfterItsLastStop()
+	public void ArenaGoesRoundItsCircuitUntilThePlayerFalls()
 	{
 		Begin();
 		MissionPVP pvp = null;
@@ -267,21 +266,28 @@ public class ModesTests : ServerTest
 		jj.SendMessage("StartPlay");
 		Assert.True(Host.RunUntil(() => pvp != null && MessionControl.hadstart, 1500));
 
-		int stops = 0;
-		bool done = Host.RunUntil(() =>
+		int kills = 0;
+		bool round = Host.RunUntil(() =>
 		{
-			foreach (GameObject z in pvp.Obj) if (z != null && z.GetComponent<EnemyControl>().Life > 0) { z.SendMessage("GetHert", "100000_body"); stops++; }
-			return !pvp.enabled;
+			if (kills < 2) foreach (GameObject z in pvp.Obj) if (z != null && z.GetComponent<EnemyControl>().Life > 0) { z.SendMessage("GetHert", "100000_body"); kills++; }
+			return kills == 2 && pvp.JMcunt == 0 && pvp.Obj.Count == 1;
 		}, 3000);
-		Assert.True(done, "JMcunt " + pvp.JMcunt + " after " + stops + " kills");
-		Assert.Equal(3, stops);
-		Assert.Equal(2, pvp.JMcunt);
+		Assert.True(round, "JMcunt " + pvp.JMcunt + " after " + kills + " kills");
+		Assert.True(pvp.enabled);
+		// The stop's countdown started on arriving, 20*60 frames at 60 a second: its zombie outlives it and one more
+		// batch comes.
+		Host.Run(850);
+		Assert.Single(pvp.Obj);
+		Assert.True(Host.RunUntil(() => pvp.Obj.Count == 2, 250));
+
+		GameObject.FindWithTag("Player").SendMessage("OnHert", UserBo.ub.userMaxHp + "_zhua");
 		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
 		PvpResult result = GameObject.Find("UIControl/PvpResult").GetComponent<PvpResult>();
 		Assert.True(Host.RunUntil(() => result.mess[2].text != "", 300));
-		Assert.Equal("3", result.mess[1].text);
-		Assert.Equal(PvpResult.paiming.ToString(), result.mess[2].text);
-		Assert.InRange(PvpResult.paiming, 1, Arena.arenaList.Count);
+		Assert.Equal(MessionControl.use_time_show, result.mess[0].text);
+		Assert.Equal("2", result.mess[1].text);
+		// Ranked by the fight's own score (100000 a kill): above every rival.
+		Assert.Equal("1", result.mess[2].text);
 	}
 
 	// ---- J9 ----
@@ -338,31 +344,49 @@ public class ModesTests : ServerTest
 		return own;
 	}
 
-	/// <summary>The base scene's team panels (the hub and its owner CreatBuilding set on them).</summary>
-	static (CreatBuilding, Team3rd, CityShow, TeamOwn) TeamPanels(GameObject skill)
+	static FriendShow Friends(Team3rd t3)
+	{
+		FriendShow fs = Scenes.Add<FriendShow>("FriendShow", null, false);
+		fs.grid = Grid("list", fs.transform);
+		FriendItem row = Scenes.Obj("friend").AddComponent<FriendItem>();
+		row.T3rd = t3;
+		row._name = Scenes.Add<UILabel>("name", row.transform);
+		row._lv = Scenes.Add<UILabel>("lv", row.transform);
+		row._junxian = Scenes.Add<UISprite>("junxian", row.transform);
+		row.state = new[] { Scenes.Obj("join", row.transform), Scenes.Obj("joined", row.transform) };
+		fs.item = Scenes.Prefab(row.gameObject);
+		return fs;
+	}
+
+	/// <summary>The base scene's team panels and its friend list (the hub and its owner CreatBuilding set on them).</summary>
+	static (CreatBuilding, Team3rd, CityShow, TeamOwn, FriendShow) TeamPanels(GameObject skill)
 	{
 		Team3rd t3 = Team(null, skill);
 		CityShow cs = Cities(null, t3);
 		TeamOwn own = OwnTeams(null);
-		CreatBuilding cb = Hub(t3.gameObject, cs.gameObject, own.gameObject);
+		FriendShow fs = Friends(t3);
+		CreatBuilding cb = Hub(t3.gameObject, cs.gameObject, own.gameObject, fs.gameObject);
 		t3.All = cb;
 		cs.item.GetComponent<TeamItem>().All = cb;
 		own.item.GetComponent<TeamOwnItem>().All = cb;
-		return (cb, t3, cs, own);
+		return (cb, t3, cs, own, fs);
 	}
 
 	[Fact]
 	public void J9_TeamStartsThenItIsInTheOwnTeams()
 	{
 		Begin();
+		Scenes.RegisterMissionScenes();
+		SocketSend.SendMSG_120(UserBo.ub.userId);   // the base's goals, as the base scene holds them
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 300));
 		GameObject skill = Scenes.Obj("skill", null, false);
-		var (cb, t3, cs, _) = TeamPanels(skill);
+		var (cb, t3, cs, _, fs) = TeamPanels(skill);
 		cb.Citys();
 		Host.Run(3);
 		List<GameObject> cities = Children(cs.grid.transform);
 		Assert.Equal(2, cities.Count);
-		GameObject city = cities.Find(c => c.GetComponent<TeamItem>().ID == 1);
-		Assert.Equal("南区工厂", city.GetComponent<TeamItem>().name.text);
+		GameObject city = cities.Find(c => c.GetComponent<TeamItem>().ID == 2);
+		Assert.Equal("北区医院", city.GetComponent<TeamItem>().name.text);
 
 		city.SendMessage("GoInCity");
 		Host.Run(2);
@@ -370,7 +394,7 @@ public class ModesTests : ServerTest
 		Assert.Equal("勇士01", t3.names[0].text);
 		Assert.Equal("邀请加入", t3.buttonLabel[1].text);
 		Assert.Equal("自动匹配", t3.pLabel.text);
-		Assert.Equal(new[] { "废弃街区", "地铁入口", "加油站" }, Array.ConvertAll(t3.guankaName, l => l.text));
+		Assert.Equal(new[] { "医院地下室", "高速公路", "港口码头" }, Array.ConvertAll(t3.guankaName, l => l.text));
 
 		// Two seats empty: the server matches two players by level.
 		t3.SendMessage("StartClick");
@@ -379,33 +403,56 @@ public class ModesTests : ServerTest
 		Assert.All(t3.playerId, id => Assert.NotEqual(0, id));
 		Assert.Equal("踢出", t3.buttonLabel[2].text);
 
-		// Full: the skill panel, whose start button is the older menu's Start_Click.
+		// The third seat's player kicked, a friend invited into it from the friend list (msg 18): back on the team panel.
+		t3.SendMessage("JoinLocation", 3);
+		Assert.Equal("邀请加入", t3.buttonLabel[2].text);
+		t3.SendMessage("JoinLocation", 3);
+		Assert.True(Host.RunUntil(() => fs.gameObject.activeSelf && fs.grid.transform.childCount == 1, 300));
+		fs.grid.transform.GetChild(0).SendMessage("JoinTo");
+		Assert.True(Host.RunUntil(() => t3.gameObject.activeSelf, 300));
+		Assert.False(fs.gameObject.activeSelf);
+		Assert.Equal("战友02", t3.names[2].text);
+		Assert.Equal("踢出", t3.buttonLabel[2].text);
+
+		// Full: the skill panel, whose start button is the older menu's Start_Click, with the player's loadout.
 		t3.SendMessage("StartClick");
 		Assert.True(skill.activeSelf);
-		Assert.Equal(new[] { 1, 10001, 9, 1, t3.playerId[1], 2, t3.playerId[2], 3 }, ChangeMenu.gameID);
+		Assert.Equal(new[] { 2, 10001, 9, 6, t3.playerId[1], 7, 10002, 8 }, ChangeMenu.gameID);
 		Menu().SendMessage("Start_Click");
 		UntilLoading();
 		Assert.Equal(1, Count("_type:    9_uId"));
 		Assert.Equal(9, MessionControl.attackType);
-		Assert.Equal("10801001", Loading.SceneName);
+		Assert.Equal("10802001", Loading.SceneName);
+		Assert.Equal(6, ZembinList.Zoms[0].queue);
+		Assert.Equal(new[] { 1001, 1002 }, PlayerControl.GUNID);
+		Assert.Equal(new[] { 1, 2 }, PlayerControl.GUNTYPE);
 
-		// Back in the base: the team is among the player's own teams, its seats shown by ChaKan.
+		// The seat's stage (6) played and won: its rewards shown and given.
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "10802001" && MessionControl.hadstart, 1500));
+		MissionsTests.ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
+		Assert.Equal("80", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("400", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8400, UserBo.ub.userMoney);
+		lock (Host.Log) Assert.Empty(Host.Log.FindAll(l => l.StartsWith("ERROR")));
+
+		// Back in the base: the team is among the player's own teams, his seat played; its seats shown by ChaKan.
 		Scenes.Common();
-		var (cb2, t3b, _, own) = TeamPanels(Scenes.Obj("skill", null, false));
+		var (cb2, t3b, _, own, _) = TeamPanels(Scenes.Obj("skill", null, false));
 		cb2.Tuandui();
 		Assert.True(Host.RunUntil(() => own.gameObject.activeSelf, 300));
 		Host.Run(2);
 		List<GameObject> teams = Children(own.grid.transform);
 		Assert.Single(teams);
 		TeamOwnItem item = teams[0].GetComponent<TeamOwnItem>();
-		Assert.Equal("南区工厂", item._name.text);
-		Assert.Equal("5", item._lv.text);
+		Assert.Equal("北区医院", item._name.text);
+		Assert.Equal("10", item._lv.text);
 		Assert.Equal("未完成", item.state.text);
-		Assert.Equal("等待您完成", item.objs[1].GetComponent<UILabel>().text);
+		Assert.Equal("等待队友完成", item.objs[1].GetComponent<UILabel>().text);
 		teams[0].SendMessage("ChaKan");
 		Assert.True(Host.RunUntil(() => t3b.gameObject.activeSelf, 300));
 		Assert.Equal("chakan", Team3rd.nowtype);
-		Assert.Equal("勇士01", t3b.names[0].text);
+		Assert.Equal(new[] { "勇士01", t3.playerName[1], "战友02" }, Array.ConvertAll(t3b.names, l => l.text));
 		Assert.Equal(3, Team3rd.U3B.Count);
 		Assert.False(t3b.pLabel.transform.parent.gameObject.activeSelf);
 	}
@@ -518,11 +565,33 @@ public class ModesTests : ServerTest
 
 		// Back on the map, the territory is under attack, its time running.
 		Scenes.Common();
-		(_, wm) = OpenMap();
+		(cm, wm) = OpenMap();
 		Assert.Equal(2, TerritoryInfo.UserTerritory[2].status);
 		Assert.Equal(2, Tile(wm, 2).status);
 		Assert.InRange(TerritoryInfo.UserTerritory[2].time, 3500, 3600);
 		Assert.Equal(ConventTime.ConTime(TerritoryInfo.UserTerritory[2].time), Tile(wm, 2)._time.text);
+
+		// An attack on 东南区 (3) played (its stage 3) and won: the stage's rewards shown and given, and msg 11 names the
+		// territory, now the player's.
+		Scenes.RegisterMissionScenes();
+		SocketSend.SendMSG_120(UserBo.ub.userId);   // the base's goals, as the base scene holds them
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 300));
+		Tile(wm, 3).SendMessage("OnClick");
+		Assert.True(Host.RunUntil(() => wm.JINGGONG.activeSelf, 300));
+		wm.SendMessage("GoinGame");
+		cm.SendMessage("Start_Click");
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, 1500));
+		Assert.Equal(3, ZembinList.Zoms[0].queue);
+		MissionsTests.ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		Assert.True(Host.RunUntil(() => Logged("DealMSG11"), 300));
+		Assert.True(Logged("_dipanId::3 "));
+		Assert.Equal("50", Find("UIControl/Result/mainText0").GetComponent<UILabel>().text);
+		Assert.Equal("250", Find("UIControl/Result/mainText1").GetComponent<UILabel>().text);
+		Assert.Equal(8250, UserBo.ub.userMoney);
+		Scenes.Common();
+		(_, wm) = OpenMap();
+		Assert.Equal(5, Tile(wm, 3).status);
+		Assert.Equal("加强防守", Tile(wm, 3)._time.text);
 	}
 
 	/// <summary>A territory goes up a level for payGold a level in gold, and is refused once the gold is short.</summary>

@@ -1,5 +1,6 @@
 // The game server's plain stand-in: its answers for the main menu and story stages (jobs J5–J6).
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 
 public partial class GameServer
@@ -10,8 +11,9 @@ public partial class GameServer
     private JsonNode MissionsConfig => _missionsConfig ??= JsonNode.Parse(_config);
 
     // Battle modes other than the story (8 arena, 9 team, 10 territory) may add to the replies of
-    // msgs 10 and 11 here (e.g. the arena's "key" and "rank"), in their own file.
-    partial void MissionsOtherMode(short code, int type, long id, JsonObject player, JsonObject reply);
+    // msgs 10 and 11 here (e.g. the arena's "key" and "rank"), in their own file; req holds the
+    // request's other fields.
+    partial void MissionsOtherMode(short code, int type, long id, JsonObject req, JsonObject player, JsonObject reply);
 
     // One case per message: the request body as its SendMSG builds it → the reply JSON (null: not this area's).
     private string Missions(short code, Body r)
@@ -22,13 +24,17 @@ public partial class GameServer
             {
                 long id = (uint)r.Int() | ((long)r.Int() << 32);
                 int userId = r.Int(), type = r.Int();
+                JsonObject req = new JsonObject { ["uId"] = r.Int() };
+                if (type == 9) req["seats"] = new JsonArray(r.Int(), r.Int(), r.Int(), r.Int());
                 JsonObject player = Player(userId);
                 int cost = (int)MissionsConfig["systemConfig"]["gameCostPower"];
-                // A refusal is an empty reply: DealMSG10 then leaves the request unanswered.
+                // A refusal is an empty reply: DealMSG10 then leaves the request unanswered. A story stage
+                // is refused past the one the player has reached (userDramaId).
                 if (player == null || (int)player["userBo"]["userPower"] < cost) return string.Empty;
+                if (type == 1 && (MissionsStage(id) == null || id > (int)player["userBo"]["userDramaId"])) return string.Empty;
                 player["userBo"]["userPower"] = (int)player["userBo"]["userPower"] - cost;
                 JsonObject reply = new JsonObject { ["userBo"] = player["userBo"].DeepClone(), ["gameZombiesList"] = MissionsWaves(MissionsStage(id) == null ? 1 : id) };
-                if (type != 1) MissionsOtherMode(code, type, id, player, reply);
+                if (type != 1) MissionsOtherMode(code, type, id, req, player, reply);
                 return Json(reply);
             }
             case 11: // gameId, userId, ms, short type, short order (1 won), kills, shots, hit %, score, territory, "goalId_state,…", "skillId_count,…", auto used
@@ -36,14 +42,17 @@ public partial class GameServer
                 int gameId = r.Int(), userId = r.Int();
                 r.Int();
                 short type = r.Short(), order = r.Short();
-                r.Int(); r.Int(); r.Int(); r.Int(); r.Int();
-                string goals = r.IntStr();
+                r.Int(); r.Int(); r.Int();
+                JsonObject req = new JsonObject { ["won"] = order == 1, ["score"] = r.Int(), ["territory"] = r.Int() };
+                string goals = r.IntStr(), skills = r.IntStr();
                 JsonObject player = Player(userId);
                 if (player == null) return string.Empty;
+                MissionsSkillsUsed(player, skills);
                 JsonObject reply = new JsonObject { ["gunPartReward"] = new JsonArray(), ["skillReward"] = new JsonArray() };
                 JsonNode stage = MissionsStage(gameId);
-                if (type == 1 && order == 1 && stage != null) MissionsReward(player, gameId, (int)stage["rewardId"], goals, reply["gunPartReward"].AsArray());
-                if (type != 1) MissionsOtherMode(code, type, gameId, player, reply);
+                // A won story, team or territory fight: its stage's reward (the arena's gameId is no stage).
+                if (order == 1 && stage != null) MissionsReward(player, type == 1 ? gameId : 0, (int)stage["rewardId"], type == 1 ? goals : string.Empty, reply["gunPartReward"].AsArray());
+                if (type != 1) MissionsOtherMode(code, type, gameId, req, player, reply);
                 reply["userBo"] = player["userBo"].DeepClone();
                 return Json(reply);
             }
@@ -85,8 +94,9 @@ public partial class GameServer
         return waves;
     }
 
-    // A won story stage: its experience (levels gained by rankList) and cash, its part drops by their
-    // chance, the next stage opened on a first clear (10 at most), the stage goals reached.
+    // A won stage: its experience (levels gained by rankList) and cash, its part drops by their chance;
+    // for a story stage (queue, else 0) the next stage opened on a first clear (10 at most), the stage
+    // goals reached.
     private void MissionsReward(JsonObject player, int queue, int rewardId, string goals, JsonArray parts)
     {
         JsonNode ub = player["userBo"];
@@ -119,6 +129,20 @@ public partial class GameServer
         {
             string[] g = goal.Split('_');
             if (int.Parse(g[1]) > 0) MissionsAdd(player, "userAch", "achieveId", int.Parse(g[0]), "isSuccess", 0);
+        }
+    }
+
+    // The skills a fight used ("skillId_count,…"), taken off those the player holds and off his slots.
+    private void MissionsSkillsUsed(JsonObject player, string skills)
+    {
+        foreach (string used in skills.Split(',', StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] u = used.Split('_');
+            int id = int.Parse(u[0]), n = int.Parse(u[1]);
+            foreach (JsonNode s in WeaponsSlots(player).Concat(WeaponsList(player, "userSkillList")))
+            {
+                if ((int)s["skillId"] == id) s["count"] = Math.Max(0, (int)s["count"] - n);
+            }
         }
     }
 
