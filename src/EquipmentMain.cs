@@ -57,13 +57,13 @@ public class EquipmentMain : MonoBehaviour {
 		UserBo.ub.userMEnergy=(int)(200f*(1+addPackge/100f));
 
         // An id of 0 means no helper weapon is chosen, so the empty-hand picture is shown.
-        if (ChangeWeaponMenu.zhushouId != 0)
-            equipIcons[5].mainTexture = Resources.Load("gunspic/" + ConfigOfGunBase.GunBase[ChangeWeaponMenu.zhushouId].picId) as Texture2D;
+        if (UserGuns.zhushouID != 0)
+            equipIcons[5].mainTexture = Resources.Load("gunspic/" + ConfigOfGunBase.GunBase[UserGuns.zhushouID].picId) as Texture2D;
         else
             equipIcons[5].mainTexture = Resources.Load("Equip/hand") as Texture2D;
 
-        if (ChangeWeaponMenu.fushouId != 0)
-            equipIcons[6].mainTexture = Resources.Load("gunspic/" + ConfigOfGunBase.GunBase[ChangeWeaponMenu.fushouId].picId) as Texture2D;
+        if (UserGuns.fushouID != 0)
+            equipIcons[6].mainTexture = Resources.Load("gunspic/" + ConfigOfGunBase.GunBase[UserGuns.fushouID].picId) as Texture2D;
         else
             equipIcons[6].mainTexture = Resources.Load("Equip/hand") as Texture2D;
 	}

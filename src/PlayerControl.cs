@@ -140,7 +140,7 @@ public class PlayerControl : MonoBehaviour {
         xuetiao.fillAmount = 1;
         line = GetComponent<LineRenderer>();
         zhunxincolor = zhunxin.GetComponent<UISprite>();
-        if (ChangeWeaponMenu.zhushouId == 0 || ChangeWeaponMenu.fushouId == 0)
+        if (UserGuns.zhushouID == 0 || UserGuns.fushouID == 0)
         {
             //如果主副没手枪的话
             huanqiangobj[0].SetActive(false);

@@ -129,6 +129,8 @@ public class MissionsTests : ServerTest
 		ready.SendMessage("ShowSkill");
 		Until(() => Application.loadedLevelName == "10801003" && MessionControl.hadstart, "the stage did not start");
 		Assert.Equal(20, UserBo.ub.userPower);
+		// Both hands hold a gun (UserGuns), so the gun-switch buttons show.
+		Assert.NotNull(Find("Player/HUD/huanqiang0"));
 
 		ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
 		Until(() => Find("UIControl/Result/Drop/Grid/ListItem0") != null, "no drops shown");

@@ -107,8 +107,6 @@ public class WeaponsTests : ServerTest
 
 	static ChangeMenu OldShop()
 	{
-		ChangeWeaponMenu.zhushouId = 1001;
-		ChangeWeaponMenu.fushouId = 1002;
 		ChangeMenu.nowPageTag = "首页";
 		ChangeMenu.cando = true;
 		foreach (int gun in new[] { 1001, 1002, 1003, 1006 }) Host.RegisterResource("guns/" + gun, Scenes.Add<TweenPosition>("gun" + gun).gameObject);
@@ -633,6 +631,8 @@ public class WeaponsTests : ServerTest
 		main.Mesgs = Scenes.Many<UILabel>("mesg", main.transform, 5);
 		Equipment eq = Gear("Equipment", dipan.transform), store = Gear("BuJi", dipan.transform);
 		dipan.panels = new[] { main.gameObject, eq.gameObject, store.gameObject };
+		Texture2D hand = new Texture2D();
+		Host.RegisterResource("gunspic/" + ConfigOfGunBase.GunBase[UserGuns.zhushouID].picId, hand);
 
 		// The gear store: the shop's category 5, 补给.
 		menu.SendMessage("Store_Click");
@@ -666,6 +666,7 @@ public class WeaponsTests : ServerTest
 		Assert.True(main.gameObject.activeSelf);
 		Assert.Equal("0_5_0_0_0", PlayerPrefs.GetString("AddZ"));
 		Assert.Equal("5%", main.Mesgs[1].text);
+		Assert.Same(hand, main.equipIcons[5].mainTexture); // the main hand's gun (UserGuns)
 		Assert.Contains("{\"id\":1,\"equipId\":1,\"location\":1,\"euiped\":1}", PlayerPrefs.GetString("UserEquip"));
 
 		// The store lists the store's gear again after the owned list.
