@@ -424,15 +424,8 @@ public class ChangeMenu : MonoBehaviour
             Loading.SceneName = SelectMap.SceneID.ToString();
             start_main.scenename = "Battel";
             MessionControl.StartType = SelectMap.guankaID;
-            // The rewards and goals of the stage the fight plays, from the tables the stage choice reads
-            // them from, for the result panel.
-            LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[SelectMap.guankaID].rewardId].rewardNum;
-            LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[SelectMap.guankaID].rewardId].rewardNum;
-            int tagIndex = 0;
-            for (int x = 0; x < AchievementList.AList.Count; x++)
-            {
-                if (AchievementList.AList[x].locationId == SelectMap.guankaID) ResultShow.Tags[tagIndex++] = AchievementList.AList[x].id;
-            }
+            // The rewards and goals of the stage the fight plays, for the result panel.
+            LevelSelect.ForStage(SelectMap.guankaID);
             // The current time is stored so elapsed battle time can be measured after the scene
             // loads.
             PlayerPrefs.SetString("oldTime", ConventTime.GetNowTimeSeconds().ToString());

@@ -95,6 +95,20 @@ public class LevelSelect : MonoBehaviour {
 	public static int exp;
 	public static int money;
 	public static int nowID;
+
+	/// <summary>
+	/// The rewards and goals of stage id for the result panel (exp, money, ResultShow.Tags), from the
+	/// tables the stage choice reads them from; for a fight that does not start from the stage choice.
+	/// </summary>
+	public static void ForStage(int id){
+		exp = Reward.rewardExp[GameInfo.DicGameInfo[id].rewardId].rewardNum;
+		money = Reward.rewardCash[GameInfo.DicGameInfo[id].rewardId].rewardNum;
+		int tagIndex = 0;
+		for(int x = 0; x < AchievementList.AList.Count; x++)
+		{
+			if(AchievementList.AList[x].locationId == id) ResultShow.Tags[tagIndex++] = AchievementList.AList[x].id;
+		}
+	}
 	private int first;
 	public GameObject[] buttons;
 	public void GetGuanKa(int id,bool canSD){

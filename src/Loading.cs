@@ -160,18 +160,8 @@ public class Loading : MonoBehaviour {
 
             MessionControl.attackType = 1;
 
-            // The next stage's rewards and goals, from the tables the stage choice reads them from.
-            LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[LevelSelect.nowID].rewardId].rewardNum;
-
-            LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[LevelSelect.nowID].rewardId].rewardNum;
-
-            int tagIndex = 0;
-
-            for (int x = 0; x < AchievementList.AList.Count; x++) {
-                if (AchievementList.AList[x].locationId == LevelSelect.nowID) {
-                    ResultShow.Tags[tagIndex++] = AchievementList.AList[x].id;
-                }
-            }
+            // The next stage's rewards and goals.
+            LevelSelect.ForStage(LevelSelect.nowID);
 
             if (UserGuns.fushouID != 0) {
                 PlayerControl.HERT[1] = ConfigOfGunBase.UserGunType[UserGuns.fushouID].fire;
