@@ -61,27 +61,16 @@ public class HYDList : MonoBehaviour
 	public UIGrid grid;
 	public UILabel hyd;			//今日活跃度
 	public GameObject lbmes;	//奖励宝箱的明细
-	private GameObject Clone;
 	void OnEnable()
 	{
 		// Builds one row per task each time the page opens, sending each its index; OnDisable destroys them.
 		hyd.text = HYDmes.R_hyd.ToString();
-		for(int k = 0;k < HList.Count;k++)
-		{
-			Clone = Instantiate(item) as GameObject;
-			Clone.transform.parent = grid.transform;
-			Clone.transform.localPosition = new Vector3(0,0,0);
-			Clone.transform.localScale = new Vector3(1f,1f,1f);
-			Clone.SendMessage("GetAction",k);
-		}
-		grid.Reposition();
+		JLList.Rows(item, grid, HList.Count);
 	}
 
 	void OnDisable()
 	{
-		foreach(Transform child in grid.transform) {
-			Destroy(child.gameObject);
-		}
+		JLList.Clear(grid);
 	}
 
 	/// <summary>

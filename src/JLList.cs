@@ -47,14 +47,25 @@ public class JLList : MonoBehaviour
 
 	public GameObject item;
 	public UIGrid grid;
-	private GameObject Clone;
 	void OnEnable()
 	{
 		// Builds the rows each time the page opens, sending each its index; OnDisable destroys them.
-		int n = item.GetComponent<JLMes>().itemType == "qiandao" ? Login.Count : SSAchievementList.SAList.Count;
+		Rows(item, grid, item.GetComponent<JLMes>().itemType == "qiandao" ? Login.Count : SSAchievementList.SAList.Count);
+	}
+
+	void OnDisable()
+	{
+		Clear(grid);
+	}
+
+	/// <summary>
+	/// The list form of LJCZList, for this list and HYDList: n rows of item under grid, each sent its index.
+	/// </summary>
+	public static void Rows(GameObject item, UIGrid grid, int n)
+	{
 		for(int k = 0;k < n;k++)
 		{
-			Clone = Instantiate(item) as GameObject;
+			GameObject Clone = Instantiate(item) as GameObject;
 			Clone.transform.parent = grid.transform;
 			Clone.transform.localPosition = new Vector3(0,0,0);
 			Clone.transform.localScale = new Vector3(1f,1f,1f);
@@ -63,7 +74,7 @@ public class JLList : MonoBehaviour
 		grid.Reposition();
 	}
 
-	void OnDisable()
+	public static void Clear(UIGrid grid)
 	{
 		foreach(Transform child in grid.transform) {
 			Destroy(child.gameObject);
