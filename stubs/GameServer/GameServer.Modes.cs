@@ -158,8 +158,11 @@ public partial class GameServer
     {
         int me = (int)player["userBo"]["userId"];
         if (type == 8 && code == 10) reply["key"] = (int)(player["arenaFights"] = ((int?)player["arenaFights"] ?? 0) + 1);
-        if (type == 8 && code == 11) player["arenaScore"] = req["score"].DeepClone();
-        if (type == 8 && code == 11) reply["rank"] = ModesRanking().FindIndex(a => (int)a["userId"] == me) + 1;
+        if (type == 8 && code == 11)
+        {
+            player["arenaScore"] = req["score"].DeepClone();
+            reply["rank"] = ModesRanking().FindIndex(a => (int)a["userId"] == me) + 1;
+        }
         // The waves of the stage fought: the player's seat's (uId), or the attacked territory's (uId).
         if (code == 10 && type == 9) reply["gameZombiesList"] = MissionsWaves((int)req["uId"]);
         if (code == 10 && type == 10) reply["gameZombiesList"] = MissionsWaves((int)ModesFind("territoryList", "id", (int)req["uId"])["queueId"]);
