@@ -146,19 +146,23 @@ public class CodeChannel
 
             _当前数据长度 = _current_data.Length;
 
-            // A message that fits is copied with no header, so the sender must make sure its first
-            // byte is a valid header.
+            // A message that fits goes out in a single packet with a 5-byte header.
             if (_当前数据长度 <= _包数据最大长度)
             {
                 // 数据长度 小于 包容量 
                 // 设置 当前数据载入-相关属性
                 _当前数据偏移 = 0;
                 _当前数据填充长度 = (ushort)_当前数据长度;
-                _包长度 = (ushort)(_当前数据长度);
+                _包长度 = (ushort)(_当前数据长度 + 5);
                 _包数据长度 = (ushort)(_当前数据长度);
 
                 // 设置 包容器
-                Array.Copy(_current_data, 0, _包容器, 0, _当前数据长度);
+                _包容器[0] = 5;
+                _包容器[1] = _通道号;
+                _包容器[2] = _包编号++;
+                _包容器[3] = (byte)_当前数据填充长度;
+                _包容器[4] = (byte)(_当前数据填充长度 >> 8);
+                Array.Copy(_current_data, 0, _包容器, 5, _当前数据长度);
 
                 _current_data = null;
                 return true;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// Wire form of the messages. Encode_new makes a request frame fit CodeChannel's packing;
+/// Wire form of the messages. Encode_new hands a request frame to CodeChannel's packing;
 /// impress feeds received bytes to a Decoder and turns each whole message into a reply
 /// frame [short code][short 0][int length][UTF-8 JSON], taken out with 获取.
 /// </summary>
@@ -13,8 +13,6 @@ public class EncoderandDecoder
     /// 包最大长度：sender (Client/UserTokenManager → Encoder) and receiver (Decoder) must agree on it.
     /// </summary>
     public const ushort MaxPacketLength = 1024;
-
-    private const int 包数据最大长度 = MaxPacketLength - 5;
 
     private Decoder _decoder;
     private Queue<KeyValuePair<short, string>> _回复队列 = new Queue<KeyValuePair<short, string>>();
@@ -27,34 +25,12 @@ public class EncoderandDecoder
     }
 
     /// <summary>
-    /// CodeChannel copies a message of up to 包数据最大长度 bytes as one packet with no header of
-    /// its own, and splits a longer one with its 9/5 headers. So a frame that fits with a header
-    /// gets the 5-byte header [5][channel 0][seq][len lo][len hi] here, a longer frame is left to
-    /// CodeChannel, and a frame in between (it fits only without a header) is padded with zeros
-    /// past one packet so that CodeChannel splits it; readers stop at the frame's own length.
-    /// The Decoder gives back the frame (plus that padding) in every case. bodyLength is not
-    /// needed: the frame carries it.
+    /// CodeChannel puts its own 5- or 9-byte headers on every packet, so a request frame goes to
+    /// it as it is. bodyLength is not needed: the frame carries it.
     /// </summary>
     public static byte[] Encode_new(byte[] frame, int bodyLength)
     {
-        if (frame.Length + 5 <= 包数据最大长度)
-        {
-            byte[] 包 = new byte[frame.Length + 5];
-            包[0] = 5;
-            包[1] = 0;
-            包[2] = 0; // 包编号: the Decoder does not check it
-            包[3] = (byte)frame.Length;
-            包[4] = (byte)(frame.Length >> 8);
-            Array.Copy(frame, 0, 包, 5, frame.Length);
-            return 包;
-        }
-        if (frame.Length > 包数据最大长度)
-        {
-            return frame;
-        }
-        byte[] 补齐 = new byte[包数据最大长度 + 1];
-        Array.Copy(frame, 补齐, frame.Length);
-        return 补齐;
+        return frame;
     }
 
     /// <summary>
