@@ -516,6 +516,7 @@ public class ColliderPut : MonoBehaviour
 			this.TimeCunt--;
 		}
 			this.timeObj.SetActive(false);
+			this.isUpdating = false;
 			if (!this.hadbuild)
 			{
 				this.imageIcon.mainTexture = this.buildingIcons[3];
@@ -667,6 +668,7 @@ public class ColliderPut : MonoBehaviour
 	{
 		this.TimeCunt = 0;
 		this.isUpdating = false;
+		this.upType = 0;
 		// TimeCunt and isUpdating are cleared first, so the saved record shows no upgrade in
 		// progress.
 		SaveData.SaveDataNow(this.ID, this._name, this.TimeCunt, (!this.hadbuild) ? 0 : 1, (!this.isUpdating) ? 0 : 1, this.nowVec.x, this.nowVec.y, 0f);

@@ -155,6 +155,26 @@ public class BaseTests : ServerTest
 		Assert.Equal((5, 9), (Had(8004).longitude, Had(8004).latitude));
 		Assert.Equal(btm.MapVec[5, 9].transform.localPosition, Built("8004").transform.localPosition);
 
+		// The armory's upgrade (2000 cash) runs out: level 2, and the armory is no longer upgrading.
+		ColliderPut arm = Built("8004");
+		Click(arm.gameObject);
+		cb.ButtonAction("up");
+		Click(Find("UI Root/UpPanel/CanUp"));
+		Wait();
+		Assert.Equal(4000, UserBo.ub.userMoney);
+		Assert.True(Host.RunUntil(() => Had(8004).buildLv == 2, 5000));
+		Assert.False(arm.isUpdating);
+
+		// The base's upgrade (4000 cash) cancelled: the end of its countdown neither raises the base nor reloads it.
+		Click(Built("8001").gameObject);
+		cb.ButtonAction("up");
+		Click(Find("UI Root/UpPanel/CanUp"));
+		Wait();
+		Click(Built("8001").gameObject);
+		cb.ButtonAction("cancelUp");
+		Yes();
+		Assert.False(Host.RunUntil(() => CreatBuilding.buildLv != 2 || Application.loadedLevelName != "map", 100));
+
 		// A statue from the decorations (12 gold), then sold for a tenth (msg 123).
 		Click(cb.CreatButton);
 		Click(Find("UI Root/CreatPanel/switch"));
