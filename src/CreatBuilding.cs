@@ -155,7 +155,7 @@ public class CreatBuilding : MonoBehaviour {
 	                            xszd.SetActive(true);
 	                        break;
 	                    case 4:
-	                        if(JuQingList.List[3].isSuccess == 1 && UserBo.ub.userLv>10)
+	                        if(JuQingList.List[3].isSuccess == 1 && UserBo.ub.userLv>=10)
 	                            xszd.SetActive(true);
 	                        break;
 	                    case 5:
