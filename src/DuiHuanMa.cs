@@ -42,8 +42,8 @@ public class DuiHuanMa : MonoBehaviour {
 	//发送兑换码
 	void GetingNow(){
 		SocketSend.SendMSG80(UserBo.ub.userId,maLabel.text);
-		// The coroutine reports back by calling HadGet on this object; a false result leaves the
-		// loading view shown.
+		// The coroutine reports back by calling HadGet on this object; a false result brings the
+		// input panel back.
 		StartCoroutine(ShuJuQingQiu.QingQiu(gameObject,"HadGet"));
 	}
 	//接收兑换回来数据
@@ -64,6 +64,12 @@ public class DuiHuanMa : MonoBehaviour {
 				loding.SetActive(false);
 				PopupPanel.Ask(null, string.Empty, mes);
 			}
+		}
+		else
+		{
+			objs[0].SetActive(true);
+			loding.SetActive(false);
+			PopupPanel.Ask(null, string.Empty, "兑换失败，请重试。");
 		}
 	}
 	#region 得到礼品
