@@ -237,7 +237,7 @@ public class EnemyControl : MonoBehaviour {
 					BoomScale+=((BoomTarget-BoomScale)*0.3f);
 				}
 			}
-			else if(BoomStage==1)
+			else if(BoomStage==1&&!isDie)
 			{
 				if(!EnemyBody.animation.IsPlaying("idle"))
 				{
@@ -333,7 +333,7 @@ public class EnemyControl : MonoBehaviour {
             if_isattack = true;
         }
         
-		if(!if_isattack&&EnemyType!=5)//计时自杀部分
+		if(!if_isattack&&EnemyType!=5&&!isDie)//计时自杀部分
 		{	
 			if(StackChache<StackTimeLimit)
 				StackChache+=Time.deltaTime;
