@@ -401,7 +401,7 @@ public class EnemyControl : MonoBehaviour {
                 // The health bar width scales linearly with Life. oldLength 2, oldlife 100, Life
                 // 40 gives width 0.8. oldlife is 0 when xuetiao was null at Start, but this line
                 // is then skipped.
-                xuetiao.localScale = new Vector3(oldLength * Life / (oldlife * 1f), xuetiao.lossyScale.y, 1);
+                xuetiao.localScale = new Vector3(oldLength * Life / (oldlife * 1f), xuetiao.localScale.y, 1);
 
             }
             float leftToTagerpoint = Vector3.Distance(my.position, tagerpoint);

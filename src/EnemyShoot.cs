@@ -148,7 +148,7 @@ public class EnemyShoot : MonoBehaviour {
         // Death runs once. Setting enabled to false and isDie stops later FixedUpdate and GetHert
         // calls from counting a second kill.
         if (Life <= 0){
-            xuetiao.gameObject.SetActive(false);
+            if (xuetiao != null) xuetiao.gameObject.SetActive(false);
             StopCoroutine("BeginFire");
 			line.enabled=false;
 			if(addScore)	MessionControl.kill_num++;
@@ -167,7 +167,7 @@ public class EnemyShoot : MonoBehaviour {
             xuetiao.LookAt(player);
             // The bar shrinks in proportion to life: start length 2 with 100 life, at 40 life it
             // is 0.8.
-            xuetiao.localScale = new Vector3(oldLength * Life / (oldlife * 1f), xuetiao.lossyScale.y, 1);
+            xuetiao.localScale = new Vector3(oldLength * Life / (oldlife * 1f), xuetiao.localScale.y, 1);
         }
 	}
 	
@@ -204,11 +204,11 @@ public class EnemyShoot : MonoBehaviour {
         // Above 70% the bar keeps its color, from 40% to 70% it turns yellow, and below 40% red.
         if (oldlife * 0.4F < Life && Life < oldlife * 0.7f)
         {
-            xuetiao.renderer.material.color = Color.yellow;
+            if (xuetiao != null) xuetiao.renderer.material.color = Color.yellow;
         }
         else if (Life < oldlife * 0.4F)
         {
-            xuetiao.renderer.material.color = Color.red;
+            if (xuetiao != null) xuetiao.renderer.material.color = Color.red;
         }
 	}
 
