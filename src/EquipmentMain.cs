@@ -27,6 +27,8 @@ public class EquipmentMain : MonoBehaviour {
 		// Slot i+1 is stored at index i. equipId[i] keeps the equipped item's id, and ends at 0
 		// after the scan if no entry in that slot is equipped.
 		for(int i=0;i<5;i++){
+			equipId[i]=0;
+			equipIcons[i].gameObject.SetActive(false);
 			if(UserEquip.UserEq.Count>0){
 				for(int j=0;j<UserEquip.UserEq.Count;j++){	
 					if(UserEquip.UserEq[j].location==i+1&&UserEquip.UserEq[j].euiped==1){
