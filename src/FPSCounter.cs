@@ -41,6 +41,6 @@ public class FPSCounter : MonoBehaviour
 	{
 		if(!isEnabled)return;
 		// The label sits 30 pixels above the bottom edge.
-		GUI.Label(new Rect(0f,Screen.height - 30,150,50), "FPS: " + fps, fpsStyle);
+		GUI.Label(new Rect(0f,Screen.height - 30,150,30), "FPS: " + fps, fpsStyle);
 	}
 }
