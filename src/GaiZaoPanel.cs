@@ -242,8 +242,8 @@ private Vector3 oldpoint;
                 {
                     p_desc.text="MAX Level";
                 }
-                // At max star level CanUp keeps its previous value, so UpGunStartLevel still reads
-                // it.
+                // At max star level CanUp is cleared, so UpGunStartLevel sends no upgrade.
+                CanUp = false;
                 needdec.transform.parent.gameObject.SetActive(false);
             }
             needGold.gameObject.SetActive(false);
