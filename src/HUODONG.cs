@@ -53,8 +53,8 @@ public class HUODONG : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Hides every panel and opens the one in HDLocation; since NowPanel is static, a panel already
-    /// recorded there will not reopen.
+    /// Hides every panel and opens the one in HDLocation; NowPanel is cleared first, so the panel
+    /// reopens even if it was shown before.
     /// </summary>
     void OnEnable()//显示做某一个
     {
@@ -63,6 +63,7 @@ public class HUODONG : MonoBehaviour {
         LJCZ.gameObject.SetActive(false);
         VIP.gameObject.SetActive(false);
         SC.gameObject.SetActive(false);
+        NowPanel = 0;
         GetButtonAction(HDLocation);
     }
 

@@ -328,6 +328,10 @@ public class SocialTests : ServerTest
 		Assert.True(Host.RunUntil(() => !ShuJuQingQiu.quan_.activeSelf, 200));
 		Assert.False(SocketReceive.issucceed);
 		Assert.Equal(13000, UserBo.ub.userMoney);
+		// Closed and opened again from the menu (which only hides and shows the screen): tab 1 shows again.
+		h.gameObject.SetActive(false);
+		h.gameObject.SetActive(true);
+		Assert.True(h.SC.activeSelf);
 
 		// VIP (msg 52): 60 gold topped up unlocks VIP1, VIP2 shows the way to 300.
 		h.SendMessage("GetButtonAction", 2);
