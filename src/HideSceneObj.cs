@@ -23,8 +23,8 @@ public class HideSceneObj : MonoBehaviour {
 		// Takes three digits from index 5 of the start type's name, so that name must have at
 		// least 8 characters with digits there.
 		int mapId = int.Parse(MessionControl.StartType.ToString().Substring(5,3));
-		// mapId%8 gives 0 for multiples of 8, which hides nothing; scene8 is never used.
-		int mapType = mapId%8;
+		// Maps ids 1..8, 9..16, ... onto scene groups 1..8; a map id of 0 hides nothing.
+		int mapType = (mapId-1)%8+1;
 		Debug.Log("mapType   " + mapType);
 		switch(mapType)
 		{
