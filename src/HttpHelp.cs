@@ -59,7 +59,7 @@ public class HttpHelp : MonoBehaviour
 			}
 			else
 			{
-				return null;
+				return (Texture2D)tempabr.assetBundle.mainAsset;
 			}
 
 		}
@@ -216,7 +216,7 @@ public class HttpHelp : MonoBehaviour
 	public static IEnumerator AccountCreate(string strAccount,string Password)
 	{
 		string url = "http://{2}:8080/account/action/account?method=create&user_id={0}&password={1}";
-		url = string.Format(url,Uri.EscapeDataString(strAccount ?? string.Empty),Uri.EscapeDataString(Password ?? string.Empty),"192.168.1.81");
+		url = string.Format(url,Uri.EscapeDataString(strAccount ?? string.Empty),Uri.EscapeDataString(Password ?? string.Empty),strIP);
 		
 		WWW www_data = new WWW(url);
 		yield return www_data;
@@ -242,7 +242,7 @@ public class HttpHelp : MonoBehaviour
 	public static IEnumerator AccountLogin(string strAccount,string Password)
 	{
 		string url = "http://{2}:8080/account/action/account?method=login&user_id={0}&password={1}";
-		url = string.Format(url,Uri.EscapeDataString(strAccount ?? string.Empty),Uri.EscapeDataString(Password ?? string.Empty),"192.168.1.81");
+		url = string.Format(url,Uri.EscapeDataString(strAccount ?? string.Empty),Uri.EscapeDataString(Password ?? string.Empty),strIP);
 		
 		WWW www_data = new WWW(url);
 		UnityEngine.Debug.Log(www_data.url.Split('?')[0]);
