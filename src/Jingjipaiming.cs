@@ -167,6 +167,8 @@ public class Jingjipaiming : MonoBehaviour {
     private void NowPM() {
         OnDisable();
 
+        grid.transform.DetachChildren();
+
         OnEnable();
     }
 }
