@@ -60,11 +60,12 @@ public class LJZCitem : MonoBehaviour {
 	}
 	void HadDo(bool T)
 	{
-		// Unlike other claims this does not check SocketReceive.issucceed; the shared table entry
-		// keeps its old state.
-		if(T)
+		// Like other claims this checks SocketReceive.issucceed; the shared table entry
+		// is updated to the claimed state.
+		if(T && SocketReceive.issucceed)
 		{
 			_islingqu = 2;
+			LJCZList.List_[id].isSuccess = 2;
 			if(Localization.language == "中文"){
 				_button.text = "已领取";
 				Huodong_MsgBar.myText = "您已成功领取奖励！";
