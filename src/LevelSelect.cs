@@ -79,10 +79,10 @@ public class LevelSelect : MonoBehaviour {
 				zhangjie[j].transform.FindChild("bg").GetComponent<UISprite>().color = Color.gray;
 			}
 		}
-		// Only on the first build, the stage matching userDramaId is clicked automatically; this
-		// needs that stage to be inside the shown chapter or the index falls outside 0..4.
+		// Only on the first build, the stage matching userDramaId is clicked automatically; the
+		// slot is kept inside 0..4 so the nearest stage of the shown chapter is picked.
 		if(first<1){
-			guanka[UserBo.ub.userDramaId - location*5 - 1].SendMessage ("OnClick");
+			guanka[Mathf.Clamp(UserBo.ub.userDramaId - location*5 - 1, 0, guanka.Count - 1)].SendMessage ("OnClick");
 			first++;
 		}else{
 			// Later chapter switches hide both action buttons until a stage is picked.
