@@ -153,8 +153,8 @@ public class LujingDian : MonoBehaviour {
     }
 
     void OnOff(bool t) {
-        if (t) {
-            // hadpart is used here before the null check further down.
+        if (t && this.hadpart != null) {
+            // hadpart is optional and may be left unassigned.
             this.hadpart.SetActive(true);
         }
 
