@@ -78,9 +78,9 @@ public class MainMessage : MonoBehaviour {
 
         if (new_time > old_time) {
             if (cunt > 恢复体力间隔) {
-                // Adds one point per whole interval elapsed with no cap, e.g. 250 s at a 100 s
+                // Adds one point per whole interval elapsed up to the maximum, e.g. 250 s at a 100 s
                 // interval adds 2 and leaves 50 as the countdown.
-                UserBo.ub.userPower += cunt / 恢复体力间隔;
+                UserBo.ub.userPower = Mathf.Max(UserBo.ub.userPower, Mathf.Min(UserBo.ub.userPower + cunt / 恢复体力间隔, UserBo.ub.userMPower));
 
                 show = cunt % 恢复体力间隔;
 
@@ -219,7 +219,7 @@ public class MainMessage : MonoBehaviour {
 
         if (expnum != null) {
             // Integer percentage, e.g. 45 of 120 gives 37%.
-            expnum.text = UserBo.ub.userExp * 100 / UserBo.ub.userMaxExp + "%";
+            expnum.text = (UserBo.ub.userMaxExp != 0 ? UserBo.ub.userExp * 100 / UserBo.ub.userMaxExp : 0) + "%";
         }
     }
 

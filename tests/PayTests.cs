@@ -316,5 +316,13 @@ public class PayTests : ServerTest
 		role.SendMessage("showRoleInfo_click");
 		Assert.Equal("120/1125(10%)", info.Roleinfo[8].text);
 		Assert.Equal("26/30", info.Roleinfo[6].text);
+
+		// Four points short, the player leaves the top bar and comes back ten intervals later: full, not above.
+		Object.Destroy(top.gameObject);
+		Host.Run(10, UserHpList.powerRecoveryTime);
+		MainMessage back = Scenes.Add<MainMessage>("MainMessage");
+		back.daojishi = Add<UILabel>("daojishi", back.transform);
+		Host.Step();
+		Assert.Equal(30, UserBo.ub.userPower);
 	}
 }
