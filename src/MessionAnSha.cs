@@ -294,7 +294,7 @@ public class MessionAnSha : MonoBehaviour {
     /// </summary>
     void MoveAction()
     {
-        if(controlPath.Length>1)
+        if(controlPath != null && controlPath.Length>1)
         {
                 pathPosition += Time.deltaTime * moveSpeed;
                 // The move stops at 0.99 rather than 1, so the look-ahead point (goalPos + 0.01)
