@@ -560,6 +560,7 @@ public class MessionJianMie : MonoBehaviour
             // if no entry matches this stop.
             MonsterCunt = zembineNames[0].wave;
             nowjm = JMcunt;
+            dd_ = 0;
         }
         // Only stops 0 to 13 spawn anything; for any other JMcunt the counters stay unchanged.
         switch (JMcunt)
@@ -580,8 +581,8 @@ public class MessionJianMie : MonoBehaviour
                         creatType = 0;
                     }
                     dd_++;
-                    // dd_ cycles through the stop's entry list the same way, and it is never reset
-                    // between stops, so a new stop may start mid-cycle.
+                    // dd_ cycles through the stop's entry list the same way, and it restarts at 0
+                    // when the list is rebuilt for a new stop.
                     if (dd_ >= zembineNames.Count)
                     {
                         dd_ = 0;
