@@ -97,6 +97,9 @@ public class MessionYingJiu : MonoBehaviour {
 				if(obj_.GetComponent<EnemyControl>())
 				{
 					obj_.GetComponent<EnemyControl>().enabled = true;
+				}else if(obj_.GetComponent<RavenAI>())
+				{
+					obj_.GetComponent<RavenAI>().enabled = true;
 				}
 			 }
 			firstDo = false;
@@ -183,6 +186,7 @@ public class MessionYingJiu : MonoBehaviour {
 			ismove = false;
 			foreach(GameObject obj_ in Obj)
 			 {
+			 	if(obj_ == null) continue;
 			 	if(obj_.GetComponent<EnemyControl>())
 				{
 					 obj_.GetComponent<EnemyControl>().enabled = true;
@@ -209,6 +213,7 @@ public class MessionYingJiu : MonoBehaviour {
 		if(nowCS != nowjm)
 		{
 			dd = 0;
+			creatType = 0;
 			int ddk = 0;
 		zembineNames.Clear();
 		for(int i = 0;i < ZembinList.Zoms.Count; i ++)
@@ -293,6 +298,10 @@ public class MessionYingJiu : MonoBehaviour {
 				rav.Life = ZombiesMES.Zoms[zembineNames[dd].zombiesId].hp;
 				rav.attack_hert = ZombiesMES.Zoms[zembineNames[dd].zombiesId].dps;
 				rav.moveSpeed = ZombiesMES.Zoms[zembineNames[dd].zombiesId].speed * 0.8f;
+				if(active)
+				{
+					rav.enabled = true;
+				}
 			}
 			
 			// dd cycles through the stage's zombie types in order, one per spawn.
