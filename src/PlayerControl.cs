@@ -206,6 +206,7 @@ public class PlayerControl : MonoBehaviour {
         {
             // The drain rate is JuiceHurt × 0.12 per second. A juice hit of 50 therefore drains 6
             // HP per second for as long as HpBar keeps playing.
+            if (LIFE != Mathf.FloorToInt(tempLife)) tempLife = LIFE;
             tempLife -= JuiceHurt * 0.12f * Time.deltaTime;
             LIFE = Mathf.FloorToInt(tempLife);
             if (LIFE < 0) LIFE = 0;
@@ -573,9 +574,16 @@ public class PlayerControl : MonoBehaviour {
                 nowhert = HERT[1];
                 nowwending = WENDING[1];
                 Clone = Instantiate(Resources.Load("armguns/" + MOLDLEID[1]))as GameObject;
-                    // Unlike the other branches, this one has no fallback and indexes UserGunType
-                    // directly.
-                    string gunlvl = GUNID[1] + "" + ConfigOfGunBase.UserGunType[GUNID[1]].starLevel;
+                    // Guns missing from the user's gun table fall back to star level 1 when the
+                    // picture key is built.
+                    string gunlvl = "";
+                    if (ConfigOfGunBase.UserGunType.ContainsKey(GUNID[1]))
+                    {
+                        gunlvl = GUNID[1] + "" + ConfigOfGunBase.UserGunType[GUNID[1]].starLevel;
+                    }
+                    else {
+                        gunlvl = GUNID[1] + "1";
+                    }
                     gunTexture.mainTexture = Resources.Load("gunspic/" + GunModleList.GList[gunlvl].picId) as Texture2D;
                 nowgunId = GUNID[1];
                 nowgunMID = GUNTYPE[1];
