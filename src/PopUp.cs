@@ -209,7 +209,7 @@ public class PopUp : MonoBehaviour {
                 if (isContain) {
                     if (isStar) {
 
-                        isStar = true;
+                        isStar = false;
                         gaizaoPanel.transform.parent.gameObject.SetActive(true);
                         gaizaoPanel.SetActive(true);
                         Levelselect.SetActive(false);
