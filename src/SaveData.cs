@@ -75,8 +75,8 @@ public class SaveData : MonoBehaviour {
 			         time+"|"+
 			         hadbuil+"|"+
 			         isup+"|"+
-			         x+"|"+
-			         y+"|"+
+			         (int)x+"|"+
+			         (int)y+"|"+
 			         z+"|"+
 			         now);
 		}
