@@ -77,14 +77,14 @@ public class Skills : MonoBehaviour {
 	bool cando= true;
 
 	/// <summary>
-	/// The static effect flags outlive the scene, so they are reset here. ifIce and ifBaoTou are
-	/// not reset.
+	/// The static effect flags outlive the scene, so they are reset here. ifIce is not reset.
 	/// </summary>
 	void Start(){
 		//技能重置
 		UnlimitedBullets =false;
 		SuperBullet =0;
 		DamageEnhance =1;
+		ifBaoTou = false;
 		skill_ID.Clear ();
 		AllSkillUsed.Clear ();
 
