@@ -49,7 +49,7 @@ public class SocketSend
 
 		string password = "password"; 
 		bodyBytes.AddRange(Encoding.UTF8.GetBytes(password));
-		int dataLength = 50;
+		int dataLength = bodyBytes.Count;
 		sendBytes.AddRange(BitConverter.GetBytes(dataLength));
 
 		sendBytes.AddRange(bodyBytes);

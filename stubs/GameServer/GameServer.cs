@@ -182,7 +182,7 @@ public partial class GameServer
         {
             code = BitConverter.ToInt16(frame, 0);
             // The body ends at the frame's own length, or at the frame's end when that length is
-            // wrong (SendMSG1 always says 50).
+            // wrong.
             int end = Math.Min(frame.Length, 8 + Math.Max(0, BitConverter.ToInt32(frame, 4)));
             lock (_sync)
             {
