@@ -183,6 +183,9 @@ public class StoreItem : MonoBehaviour {
 						transform.parent.parent.parent.SendMessage ("HadGetMes", true);
 				} else if (location == 4 || location == 1) {
 						StoreList.Dic [id].selfCount += StoreList.Dic [id].count;
+						if (location == 1 && StoreList.Dic [id].typeId == 3 && !ConfigOfGunBase.UserGunType.ContainsKey(StoreList.Dic [id].iteamid)) {
+								ConfigOfGunBase.BuyGun(StoreList.Dic [id].iteamid);
+						}
 						// Only tab-4 purchases go into the owned skills; a new skill starts with
 						// skillSlot 0.
 						if (location == 4) {
