@@ -239,6 +239,7 @@ public class Team3rd : MonoBehaviour
     void StartClick()//mainbutton的点击
     {
         int num = 0;
+        friendID = 0;
         for (int i = 0; i < playerId.Length; i++)
         {
 

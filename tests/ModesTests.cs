@@ -402,6 +402,18 @@ public class ModesTests : ServerTest
 		Assert.False(t3.mes.activeSelf);
 		Assert.All(t3.playerId, id => Assert.NotEqual(0, id));
 		Assert.Equal("踢出", t3.buttonLabel[2].text);
+		int[] matched = (int[])t3.playerId.Clone();
+
+		// The third seat's player kicked and matched again beside the second; then both kicked: the next
+		// match leaves no one out, so the same two players come back.
+		t3.SendMessage("JoinLocation", 3);
+		t3.SendMessage("StartClick");
+		Assert.True(Host.RunUntil(() => t3.pLabel.text == "开 始", 300));
+		t3.SendMessage("JoinLocation", 2);
+		t3.SendMessage("JoinLocation", 3);
+		t3.SendMessage("StartClick");
+		Assert.True(Host.RunUntil(() => t3.pLabel.text == "开 始", 300));
+		Assert.Equal(matched, t3.playerId);
 
 		// The third seat's player kicked, a friend invited into it from the friend list (msg 18): back on the team panel.
 		t3.SendMessage("JoinLocation", 3);
