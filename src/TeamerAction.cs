@@ -79,7 +79,9 @@ public class TeamerAction : MonoBehaviour {
 						// plane only.
 						transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(new Vector3(Attack_tag.transform.position.x,transform.position.y,Attack_tag.transform.position.z) - transform.position), 10);
 					}
-					body.animation.CrossFadeQueued("aim");
+					if(!body.animation.IsPlaying("fire")&&!body.animation.IsPlaying("reload")){
+						body.animation.CrossFade("aim");
+					}
 				}else{
 					body.animation.CrossFade("aim");
 					GetAttackTag();
