@@ -123,8 +123,8 @@ public class Training : MonoBehaviour
         myStage = 5;
     }
     /// <summary>
-    /// findingHead blocks Update in stage 6 from starting a second search while this one waits. If
-    /// nothing is found, findHead stays false and Update starts another search.
+    /// findingHead blocks Update in stage 6 from starting a second search while this one waits. Until
+    /// both the head and the foot are found, Update starts another search.
     /// </summary>
     IEnumerator FindHead()
     {
@@ -260,7 +260,7 @@ public class Training : MonoBehaviour
                 }
                 if (myStage == 6 && MessionJianMie.nowjm == 1)
                 {
-                    if (!findHead && !findingHead)
+                    if (!(findHead && findFoot) && !findingHead)
                     {
                         TrainObj[1].gameObject.SetActive(true);
                         StartCoroutine("FindHead");
