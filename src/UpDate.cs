@@ -101,7 +101,7 @@ public class UpDate : MonoBehaviour
 						www_ = new WWW((appUrl = json["data"]["dataURL"].ToString()));
 						yield return www_;
 
-						if (www_.error != null)  //无法获取文件
+						if (www_.error == null)  //成功获取文件
 						{
 							Debug.Log("ReCover setup.txt");
 							StreamWriter fli = File.CreateText (Application.dataPath+ "/Resources/setup.txt"); //创建文件流
