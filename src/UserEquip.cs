@@ -86,7 +86,7 @@ public class UserEquip : MonoBehaviour {
         string DataSend = "{'result':1,'userEquipList':[";
         for (int i = 0; i < UserEq.Count;i++ )
         {
-            DataSend += "{'id':"+UserEq[i].id+ ",'equipId':" + UserEq[i].equipId+"" +",'location':"+UserEq[i].location+",'euiped':"+UserEq[i].euiped+"},";
+            DataSend += (i > 0 ? "," : "") + "{'id':"+UserEq[i].id+ ",'equipId':" + UserEq[i].equipId+"" +",'location':"+UserEq[i].location+",'euiped':"+UserEq[i].euiped+"}";
         }
         DataSend += "],'code':49,'type':1}";
         DataSend = DataSend.Replace("'", "\"");

@@ -674,6 +674,28 @@ public class WeaponsTests : ServerTest
 		menu.SendMessage("GUNType5_Click");
 		Host.Run(1);
 		Assert.Equal("购买", Item<EquipItem>(store.grid.transform, r => r.eqID == 1).buttonlabel.text);
+
+		// A second helmet bought: the saved gear reads back as a list of both.
+		Item<EquipItem>(store.grid.transform, r => r.eqID == 1).SendMessage("BuyEquip");
+		Yes();
+		Assert.Equal("购买成功！！！", Popup());
+		Assert.NotNull(Boomlagoon.JSON.JSONObject.Parse(PlayerPrefs.GetString("UserEquip")));
+		SocketReceive.DealMSG49(PlayerPrefs.GetString("UserEquip"));
+		Assert.Equal(new[] { 1, 0 }, UserEquip.UserEq.Select(e => e.euiped));
+
+		// The helmet taken off from its slot: back on the overview, the slot shows no icon.
+		menu.Return_Click();
+		menu.SendMessage("ZhuangBei");
+		Assert.True(main.equipIcons[0].gameObject.activeSelf);
+		main.SendMessage("GetAction", 1);
+		main.SendMessage("GoInEquip");
+		Host.Run(1);
+		Item<EquipItem>(eq.grid.transform, r => r.ID == 1).SendMessage("BuyEquip");
+		Assert.Equal("卸下成功！", Popup());
+		menu.Return_Click();
+		Assert.True(main.gameObject.activeSelf);
+		Assert.Equal("0_0_0_0_0", PlayerPrefs.GetString("AddZ"));
+		Assert.False(main.equipIcons[0].gameObject.activeSelf);
 	}
 
 	// ---- the rules these rest on ----
