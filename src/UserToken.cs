@@ -318,10 +318,13 @@ public class UserTokenManager<T> where T : UserToken, new()
                 ut = this.用户令牌容器[ut_index];
                 ut.mySocket = s;
                 ut.un_alloc = false;
-                if (!_AssignedTIndex.ContainsKey(ut.mySocket.RemoteEndPoint.ToString()))
-                    _AssignedTIndex.Add(ut.mySocket.RemoteEndPoint.ToString(), ut_index);//将索引存入指向成员中，以更快的找到他。这个用于异步开始Receive或断开
-                else
-                { 
+                lock (this._SyncObject)
+                {
+                    if (!_AssignedTIndex.ContainsKey(ut.mySocket.RemoteEndPoint.ToString()))
+                        _AssignedTIndex.Add(ut.mySocket.RemoteEndPoint.ToString(), ut_index);//将索引存入指向成员中，以更快的找到他。这个用于异步开始Receive或断开
+                    else
+                    { 
+                    }
                 }
                 return true;
             }
@@ -342,7 +345,7 @@ public class UserTokenManager<T> where T : UserToken, new()
         lock (this._SyncObject)
         {
             _FreeUserTokenManager.Push(ut.index);
+            _AssignedTIndex.Remove(ut.address.ToString() + ":" + ut.port);
         }
-        _AssignedTIndex.Remove(ut.address.ToString() + ":" + ut.port);
     }
 }
