@@ -281,8 +281,8 @@ public class WordMap : MonoBehaviour
 					OBJ[j].ItemAnim(TerritoryInfo.UserTerritory[key].status);
 					OBJ[j].GetTime(TerritoryInfo.UserTerritory[key].time);
 					// rect grows from its starting value of zero, so the drag bounds always
-					// include the origin; z/w take the tile's local y.
-					rect = new Vector4(Mathf.Min(rect.x, OBJ[j].transform.localPosition.x), Mathf.Max(rect.y, OBJ[j].transform.localPosition.x), Mathf.Min(rect.z, OBJ[j].transform.localPosition.y), Mathf.Max(rect.w, OBJ[j].transform.localPosition.y));
+					// include the origin; z/w take the tile's local z.
+					rect = new Vector4(Mathf.Min(rect.x, OBJ[j].transform.localPosition.x), Mathf.Max(rect.y, OBJ[j].transform.localPosition.x), Mathf.Min(rect.z, OBJ[j].transform.localPosition.z), Mathf.Max(rect.w, OBJ[j].transform.localPosition.z));
 					break;
 				}
 			}
