@@ -131,6 +131,7 @@ using UnityEngine;
 		//需要零件名称和库存
 		if(MyGunParts.TList.ContainsKey(ConfigOfGunBase.GunCompo[MyGunID].CompoPart1))
 		{
+			GunPartName[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartsType].text = ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartsName;
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartsType].text = "库存:"+MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartNum.ToString();
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart1].PartsType].color = new Color(0, 0.7f, 1);
 		}
@@ -142,6 +143,7 @@ using UnityEngine;
 		}
 		if(MyGunParts.TList.ContainsKey(ConfigOfGunBase.GunCompo[MyGunID].CompoPart2))
 		{
+			GunPartName[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartsType].text = ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartsName;
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartsType].text = "库存:"+MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartNum.ToString();
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart2].PartsType].color = new Color(0, 0.7f, 1);
 		}
@@ -156,6 +158,7 @@ using UnityEngine;
 		
 		if(MyGunParts.TList.ContainsKey(ConfigOfGunBase.GunCompo[MyGunID].CompoPart3))
 		{
+			GunPartName[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartsType].text = ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartsName;
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartsType].text = "库存:"+MyGunParts.TList[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartNum.ToString();
 			GunPartNum[ConfigOfGunBase.GunParts[ConfigOfGunBase.GunCompo[MyGunID].CompoPart3].PartsType].color = new Color(0, 0.7f, 1);
 		}
