@@ -42,6 +42,7 @@ public class ZhiShengJi : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && Loading.hadclose)
 		{
 			FeiJiDone();
+			return;
 		}
 		Smoke.transform.position = new Vector3(feiji.transform.position.x, 0, feiji.transform.position.z);
 		if (UI2D.MessionShow.activeInHierarchy)
