@@ -110,12 +110,14 @@ public class mapItem : MonoBehaviour
 				_time.color = new Color(1, 1, 1, 0.7f);
 				break;
 			case 2://进攻中
+				StopCoroutine("ShowTime");
 				StartCoroutine("ShowTime");
 				_name.color = new Color(1, 1, 1, 0.7f);
 				_level.color = new Color(1, 1, 1, 0.7f);
 				_time.color = new Color(1, 1, 1, 0.7f);
 				break;
 			case 3://修整中
+				StopCoroutine("ShowTime");
 				StartCoroutine("ShowTime");
 				_name.color = new Color(1, 1, 1, 0.7f);
 				_level.color = new Color(1, 1, 1, 0.7f);
