@@ -65,10 +65,8 @@ public class start_logic : MonoBehaviour
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetString("Sound", "FlagTrue");
         PlayerPrefs.SetString("Music", "FlagTrue");
-        Start();
-      
         ReGame = true ;
-          updateversion.MyStart() ;
+        Start();
     }
     private void ContiGame()
     {
