@@ -55,7 +55,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)dataLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), dataLength);
 
 		// If there is no client, the packet is built and then dropped. Nothing is queued and no
 		// error is raised.
@@ -93,7 +93,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -130,7 +130,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -182,7 +182,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -224,7 +224,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -261,7 +261,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 
 		if(MySocket._myClient != null)
 		{
@@ -313,7 +313,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -350,7 +350,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -395,7 +395,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -435,7 +435,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -485,7 +485,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -523,7 +523,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -585,7 +585,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -622,7 +622,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -659,7 +659,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -702,7 +702,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -740,7 +740,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -784,7 +784,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -821,7 +821,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -857,7 +857,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -895,7 +895,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -932,7 +932,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -968,7 +968,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1003,7 +1003,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1040,7 +1040,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1079,7 +1079,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1115,7 +1115,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1152,7 +1152,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1189,7 +1189,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1225,7 +1225,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1269,7 +1269,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1309,7 +1309,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1345,7 +1345,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1387,7 +1387,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1425,7 +1425,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1463,7 +1463,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1499,7 +1499,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1537,7 +1537,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1574,7 +1574,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1609,7 +1609,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1649,7 +1649,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1686,7 +1686,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1724,7 +1724,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1761,7 +1761,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1796,7 +1796,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1832,7 +1832,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1869,7 +1869,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1905,7 +1905,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -1962,7 +1962,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2002,7 +2002,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2039,7 +2039,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2078,7 +2078,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2114,7 +2114,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2151,7 +2151,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2187,7 +2187,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2224,7 +2224,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2259,7 +2259,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2293,7 +2293,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2330,7 +2330,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2367,7 +2367,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2403,7 +2403,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2439,7 +2439,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2475,7 +2475,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2509,7 +2509,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2542,7 +2542,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2574,7 +2574,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2609,7 +2609,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2644,7 +2644,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2678,7 +2678,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2713,7 +2713,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2748,7 +2748,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2783,7 +2783,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2817,7 +2817,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2851,7 +2851,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2885,7 +2885,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2919,7 +2919,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2953,7 +2953,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -2989,7 +2989,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3023,7 +3023,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3057,7 +3057,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3091,7 +3091,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3127,7 +3127,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3163,7 +3163,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3199,7 +3199,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3233,7 +3233,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3268,7 +3268,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3305,7 +3305,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3339,7 +3339,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3374,7 +3374,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3410,7 +3410,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3445,7 +3445,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3488,7 +3488,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
@@ -3523,7 +3523,7 @@ public class SocketSend
 		sendBytes.AddRange(bodyBytes);
 		
 		//对发送的数据包编码
-		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), (int)packLength);
+		byte[] s = EncoderandDecoder.Encode_new(sendBytes.ToArray(), packLength);
 		if(MySocket._myClient != null)
 		{
 			MySocket._myClient.Send (s);
