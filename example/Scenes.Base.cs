@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The base scene "map" (job J11): the grid, the buildings' prototypes, the build menu and panels, the base tutorial.</summary>
+/// <summary>The base scene "map": the grid, the buildings' prototypes, the build menu and panels, the base tutorial.</summary>
 public static partial class Scenes
 {
 	/// <summary>A button's click as the scene binds it in the inspector (NGUI's onClick): method, with its argument if any, sent to target.</summary>

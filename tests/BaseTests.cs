@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J11: the base, from the scene "map" (CreatBuilding.OnEnable after msg 120) against the server's
+/// The base, from the scene "map" (CreatBuilding.OnEnable after msg 120) against the server's
 /// stand-in. There is no physics, so NGUI's raycast never finds a building under the pointer: the test
 /// sends the building what a drag sends it (OnPress(true), OnDrag, OnPress(false), with the pointer at
 /// Host.MousePosition over the aimed cell) and the clicks that a button's binding sends (OnClick).
@@ -72,7 +72,7 @@ public class BaseTests : ServerTest
 	static HadBuildList Had(int buildId) { return HadBuildList.HList.Find(h => h.buildId == buildId); }
 
 	[Fact]
-	public void J11_BuildMoveUpgradeSpeedUpAndSell()
+	public void BuildMoveUpgradeSpeedUpAndSell()
 	{
 		LogInDevice1();
 		foreach (JuQingList j in JuQingList.List.Values) j.isSuccess = 1; // a player past the base tutorial
@@ -209,7 +209,7 @@ public class BaseTests : ServerTest
 	}
 
 	[Fact]
-	public void J11_BaseTutorialFirstSteps()
+	public void BaseTutorialFirstSteps()
 	{
 		LogInDevice1();
 		CreatBuilding cb = EnterBase();
@@ -248,7 +248,7 @@ public class BaseTests : ServerTest
 	}
 
 	[Fact]
-	public void J11_TutorialGoesOnWhenTheArmoryStands()
+	public void TutorialGoesOnWhenTheArmoryStands()
 	{
 		// Step 1 done, an armory built, step 2 not recorded: entering the base records step 2 and goes on to step 3.
 		LogInDevice1();
@@ -264,7 +264,7 @@ public class BaseTests : ServerTest
 	}
 
 	[Fact]
-	public void J11_RefusedForWantOfGoldOrCashOrPastTheBaseLevel()
+	public void RefusedForWantOfGoldOrCashOrPastTheBaseLevel()
 	{
 		// A new player past the base tutorial: 50 gold, 1000 cash, the base at level 1.
 		LogInDevice1();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J5 main menu and J6 story stages, against the server's stand-in.</summary>
+/// <summary>The main menu and story stages, against the server's stand-in.</summary>
 public class MissionsTests : ServerTest
 {
 	static void Fail(string what) { lock (Host.Log) throw new Exception(what + "\n" + string.Join("\n", Host.Log)); }
@@ -55,7 +55,7 @@ public class MissionsTests : ServerTest
 	}
 
 	[Fact]
-	public void J5_NewPlayerPlaysTheTutorial()
+	public void NewPlayerPlaysTheTutorial()
 	{
 		LogInDevice1();
 		Host.DeviceId = "device-j5";
@@ -88,7 +88,7 @@ public class MissionsTests : ServerTest
 	}
 
 	[Fact]
-	public void J5_PlayerPastTheGuideGoesToTheBase()
+	public void PlayerPastTheGuideGoesToTheBase()
 	{
 		LogInDevice1();
 		Menu().SendMessage("toPlay");
@@ -122,7 +122,7 @@ public class MissionsTests : ServerTest
 	}
 
 	[Fact]
-	public void J6_StageWonGivesRewardsDropsAndTheNextStage()
+	public void StageWonGivesRewardsDropsAndTheNextStage()
 	{
 		LogInDevice1();
 		ReadyInGame ready = ChooseStage();
@@ -231,7 +231,7 @@ public class MissionsTests : ServerTest
 	}
 
 	[Fact]
-	public void J6_StageLostGivesNothing()
+	public void StageLostGivesNothing()
 	{
 		LogInDevice1();
 		SocketSend.SendMSG_64(UserBo.ub.userId, 1, 1);

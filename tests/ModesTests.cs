@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7–J10: sweep, arena, team challenge and territory map, against the server's stand-in. The arena's job test
+/// <summary>Sweep, arena, team challenge and territory map, against the server's stand-in. The arena's job test
 /// stops where the mission would be loaded ("Loading" asked, no scene registered for it), its mission has a test of its
 /// own; the team and territory tests play their fight's stage to a win.</summary>
 public class ModesTests : ServerTest
@@ -33,7 +33,7 @@ public class ModesTests : ServerTest
 		return Scenes.Add<UIGrid>("grid", view.transform);
 	}
 
-	// ---- J7 ----
+	// ---- sweep ----
 
 	/// <summary>The base's stage choice (LevelSelect), opened.</summary>
 	static LevelSelect Levels()
@@ -53,7 +53,7 @@ public class ModesTests : ServerTest
 	}
 
 	[Fact]
-	public void J7_SweepSpendsStaminaAndASweepForTheStageRewards()
+	public void SweepSpendsStaminaAndASweepForTheStageRewards()
 	{
 		Begin();
 		LevelSelect ls = Levels();
@@ -76,7 +76,7 @@ public class ModesTests : ServerTest
 	}
 
 	[Fact]
-	public void J7_SweepRefusedForWantOfStamina()
+	public void SweepRefusedForWantOfStamina()
 	{
 		Begin();
 		LevelSelect ls = Levels();
@@ -157,7 +157,7 @@ public class ModesTests : ServerTest
 		if (!ok) lock (Host.Log) throw new Exception("no Loading:\n" + string.Join("\n", Host.Log.GetRange(Math.Max(0, Host.Log.Count - 15), Math.Min(15, Host.Log.Count))));
 	}
 
-	// ---- J8 ----
+	// ---- arena ----
 
 	static Jingjipaiming ArenaPanel()
 	{
@@ -173,7 +173,7 @@ public class ModesTests : ServerTest
 	}
 
 	[Fact]
-	public void J8_ArenaRanksThenAFightStarts()
+	public void ArenaRanksThenAFightStarts()
 	{
 		Begin();
 		Jingjipaiming jj = ArenaPanel();
@@ -290,7 +290,7 @@ public class ModesTests : ServerTest
 		Assert.Equal("1", result.mess[2].text);
 	}
 
-	// ---- J9 ----
+	// ---- team challenge ----
 
 	static Team3rd Team(CreatBuilding cb, GameObject skill)
 	{
@@ -373,7 +373,7 @@ public class ModesTests : ServerTest
 	}
 
 	[Fact]
-	public void J9_TeamStartsThenItIsInTheOwnTeams()
+	public void TeamStartsThenItIsInTheOwnTeams()
 	{
 		Begin();
 		Scenes.RegisterMissionScenes();
@@ -469,7 +469,7 @@ public class ModesTests : ServerTest
 		Assert.False(t3b.pLabel.transform.parent.gameObject.activeSelf);
 	}
 
-	// ---- J10 ----
+	// ---- territory map ----
 
 	static WordMap Map()
 	{
@@ -532,7 +532,7 @@ public class ModesTests : ServerTest
 	}
 
 	[Fact]
-	public void J10_MapThenATerritorysDetailThenAnAttack()
+	public void MapThenATerritorysDetailThenAnAttack()
 	{
 		Begin();
 		var (cm, wm) = OpenMap();

@@ -1,12 +1,12 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J22, J24–J26: recharge and exchange, settings, share, player info against the server's stand-in.</summary>
+/// <summary>Recharge and exchange, settings, share, player info against the server's stand-in.</summary>
 public class PayTests : ServerTest
 {
 	static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Scenes.Add<T>(name, parent, active); }
 
-	// ---- J22 ----
+	// ---- recharge and exchange ----
 
 	/// <summary>The main menu with its recharge panel, as the Main scene holds them.</summary>
 	static MainMenu Recharge(out ChongZhi pay)
@@ -22,7 +22,7 @@ public class PayTests : ServerTest
 	static void AwaitCallback() { Assert.True(Host.RunUntil(() => !ShuJuQingQiu.quan_.activeSelf, 200)); }
 
 	[Fact]
-	public void J22_RechargeUnpaidThenPaid_GoldToCash_StaminaPanel()
+	public void RechargeUnpaidThenPaid_GoldToCash_StaminaPanel()
 	{
 		LogInDevice1();
 		Scenes.Common();
@@ -112,7 +112,7 @@ public class PayTests : ServerTest
 	}
 
 	[Fact]
-	public void J22_ExchangeRefusedWithoutGold()
+	public void ExchangeRefusedWithoutGold()
 	{
 		LogInDevice1();
 		Scenes.Common();
@@ -139,10 +139,10 @@ public class PayTests : ServerTest
 		Assert.Equal(5600, UserBo.ub.userMoney);
 	}
 
-	// ---- J24 ----
+	// ---- settings ----
 
 	[Fact]
-	public void J24_SettingsSavedAndAppliedByTheCamera()
+	public void SettingsSavedAndAppliedByTheCamera()
 	{
 		Host.Reset();
 		Scenes.Add<AudioSource>("Audio", null);
@@ -198,10 +198,10 @@ public class PayTests : ServerTest
 		AudioListener.pause = false;
 	}
 
-	// ---- J25 ----
+	// ---- share ----
 
 	[Fact]
-	public void J25_ShareThroughAPlatformShowsTheOutcome()
+	public void ShareThroughAPlatformShowsTheOutcome()
 	{
 		Host.Reset();
 		TencentWeibo.instance.Logout();
@@ -239,10 +239,10 @@ public class PayTests : ServerTest
 		TencentWeibo.instance.Logout();
 	}
 
-	// ---- J26 ----
+	// ---- player info ----
 
 	[Fact]
-	public void J26_PlayerInfoTopBarStaminaAndLevelUp()
+	public void PlayerInfoTopBarStaminaAndLevelUp()
 	{
 		LogInDevice1();
 		Scenes.Common();

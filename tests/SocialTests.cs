@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J18–J21, J23: mail, friends, events, gift codes and achievements against the server's stand-in.</summary>
+/// <summary>Mail, friends, events, gift codes and achievements against the server's stand-in.</summary>
 public class SocialTests : ServerTest
 {
 	static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Scenes.Add<T>(name, parent, active); }
@@ -9,7 +9,7 @@ public class SocialTests : ServerTest
 	/// <summary>Rows are copied from a template kept under an inactive holder, as a prefab would be.</summary>
 	static Transform Prefabs() { return Scenes.Obj("prefabs", null, false).transform; }
 
-	// ---- J18 ----
+	// ---- mail ----
 
 	static MsgCheck MailBox()
 	{
@@ -52,7 +52,7 @@ public class SocialTests : ServerTest
 	}
 
 	[Fact]
-	public void J18_MailboxListedReadAndClaimed()
+	public void MailboxListedReadAndClaimed()
 	{
 		LogInDevice1();
 		MsgCheck.OpenMe = 0;
@@ -122,10 +122,10 @@ public class SocialTests : ServerTest
 		Assert.Equal(0, MsgSystem.newMsg);
 	}
 
-	// ---- J19 ----
+	// ---- friends ----
 
 	[Fact]
-	public void J19_FriendListAndAFriendsDetails()
+	public void FriendListAndAFriendsDetails()
 	{
 		LogInDevice1();
 		Scenes.Common();
@@ -158,7 +158,7 @@ public class SocialTests : ServerTest
 		Assert.Equal("勇士01", UserBo.ub.userName);
 	}
 
-	// ---- J20 ----
+	// ---- events ----
 
 	/// <summary>The events screen: its five panels (each with its out animation and scroll "obj"), the VIP rows and the toast bar.</summary>
 	static HUODONG Events(out Huodong_MsgBar bar)
@@ -291,7 +291,7 @@ public class SocialTests : ServerTest
 	}
 
 	[Fact]
-	public void J20_TopUpEvents_VipFirstAndCumulative()
+	public void TopUpEvents_VipFirstAndCumulative()
 	{
 		LogInDevice1();
 		Reset20();
@@ -359,7 +359,7 @@ public class SocialTests : ServerTest
 	}
 
 	[Fact]
-	public void J20_SignInOnceAndDailyActivity()
+	public void SignInOnceAndDailyActivity()
 	{
 		LogInDevice1();
 		Reset20();
@@ -409,10 +409,10 @@ public class SocialTests : ServerTest
 		Assert.Equal(1, bundle.grid.transform.childCount);
 	}
 
-	// ---- J21 ----
+	// ---- gift codes ----
 
 	[Fact]
-	public void J21_GiftCodeRedeemedOnceAndABadOneRefused()
+	public void GiftCodeRedeemedOnceAndABadOneRefused()
 	{
 		LogInDevice1();
 		Scenes.Common();
@@ -452,10 +452,10 @@ public class SocialTests : ServerTest
 		Assert.Equal(10000, UserBo.ub.userMoney);
 	}
 
-	// ---- J23 ----
+	// ---- achievements ----
 
 	[Fact]
-	public void J23_AchievementClaimedAndTheWallSumsPoints()
+	public void AchievementClaimedAndTheWallSumsPoints()
 	{
 		LogInDevice1();
 		Scenes.Common();

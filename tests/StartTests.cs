@@ -4,7 +4,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1–J5: the start with its update check, a new player, account login, the network protocol and the main menu, against the server's stand-in.</summary>
+/// <summary>The start with its update check, a new player, account login, the network protocol and the main menu, against the server's stand-in.</summary>
 public class StartTests : ServerTest
 {
 	/// <summary>
@@ -28,7 +28,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J1_KnownDeviceReachesMenuAndEscapeQuits()
+	public void KnownDeviceReachesMenuAndEscapeQuits()
 	{
 		StartGame("device-1");
 		Assert.Equal("Main", Application.loadedLevelName);
@@ -50,7 +50,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J1_NewerPackageShowsTheUpdatePromptOverTheStart()
+	public void NewerPackageShowsTheUpdatePromptOverTheStart()
 	{
 		// An app older than the package in the server's data: the prompt with the server's text, and no "Main" over it.
 		FirstScene("device-1").app_version = 0;
@@ -67,7 +67,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J2_NewDeviceCreatesRoleThenMenu()
+	public void NewDeviceCreatesRoleThenMenu()
 	{
 		StartGame("device-new");
 		GameObject role = Find("start_main/Login/Panels/Panel_chuangjianjuese");
@@ -94,7 +94,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J5_MenuRechargesOnThePhoneBuildAndSwitchesAccount()
+	public void MenuRechargesOnThePhoneBuildAndSwitchesAccount()
 	{
 		StartGame("device-1");
 		GameObject menu = Find("start_main/Menu");
@@ -136,7 +136,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J3_AccountLogin()
+	public void AccountLogin()
 	{
 		GameObject panel = LoginPanel();
 		UILabel popup = Find("PopupPanel").GetComponent<PopupPanel>().label;
@@ -171,7 +171,7 @@ public class StartTests : ServerTest
 	}
 
 	[Fact]
-	public void J4_RequestsAndTheSplitConfigurationCrossTheWire()
+	public void RequestsAndTheSplitConfigurationCrossTheWire()
 	{
 		// A request sent right after Initi, with no frame between, reaches the server.
 		MySocket.Initi();

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12–J17: shop, loadout, gun level-up, forge, parts and crafting, gear, against the server's stand-in.</summary>
+/// <summary>Shop, loadout, gun level-up, forge, parts and crafting, gear, against the server's stand-in.</summary>
 public class WeaponsTests : ServerTest
 {
 	public WeaponsTests()
@@ -62,7 +62,7 @@ public class WeaponsTests : ServerTest
 		return cb;
 	}
 
-	// ---- J12 shop ----
+	// ---- shop ----
 
 	static StoreControl Store()
 	{
@@ -84,7 +84,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J12_StoreControlSellsAGunForGold()
+	public void StoreControlSellsAGunForGold()
 	{
 		StoreControl store = Store();
 		Wait(() => store.grid.transform.childCount > 0);
@@ -157,7 +157,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J12_OlderShopBuysTheCardPressedAndSellsIt()
+	public void OlderShopBuysTheCardPressedAndSellsIt()
 	{
 		ChangeMenu menu = OldShop();
 		menu.SendMessage("Store_Click");
@@ -186,7 +186,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J12_PurchaseRefusedForWantOfGold()
+	public void PurchaseRefusedForWantOfGold()
 	{
 		StoreControl store = Store();
 		Wait(() => store.grid.transform.childCount > 0);
@@ -211,7 +211,7 @@ public class WeaponsTests : ServerTest
 		Assert.False(ConfigOfGunBase.UserGunType.ContainsKey(1003));
 	}
 
-	// ---- J13 loadout ----
+	// ---- loadout ----
 
 	static UserGuns Loadout()
 	{
@@ -265,7 +265,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J13_GunIntoAHandAndSkillIntoASlot()
+	public void GunIntoAHandAndSkillIntoASlot()
 	{
 		UserGuns ug = Loadout();
 		CreatBuilding cb = Base(ug.gameObject);
@@ -298,7 +298,7 @@ public class WeaponsTests : ServerTest
 		Assert.Equal(new[] { 0, 1 }, new[] { ConfigOfGunBase.UserGunType[1001].location, ConfigOfGunBase.UserGunType[1002].location });
 	}
 
-	// ---- J14 gun level-up ----
+	// ---- gun level-up ----
 
 	static UpmyGun Armory()
 	{
@@ -336,7 +336,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J14_LevelUpWithGoldAndWithCash()
+	public void LevelUpWithGoldAndWithCash()
 	{
 		UpmyGun um = Armory();
 		CreatBuilding cb = Base(um.gameObject);
@@ -382,7 +382,7 @@ public class WeaponsTests : ServerTest
 		Assert.Equal(new[] { 14, 4 }, new[] { ConfigOfGunBase.UserGunType[1001].fire, ConfigOfGunBase.UserGunType[1002].fire });
 	}
 
-	// ---- J15 forge, J16 parts ----
+	// ---- forge, parts ----
 
 	static DuanZaoControl Forge()
 	{
@@ -454,7 +454,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J15_StarUpgradeAndUnlock()
+	public void StarUpgradeAndUnlock()
 	{
 		DuanZaoControl dz = Forge();
 		CreatBuilding cb = Base(dz.gameObject);
@@ -494,7 +494,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J16_PartsCombined()
+	public void PartsCombined()
 	{
 		DuanZaoControl dz = Forge();
 		CreatBuilding cb = Base(dz.gameObject);
@@ -563,7 +563,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J16_GunCraftedFromParts()
+	public void GunCraftedFromParts()
 	{
 		YinDi_heCheng yd = Workshop();
 		yd.gameObject.SetActive(true);
@@ -594,7 +594,7 @@ public class WeaponsTests : ServerTest
 		Assert.Equal(0, MyGunParts.TList[10031].PartNum);
 	}
 
-	// ---- J17 gear ----
+	// ---- gear ----
 
 	// A gear list panel (Equipment) under the shop's Dipan, by the name the buttons open it with.
 	static Equipment Gear(string name, Transform dipan)
@@ -617,7 +617,7 @@ public class WeaponsTests : ServerTest
 	}
 
 	[Fact]
-	public void J17_GearBoughtAndEquipped()
+	public void GearBoughtAndEquipped()
 	{
 		UserEquip.UserEq.Clear();
 		PlayerPrefs.DeleteAll();

@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for the base: buildings and the base tutorial (job J11).
+// The game server's plain stand-in: its answers for the base: buildings and the base tutorial.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;

@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for the main menu and story stages (jobs J5–J6).
+// The game server's plain stand-in: its answers for the main menu and story stages.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;

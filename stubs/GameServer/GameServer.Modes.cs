@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for sweep, arena, team challenge and territory (jobs J7–J10).
+// The game server's plain stand-in: its answers for sweep, arena, team challenge and territory.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for recharge, exchange, stamina, player info (jobs J22, J24–J26).
+// The game server's plain stand-in: its answers for recharge, exchange, stamina, player info.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;

@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for mail, friends, events, gift codes, achievements (jobs J18–J21, J23).
+// The game server's plain stand-in: its answers for mail, friends, events, gift codes, achievements.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;

@@ -1,4 +1,4 @@
-// The game server's plain stand-in: its answers for shop, loadout, gun level-up, forge, parts, crafting (jobs J12–J17).
+// The game server's plain stand-in: its answers for shop, loadout, gun level-up, forge, parts, crafting.
 using System;
 using System.Collections.Generic;
 using System.Linq;
