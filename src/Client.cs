@@ -84,7 +84,7 @@ public class Client<T> where T : UserToken, new()
                 // 只调用一次
                 if (CompletedAction != null)
                 {
-                    CompletedAction((T)null);
+                    CompletedAction(null);
                     ErrorRecord.Record("201208241424 e.SocketError:" + e.LastOperation.ToString());
                 }
                 return;

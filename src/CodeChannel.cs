@@ -173,7 +173,7 @@ public class CodeChannel
                 // 设置 当前数据载入-相关属性
                 _当前数据偏移 = 0;
                 _当前数据填充长度 = _首包数据长度;
-                _包长度 = (ushort)_包最大长度;
+                _包长度 = _包最大长度;
                 // 1024 - 9 = 1015 payload bytes in the first fragment.
                 _包数据长度 =(ushort) (_包长度 - 9);
 

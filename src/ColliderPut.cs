@@ -323,7 +323,7 @@ public class ColliderPut : MonoBehaviour
 				this.imageIcon.mainTexture = this.buildingIcons[0];
 				// Counts of these four building ids are kept globally, so each confirmed build
 				// adds exactly one.
-				switch ((int)BuildList.BList[this.key].buildId)
+				switch (BuildList.BList[this.key].buildId)
 				{
 				case 8001:
 					CreatBuilding.dbyCount++;
@@ -494,7 +494,7 @@ public class ColliderPut : MonoBehaviour
 			this.TimeTxt.text = ConventTime.ConTime(this.TimeCunt);
 			// Progress is the elapsed fraction. For oldTime 100 and TimeCunt 40 the bar is 0.6
 			// wide. oldTime must not be 0, but the loop only runs while TimeCunt > 0.
-			this.timeScal.transform.localScale = new Vector3(1f - (float)this.TimeCunt / ((float)this.oldTime * 1f), 1f, 1f);
+			this.timeScal.transform.localScale = new Vector3(1f - (float)this.TimeCunt / this.oldTime, 1f, 1f);
 			bool flag = !this.hadbuild;
 			if (flag)
 			{
@@ -737,7 +737,7 @@ public class ColliderPut : MonoBehaviour
 				}
 				// Sets saveVec from the stored coordinates so nowVec below and the grid save take
 				// the server position.
-				this.btm.saveVec = new Vector2((float)HadBuildList.HList[i].longitude, (float)HadBuildList.HList[i].latitude);
+				this.btm.saveVec = new Vector2(HadBuildList.HList[i].longitude, HadBuildList.HList[i].latitude);
 				break;
 			}
 		}

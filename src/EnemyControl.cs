@@ -917,8 +917,8 @@ public class EnemyControl : MonoBehaviour {
                     {
                         // For attackType 1, children get 17% of the parent's starting life and
                         // damage, floored. 100 life gives 17.
-                        enemy.Life = Mathf.FloorToInt((float)oldlife * 0.17f);
-                        enemy.attack_hert = Mathf.FloorToInt((float)attack_hert * 0.17f);
+                        enemy.Life = Mathf.FloorToInt(oldlife * 0.17f);
+                        enemy.attack_hert = Mathf.FloorToInt(attack_hert * 0.17f);
                         enemy.attack_speed = 4.0f;
                     }
                     enemy.enabled = true;

@@ -187,7 +187,7 @@ private Vector3 oldpoint;
                 }
 
                 needdec.transform.parent.gameObject.SetActive(true);
-                need_pic.mainTexture = (Texture)(Resources.Load ("Module/"+UpGunLevelList.UList [key].debrisId) as Texture2D);
+                need_pic.mainTexture = Resources.Load ("Module/"+UpGunLevelList.UList [key].debrisId) as Texture2D;
                 // 未持有此部件
                 if (UserGunParts.ulist.Count < 1 || (!UserGunParts.ulist.ContainsKey(UpGunLevelList.UList[key].debrisId)))
                 {

@@ -72,8 +72,8 @@ public class MainMenu : MonoBehaviour {
 	                type++;
 	            }
 	        }
-	        LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[(long)1].rewardId].rewardNum;//最终经验
-	        LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[(long)1].rewardId].rewardNum;
+	        LevelSelect.exp = Reward.rewardExp[GameInfo.DicGameInfo[1].rewardId].rewardNum;//最终经验
+	        LevelSelect.money = Reward.rewardCash[GameInfo.DicGameInfo[1].rewardId].rewardNum;
 	        Loading.SceneName = "10801001";
 	        Application.LoadLevel("Loading");
 		}

@@ -162,7 +162,7 @@ public class MessionYingJiu : MonoBehaviour {
 				}else{
 					StartCoroutine(mession.GameFinish());
 					// Remaining life as a whole percentage, for example 30 of 50 gives 60.
-					MessionControl.NPClife = (int)(((float)((float)tagerlife.Life/(float)oldtagerlife))*100f);
+					MessionControl.NPClife = (int)((float)tagerlife.Life/oldtagerlife*100f);
 					this.enabled = false;
 				}
 			}

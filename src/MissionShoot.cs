@@ -66,7 +66,7 @@ public class MissionShoot : MonoBehaviour {
 		// then the first wave is enabled.
 		if(firstDo){
 			if(MessionControl.hadstart){
-				switch((int)MessionControl.StartType){
+				switch(MessionControl.StartType){
 				case 31:
 					StartCoroutine(mession.ShowTalk ("S31_1M=S31_1H"));
 					break;

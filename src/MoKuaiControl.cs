@@ -65,7 +65,7 @@ public class MoKuaiControl : MonoBehaviour
         else
         {
         foreach (int io in UserGunParts.ulist.Keys) {
-            pic_.mainTexture=(Texture)(Resources.Load ("Module/" + io) as Texture2D);
+            pic_.mainTexture=Resources.Load ("Module/" + io) as Texture2D;
             name_.text=GunpartList.PList [io].name;
             num_.text=UserGunParts.ulist[io].count.ToString();
             clone = Instantiate (item)as GameObject;
@@ -111,7 +111,7 @@ public class MoKuaiControl : MonoBehaviour
 		nowId=id;
 		p_name.text=GunpartList.PList[nowId].name;
 		p_desc.text=GunpartList.PList[nowId].desc;
-		p_pic.mainTexture=(Texture)(Resources.Load ("Module/" + id) as Texture2D);
+		p_pic.mainTexture=Resources.Load ("Module/" + id) as Texture2D;
 		
 		// A part whose debLevel reaches the number of part types is treated as top tier and cannot
 		// be combined.

@@ -107,7 +107,7 @@ public class ReadyInGame : MonoBehaviour {
 		}
 		//--------------------------------------------------------
 		//推荐枪械
-		strs = GameInfo.DicGameInfo[(long)LevelSelect.nowID].recomWeapon.Split(',');
+		strs = GameInfo.DicGameInfo[LevelSelect.nowID].recomWeapon.Split(',');
 		string p = strs[0]+strs[1];
 		roleGuns[2].mainTexture = Resources.Load("gunspic/"+ GunModleList.GList[p].picId) as Texture2D;
 		roleMes[4].text = ConfigOfGunBase.GunBase[int.Parse(strs[0])].gunName;
@@ -130,8 +130,8 @@ public class ReadyInGame : MonoBehaviour {
 		label_[4].text = LevelSelect.nowID + "/60";
 
 		//副本描述
-		label_[0].text = GameInfo.DicGameInfo[(long)LevelSelect.nowID].name;//副本名称
-		label_[1].text = GameInfo.DicGameInfo[(long)LevelSelect.nowID].summary;//描述
+		label_[0].text = GameInfo.DicGameInfo[LevelSelect.nowID].name;//副本名称
+		label_[1].text = GameInfo.DicGameInfo[LevelSelect.nowID].summary;//描述
 		label_[2].text = LevelSelect.exp.ToString();//经验
 		label_[3].text = LevelSelect.money.ToString();//金币
 
@@ -201,7 +201,7 @@ public class ReadyInGame : MonoBehaviour {
 		if(T){
 			
 			//动画过场
-			Loading.SceneName = GameInfo.DicGameInfo[(long)LevelSelect.nowID].gameId.ToString();
+			Loading.SceneName = GameInfo.DicGameInfo[LevelSelect.nowID].gameId.ToString();
 			MessionControl.StartType = LevelSelect.nowID;
 			MessionControl.attackType = 1;
 			

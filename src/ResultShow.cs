@@ -164,8 +164,8 @@ private int cunt =30;
 	/// <param name="num"></param>
 	void GetResult(int num){
 		
-		jisha = (int)(MessionControl.kill_num);
-		cishu = (int)(MessionControl.fire_cunt);
+		jisha = MessionControl.kill_num;
+		cishu = MessionControl.fire_cunt;
 		hadscore = Score.OldScore;
 		PlayerControl.ishooting = false;
 		if(MessionControl.fire_cunt>0){

@@ -118,7 +118,7 @@ public class RoleInfoPanel : MonoBehaviour
         {
             roleInfor [2].text = userinfo.userEnergy.ToString ();	//当前耐力	
             roleInfor[6].text = userinfo.userMEnergy.ToString();	//最大耐力
-            _Enrege.sliderValue = (float)userinfo.userEnergy / (float)userinfo.userMEnergy;	//当前耐力/最大耐力得出的数值
+            _Enrege.sliderValue = (float)userinfo.userEnergy / userinfo.userMEnergy;	//当前耐力/最大耐力得出的数值
         }
 			
         }
@@ -130,7 +130,7 @@ public class RoleInfoPanel : MonoBehaviour
             roleInfor[3].text = userinfo.userPower.ToString();
             roleInfor[7].text = userinfo.userMPower.ToString();
         } else {
-            _Power.sliderValue = (float)userinfo.userPower / (float)userinfo.userMPower; 
+            _Power.sliderValue = (float)userinfo.userPower / userinfo.userMPower; 
             roleInfor [3].text = userinfo.userPower.ToString ();
             roleInfor[7].text =userinfo.userMPower.ToString();
         }

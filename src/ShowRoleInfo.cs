@@ -41,7 +41,7 @@ public class ShowRoleInfo : MonoBehaviour
 		Roleinfo [4].text = usebo.userMoney.ToString ();	//金币
 
 		float exp = 0;					//当前经验值
-		exp = (float)usebo.userExp / (float)usebo.userMaxExp;
+		exp = (float)usebo.userExp / usebo.userMaxExp;
 		ExpPross.sliderValue = exp;
 		Roleinfo [8].text = usebo.userExp+"/"+usebo.userMaxExp + "(" + (int)(exp * 100) + "%)" + "";
 		Roleinfo [6].text = usebo.userPower.ToString () + "/" + usebo.userMPower.ToString ();	//战力值
@@ -63,7 +63,7 @@ public class ShowRoleInfo : MonoBehaviour
 	void PopupObj (GameObject PopObj)
 	{
 		
-		var to_return = (GameObject)Instantiate (PopObj) as GameObject;
+		var to_return = Instantiate (PopObj) as GameObject;
 
 		
 		to_return.transform.parent = GameObject.Find ("UI Root (2D)/Camera/Anchor").transform;

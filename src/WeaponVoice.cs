@@ -56,7 +56,7 @@ public class WeaponVoice : MonoBehaviour {
 		{
 
 			Rigidbody Instantiatedke = (Rigidbody)Instantiate(danke,ke_point.position,ke_point.rotation);
-			Instantiatedke.velocity = ( ke_point.TransformDirection (Vector3.forward * (float)Random.Range(3,5)) );
+			Instantiatedke.velocity = ( ke_point.TransformDirection (Vector3.forward * Random.Range(3,5)) );
 		}
 
 
