@@ -341,8 +341,7 @@ public class ColliderPut : MonoBehaviour
 			}
 			else
 			{
-				bool flag = this.buildType == ColliderPut.Type_.修饰建筑 || this.buildType == ColliderPut.Type_.车;
-				if (flag)
+				if (this.buildType == ColliderPut.Type_.修饰建筑 || this.buildType == ColliderPut.Type_.车)
 				{
 					this.hadbuild = true;
 				}
@@ -495,8 +494,7 @@ public class ColliderPut : MonoBehaviour
 			// Progress is the elapsed fraction. For oldTime 100 and TimeCunt 40 the bar is 0.6
 			// wide. oldTime must not be 0, but the loop only runs while TimeCunt > 0.
 			this.timeScal.transform.localScale = new Vector3(1f - (float)this.TimeCunt / this.oldTime, 1f, 1f);
-			bool flag = !this.hadbuild;
-			if (flag)
+			if (!this.hadbuild)
 			{
 				// Icons step with progress: icon 1 from 0.3 to 0.6, icon 2 from 0.6 to 0.98, and
 				// icon 3 when done. Exact values of 0.3 and 0.6 keep the current icon.
@@ -616,8 +614,7 @@ public class ColliderPut : MonoBehaviour
 			{
 				this.isUpdating = false;
 			}
-			bool flag = !this.hadbuild;
-			if (flag)
+			if (!this.hadbuild)
 			{
 				this.imageIcon.mainTexture = this.buildingIcons[3];
 				this.hadbuild = true;
@@ -711,8 +708,7 @@ public class ColliderPut : MonoBehaviour
 				this.key = HadBuildList.HList[i].buildId + "" + HadBuildList.HList[i].buildLv;
 				// A build timer and an upgrade timer can both be running; each starts its own
 				// TimeShow, and the later one sets TimeCunt and oldTime, which both share.
-				bool flag = HadBuildList.HList[i].buildTime > 0;
-				if (flag)
+				if (HadBuildList.HList[i].buildTime > 0)
 				{
 					this.imageIcon.mainTexture = this.buildingIcons[0];
 					this.hadbuild = false;
@@ -756,8 +752,7 @@ public class ColliderPut : MonoBehaviour
 		{
 			this.pics[j].color = new Color(0.3f, 0.65f, 0.8f, 1f);
 		}
-		bool flag2 = this.buildType == ColliderPut.Type_.主建筑;
-		if (flag2)
+		if (this.buildType == ColliderPut.Type_.主建筑)
 		{
 			for (int k = 0; k < this.BuildingImage.Length; k++)
 			{

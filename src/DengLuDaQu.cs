@@ -109,8 +109,7 @@ public class DengLuDaQu : MonoBehaviour
     private void SendSinaWeibo(int num)
     {
         nownum = num;
-        bool flag = platforms[num].IsBinded;
-        if (flag)
+        if (platforms[num].IsBinded)
         {
             
             switch (num)

@@ -431,7 +431,7 @@ public class EnemyControl : MonoBehaviour {
                                 {
                                     youtongbody.gameObject.SetActive(false);
                                 }
-                                GameObject youtong = (GameObject)Instantiate(YouTong, new Vector3(my.position.x, my.position.y + 4, my.position.z), Quaternion.identity);
+                                Instantiate(YouTong, new Vector3(my.position.x, my.position.y + 4, my.position.z), Quaternion.identity);
                             }
 						    character.Stop();
 							

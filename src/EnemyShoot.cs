@@ -93,7 +93,6 @@ public class EnemyShoot : MonoBehaviour {
             {
 				nextdo=Time.time+fireRate;
 
-				Ray ray=new Ray(firepoint.position,firepoint.forward);
 
 				//播放动画  射击
 				EnemyBody.animation.Play("attack1");

@@ -118,8 +118,7 @@ public class  SessionAction
 		}
 		get
 		{
-			int nn = PlayerPrefs.GetInt("c_d_v");
-			return nn;
+			return PlayerPrefs.GetInt("c_d_v");
 		}
 	}
 	public static bool loginawardreveal =true ; //是否要开启登录奖励
