@@ -65,12 +65,12 @@ public class BaoZouControl : MonoBehaviour {
 			}
 		}else{
 			// The flames show while the meter is full and rage mode is not running.
-			if(cuntadd>=100&&!huoyan[0].activeInHierarchy){
+			if(cuntadd>=cuntH&&!huoyan[0].activeInHierarchy){
 				huoyan[0].SetActive(true);
 				huoyan[1].SetActive(true);
 			}
 		}
-		if(cuntadd<100&&huoyan[0].activeInHierarchy){
+		if(cuntadd<cuntH&&huoyan[0].activeInHierarchy){
 			huoyan[0].SetActive(false);
 			huoyan[1].SetActive(false);
 		}

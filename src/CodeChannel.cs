@@ -175,7 +175,7 @@ public class CodeChannel
                 _当前数据填充长度 = _首包数据长度;
                 _包长度 = _包最大长度;
                 // 1024 - 9 = 1015 payload bytes in the first fragment.
-                _包数据长度 =(ushort) (_包长度 - 9);
+                _包数据长度 = _首包数据长度;
 
                 _包容器[0] = 9;
                 _包容器[1] = _通道号;

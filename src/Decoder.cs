@@ -31,8 +31,8 @@ public class Decoder
         }
 
         _接收通道个数 = _ChannelConfigArr.Length;
-        // This overload fixes 1024, which must match the sender's maximum packet length.
-        _包最大长度 = 1024;
+        // This overload takes the sender's maximum packet length.
+        _包最大长度 = EncoderandDecoder.MaxPacketLength;
         _包数据最大长度 = _包最大长度 - 5;
         _首包数据最大长度 = _包最大长度 - 9;
 
