@@ -217,7 +217,7 @@ public class Client<T> where T : UserToken, new()
                 }
 
                 //数据处理【解码、解压、反序列化、事件分发】
-                bool i = _ut.ed.impress(e.Buffer, e.Offset, e.BytesTransferred);
+                bool hasReply = _ut.ed.impress(e.Buffer, e.Offset, e.BytesTransferred);
 
 
                 if (!_ut.mySocket.ReceiveAsync(e))
@@ -227,7 +227,7 @@ public class Client<T> where T : UserToken, new()
                 }
 
                 // 数据报完成
-                if (i && ReceivedDataAction != null)
+                if (hasReply && ReceivedDataAction != null)
                 {
                     ReceivedDataAction(_ut);
                 }

@@ -88,8 +88,7 @@ public class SocketReceiveRespond
 			Debug.Log("1111111111111111111111        "+result);
 			break;
 			case 12:
-				Int32 ffff = Convert.ToInt32(jsonObject.GetNumber("result"));
-				Debug.Log("qqqqqqqqqqqqqqqqqqqqqqqqq        "+ffff);
+				Debug.Log("qqqqqqqqqqqqqqqqqqqqqqqqq        "+Convert.ToInt32(jsonObject.GetNumber("result")));
 				break;
 			case 11:
 				Debug.Log("jingyan        "+result);
