@@ -219,17 +219,16 @@ public class Client<T> where T : UserToken, new()
                 //数据处理【解码、解压、反序列化、事件分发】
                 bool hasReply = _ut.ed.impress(e.Buffer, e.Offset, e.BytesTransferred);
 
+                // 数据报完成
+                if (hasReply && ReceivedDataAction != null)
+                {
+                    ReceivedDataAction(_ut);
+                }
 
                 if (!_ut.mySocket.ReceiveAsync(e))
                 {
                     ErrorRecord.Record(" 201301291730 接收操作完成 goto begin");
                     goto begin;
-                }
-
-                // 数据报完成
-                if (hasReply && ReceivedDataAction != null)
-                {
-                    ReceivedDataAction(_ut);
                 }
             }
             else

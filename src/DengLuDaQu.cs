@@ -213,7 +213,6 @@ public class DengLuDaQu : MonoBehaviour
         if (result_ == 1)
         {
             PlayerPrefs.SetString("username", userName.text);
-            PlayerPrefs.SetString("pwd", Password.value);
             accountId=accountId_;
             authorize = authorize_;
             username_.collider.enabled = true;

@@ -2666,8 +2666,7 @@ public class SocketReceive
         else if (result_ != 1001)
         {
             DengLuDaQu.result_ = 1;
-            // accountId goes through ToInt16, so an id above 32767 throws.
-            int accountId = System.Convert.ToInt16(jo.GetNumber("accountId"));
+            int accountId = System.Convert.ToInt32(jo.GetNumber("accountId"));
             short code = System.Convert.ToInt16(jo.GetNumber("code"));
             Boomlagoon.JSON.JSONArray ja = jo.GetArray("serverList");
             GameServerBo.gslist.Clear();

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +51,19 @@ public class StartTests : ServerTest
 		Find("PopupPanel").SendMessage("YesDo");
 		Assert.True(Host.QuitRequested);
 		Assert.Null(MySocket._myClient);
+	}
+
+	[Fact]
+	public void EnglishBuildFillsTheStagesTalkInEnglish()
+	{
+		// The English build (中文 and 内网 off): the language, and the table that the stages' talk (MessionControl.ShowTalk) reads.
+		Talking.Talk.Clear();
+		Scenes.Add<Talking>("Talking");
+		Host.Step();
+		Assert.Equal("English", Localization.language);
+		Assert.Equal("I have entered the target city.", Talking.Talk["S1_1H"]);
+		Assert.DoesNotContain(Talking.Talk.Values, line => System.Text.RegularExpressions.Regex.IsMatch(line, @"\p{IsCJKUnifiedIdeographs}"));
+		Talking.Talk.Clear();
 	}
 
 	[Fact]
@@ -156,8 +173,8 @@ public class StartTests : ServerTest
 		LogIn(panel, "player01", "123456");
 		Assert.True(Host.RunUntil(() => Find("start_main/Login/Panels/Panel_fenqu") != null, 200, 0.001f));
 		Assert.Equal("player01", PlayerPrefs.GetString("username"));
-		Assert.Equal("123456", PlayerPrefs.GetString("pwd"));
-		Assert.Equal(1, DengLuDaQu.accountId);
+		Assert.False(PlayerPrefs.HasKey("pwd")); // the password is not kept on the device
+		Assert.Equal(100001, DengLuDaQu.accountId);
 		Assert.NotEmpty(GameServerBo.gslist);
 		Assert.False(Logged("DealMSG100"));
 
@@ -186,5 +203,37 @@ public class StartTests : ServerTest
 		SocketSend.SendMSG_6_version();
 		Assert.True(Host.RunUntil(() => UpdateVersionPanel.strs != string.Empty, 200));
 		Assert.Equal(config, UpdateVersionPanel.strs);
+	}
+
+	[Fact]
+	public void AReplyJustBeforeTheServerClosesIsDelivered()
+	{
+		// A server that answers and closes at once: the reply and the close both wait for the client's first read.
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		ManualResetEventSlim sent = new ManualResetEventSlim();
+		Client<UserToken> client = new Client<UserToken>("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 8192, EncoderandDecoder.MaxPacketLength);
+		client.CompletedAction = ut => sent.Wait(3000);
+		string reply = null;
+		client.ReceivedDataAction = ut => { while (ut.ed.获取(out short code, out string json)) reply = json; };
+		client.Connect();
+		using (Socket s = listener.AcceptSocket())
+		{
+			byte[] body = Encoding.UTF8.GetBytes("{\"result\":1}");
+			List<byte> frame = new List<byte>(BitConverter.GetBytes((short)7));
+			frame.AddRange(BitConverter.GetBytes((short)0));
+			frame.AddRange(BitConverter.GetBytes(body.Length));
+			frame.AddRange(body);
+			Encoder encoder = new Encoder(EncoderandDecoder.MaxPacketLength);
+			encoder.压入(frame.ToArray());
+			byte[] buffer = new byte[4 * 8192];
+			s.Send(buffer, encoder.Padding(buffer), SocketFlags.None);
+			s.Shutdown(SocketShutdown.Send);
+		}
+		listener.Stop();
+		Thread.Sleep(50);
+		sent.Set();
+		Assert.True(SpinWait.SpinUntil(() => reply != null, 3000));
+		Assert.Equal("{\"result\":1}", reply);
 	}
 }
