@@ -34,8 +34,6 @@ public class ColliderHert : MonoBehaviour {
 		if(body_point == Bodypoint.head){
 			hert_num = num * 2;
 			repath = "_head";
-			// Damage is taken from life only in the head and hand branches; body and foot hits are
-			// reported to the enemy but never lower this zone's own life.
 			life -= hert_num;
 		}else if(body_point == Bodypoint.body){
 			if(Skills.ifBaoTou)
@@ -46,6 +44,7 @@ public class ColliderHert : MonoBehaviour {
 				hert_num = num;
 				repath = "_body";
 			}
+			life -= hert_num;
 		}else if(body_point == Bodypoint.foot){
 			if(Skills.ifBaoTou)
 			{
@@ -55,6 +54,7 @@ public class ColliderHert : MonoBehaviour {
 				hert_num = num;
 				repath = "_foot";
 			}
+			life -= hert_num;
 		}else if(body_point == Bodypoint.hand){
 			if(Skills.ifBaoTou)
 			{

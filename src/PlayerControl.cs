@@ -366,9 +366,8 @@ public class PlayerControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// This does the same swap as ChangeTo but goes by the weapon_c switch. When weapon_c is 0 it
-    /// reloads slot 0 and stashes the current ammo into savebullet[1]. Any other value selects slot
-    /// 1.
+    /// Rebuilds the gun in hand, going by the weapon_c switch. When weapon_c is 0 it reloads slot 0
+    /// and keeps the current ammo in savebullet[0]. Any other value selects slot 1.
     /// </summary>
     IEnumerator ReloadWeapon()
     {
@@ -385,7 +384,7 @@ public class PlayerControl : MonoBehaviour {
         switch (weapon_c)
         {
             case 0:
-                savebullet[1] = nowbullet;
+                savebullet[0] = nowbullet;
                 nowbullet = savebullet[0];
                 nowhert = HERT[0];
                 nowbeishu = BEISHU[0];
@@ -400,7 +399,7 @@ public class PlayerControl : MonoBehaviour {
                 superbullet = superbulletMax;
                 break;
             default:
-                savebullet[0] = nowbullet;
+                savebullet[1] = nowbullet;
                 nowbullet = savebullet[1];
                 nowhert = HERT[1];
                 nowbeishu = BEISHU[1];

@@ -132,7 +132,22 @@ public class MissionsTests : ServerTest
 		// Both hands hold a gun (UserGuns), so the gun-switch buttons show.
 		Assert.NotNull(Find("Player/HUD/huanqiang0"));
 
-		ShootAllInTheHead(GameObject.Find("Mession").GetComponent<MessionJianMie>());
+		// The reload skill (15) rebuilds the gun in hand and leaves the other hand's ammo as it was.
+		PlayerControl player = Find("Player").GetComponent<PlayerControl>();
+		Transform gun = player.animations;
+		int offHand = player.savebullet[1];
+		player.SendMessage("StartReload");
+		Until(() => player.animations != gun, "the gun was not rebuilt");
+		Assert.Equal(offHand, player.savebullet[1]);
+
+		// A foot zone (life 1) hit once is spent: tagged DeadMan, it is no longer a target.
+		MessionJianMie mession = GameObject.Find("Mession").GetComponent<MessionJianMie>();
+		Until(() => mession.Obj.Count > 0, "no zombie");
+		ColliderHert foot = mession.Obj[0].transform.Find("Collider_foot").GetComponent<ColliderHert>();
+		foot.BeHert(1);
+		Assert.Equal("DeadMan", foot.gameObject.tag);
+
+		ShootAllInTheHead(mession);
 		Until(() => Find("UIControl/Result/Drop/Grid/ListItem0") != null, "no drops shown");
 		Assert.Equal(6, MessionControl.kill_num);
 		Assert.Equal(6, MessionControl.headsoot);
