@@ -120,9 +120,9 @@ public class Car
            if (carId == carCfg[carId].carId)
             {
                 Debug.LogError(carCfg[carId].id);
-                // The catalogue object itself goes in, not a copy, so the id and feature writes
-                // below also change carCfg[carId].
-                mycarCfg.Add(id, carCfg[carId]);
+                // A copy of the catalogue object goes in, so the id and feature writes below leave
+                // carCfg[carId] as it is.
+                mycarCfg.Add(id, (Car)carCfg[carId].MemberwiseClone());
                 mycarCfg[id].id = id;
                 mycarCfg[id].featuerOne = featureOne;
                 mycarCfg[id].featuerTwo = featureTwo;

@@ -169,7 +169,7 @@ public class ChangeMenu : MonoBehaviour
         weapon_Equip[1].SetActive(true);
         weapon_Equip[2].SetActive(false);
 
-        // Tweens play forward for the main hand and backward for the off hand, so the visible
+        // Tweens play backward for the main hand and forward for the off hand, so the visible
         // rotation follows the selected hand.
         for (int i = 0; i < cls.Length; i++)
         {
@@ -223,9 +223,9 @@ public class ChangeMenu : MonoBehaviour
     {
         GUNType = 1;
         WeaponBtnShow();
-        if (nowPageTag == "商城")
+        // Shows the first item of the category; an empty category shows none.
+        if (nowPageTag == "商城" && Mall.StoreGunType1.Count > 0)
         {
-            // Shows the first item of the category, so it needs at least one entry in this list.
             wepon_menu.ChangeGunShow(Mall.StoreGunType1[0].itemId, 0);
         }
         else
@@ -342,8 +342,7 @@ public class ChangeMenu : MonoBehaviour
             wuqishangcheng[3].SetActive(true);
         }
         GunsObject.SetActive(true);
-        // The shop always opens on category 1, which reads the first item of StoreGunType1 and so
-        // needs that list to hold at least one entry.
+        // The shop always opens on category 1, even when that category has no item.
         GUNType1_Click();
     }
 

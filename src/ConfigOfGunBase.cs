@@ -303,10 +303,10 @@ public class ConfigOfGunBase
 
     public static void BuyGun(int gunId)
     {
-        // The GunBase instance itself is stored, not a copy, so later edits through UserGunType
-        // also change GunBase. An id missing from GunBase throws.
+        // A copy of the GunBase entry is stored, so later edits through UserGunType leave GunBase
+        // as it is. An id missing from GunBase throws.
         if (!UserGunType.ContainsKey(gunId))
-        { UserGunType.Add(gunId, ConfigOfGunBase.GunBase[gunId]); }
+        { UserGunType.Add(gunId, (ConfigOfGunBase)ConfigOfGunBase.GunBase[gunId].MemberwiseClone()); }
     }
 
     public static void SallGun(int gunId)

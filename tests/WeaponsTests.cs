@@ -160,6 +160,14 @@ public class WeaponsTests : ServerTest
 	public void OlderShopBuysTheCardPressedAndSellsIt()
 	{
 		ChangeMenu menu = OldShop();
+		// A shop with nothing in category 1 still opens on it, showing no card.
+		System.Collections.Generic.List<Mall> first = new System.Collections.Generic.List<Mall>(Mall.StoreGunType1);
+		Mall.StoreGunType1.Clear();
+		menu.SendMessage("Store_Click");
+		Mall.StoreGunType1.AddRange(first);
+		Assert.False(Logged("ArgumentOutOfRangeException"));
+		Assert.Equal(0, menu.GUNS.childCount);
+
 		menu.SendMessage("Store_Click");
 		menu.SendMessage("GUNType3_Click");                  // 冲锋枪 tab: the 狙击步枪 card
 		OnPre card = Item<OnPre>(menu.GUNS, c => c.gunId == 1003);
@@ -486,6 +494,13 @@ public class WeaponsTests : ServerTest
 		Assert.Equal(1003, gz.dzi.GunId);
 		Assert.False(gz.buttons[5].gameObject.activeSelf);
 		Assert.Equal(140, UserBo.ub.userVRmb);
+
+		// The unlocked gun's star upgrade is the player's: the base table keeps the gun's own figures.
+		int baseFire = ConfigOfGunBase.GunBase[1003].fire;
+		gz.SendMessage("UpGunStartLevel");
+		Wait(() => UserGunParts.ulist[1].count == 1);
+		Assert.Equal(new[] { 2, 1 }, new[] { ConfigOfGunBase.UserGunType[1003].starLevel, ConfigOfGunBase.GunBase[1003].starLevel });
+		Assert.Equal(baseFire, ConfigOfGunBase.GunBase[1003].fire);
 
 		SocketSend.SendMSG_102(Host.DeviceId);
 		Wait(() => SocketReceive.result);
