@@ -93,10 +93,18 @@ public class DuiHuanMa : MonoBehaviour {
 				gun.gameObject.SetActive(false);
 				equip.gameObject.SetActive(true);
 				equip.mainTexture = Resources.Load("Skills/" + itemId) as Texture2D;
-                // A skill the player does not already own is shown but not added to UList.
+                // A skill the player does not own yet goes into UList with slot 0.
                 if (UserHadSkill.UList.ContainsKey(itemId))
                 {
                     UserHadSkill.UList[itemId].count += count;
+                }
+                else
+                {
+                    UserHadSkill us = new UserHadSkill();
+                    us.skillId = itemId;
+                    us.count = count;
+                    us.skillSlot = 0;
+                    UserHadSkill.UList.Add(itemId, us);
                 }
                 break;
 			case (int)TeShuXiaoGuo.SpecialItemTpye.ITEM_MONEYTYPE_COIN://钞票
@@ -123,13 +131,13 @@ public class DuiHuanMa : MonoBehaviour {
 				equip.gameObject.SetActive(false);
 				ConfigOfGunBase.BuyGun(itemId);
 				break;
-			// Parts are only displayed; this branch credits nothing to the player.
 			case (int)TeShuXiaoGuo.SpecialItemTpye.PartType://配件
 				equip.mainTexture = Resources.Load("Module/" + itemId) as Texture2D;
 				name_cunt[0].text = GunpartList.PList[itemId].name;
 				equip.gameObject.SetActive(true);
 				gun.gameObject.SetActive(false);
 				money.gameObject.SetActive(false);
+				UserGunParts.UpDatePart(itemId, count, 0);
 				break;
 			}
 			Transform item = Instantiate(Item) as Transform;

@@ -450,6 +450,19 @@ public class SocialTests : ServerTest
 		Assert.True(Host.RunUntil(() => popup.text == "兑换码不存在", 200));
 		Assert.True(panel.objs[0].activeSelf);
 		Assert.Equal(10000, UserBo.ub.userMoney);
+
+		// A code that gives a skill the player does not own yet (msg 61) and parts (msg 74): both become the player's.
+		SocketSend.SendMSG_61(UserBo.ub.userId);
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
+		SocketReceive.result = false;
+		SocketSend.SendMSG_74(UserBo.ub.userId);
+		Assert.True(Host.RunUntil(() => SocketReceive.result, 200));
+		Assert.False(UserHadSkill.UList.ContainsKey(2) || UserGunParts.ulist.ContainsKey(2));
+		panel.maLabel.text = "JINENG2014";
+		panel.SendMessage("GetMass");
+		Assert.True(Host.RunUntil(() => panel.objs[1].activeSelf, 200));
+		Assert.Equal("2星模块", panel.name_cunt[0].text);
+		Assert.Equal(new[] { 1, 3 }, new[] { UserHadSkill.UList[2].count, UserGunParts.ulist[2].count });
 	}
 
 	// ---- achievements ----
